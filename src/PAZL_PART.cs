@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class PAZL_PART : MonoBehaviour
+{
+  public int ID;
+
+	void OnEnable ()
+  {
+  // A missing key reads as 0, so a piece never unlocked hides itself on every enable.
+  if(PlayerPrefs.GetInt("PAZL_PART"+ID)==0)
+  {
+   gameObject.SetActive(false);
+  }
+  else
+  {
+   gameObject.GetComponent<SpriteRenderer>().enabled=true;
+  }
+ }
+}

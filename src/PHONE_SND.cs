@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PHONE_SND : MonoBehaviour
+{
+ public AudioClip SND;
+
+ void OnEnable ()
+ {
+  bool vibr=true;
+  AudioSource.PlayClipAtPoint(SND,Camera.main.transform.position);
+  // Vibrates only on mobile platforms with the vibrate setting on; the sound plays regardless.
+  if(GAME.VIBRATE==1 && Application.isMobilePlatform==vibr)
+  {
+   IntenseVibration.Instance.Vibrate(600);
+  }
+ }
+
+}
