@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// TEMPORARY skeleton: being written (issue 4).
+public class UBSimplesNoisePE : UBEffectBase
+{
+}
