@@ -468,6 +468,10 @@ public class GAME : MonoBehaviour
 
         DAMAGE_SYSTEM.CARS_TRAFFIC = 0;
 
+        // The career has now been started once, so the menu offers Continue from here on.
+        FIRST_LAUNCH = 1;
+        PlayerPrefs.SetInt("FIRST_LAUNCH", FIRST_LAUNCH);
+
         //KONTROL LOADING
         if (CONTROL_TYPE == 0)
         {

@@ -1,10 +1,49 @@
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : GameTest
 {
+    static CARRER_MANAGER BuildMenu()
+    {
+        MainCamera();
+        Make<MENU_MANAGER>();
+        return Make<CARRER_MANAGER>();
+    }
+
+    [Fact]
+    public void J1_Start_ContinueOfferedOnlyAfterACareerWasStarted_AndLoadsCareer()
+    {
+        SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name == "CARRER") { MainCamera(); Make<GAME>(); }
+            if (scene.name == "MENU") BuildMenu();
+        };
+        var menu = BuildMenu();
+        Frames(1);
+        Assert.False(menu.CONTINUE_BUTTON.activeSelf);
+        Assert.True(menu.CONTINUE_BUTTON2.activeSelf);
+        Assert.Equal("0 Rub", menu.PLAYER_MONEY.text);
+
+        PlayerPrefs.SetInt("CARRER", 1);             // as CREATE_PROFILE leaves it
+        PlayerPrefs.SetInt("PLAYER_MONEY", -10000);
+        Object.FindObjectOfType<MENU_MANAGER>().CONTINUE();
+        Frames(2);
+        Assert.Equal("CARRER", SceneManager.GetActiveScene().name);
+        Assert.NotNull(Object.FindObjectOfType<GAME>());
+
+        SceneManager.LoadScene(0);
+        Frames(2);
+        menu = Object.FindObjectOfType<CARRER_MANAGER>();
+        Assert.Equal("MENU", SceneManager.GetActiveScene().name);
+        Assert.True(menu.CONTINUE_BUTTON.activeSelf);
+        Assert.Equal("-10000 Rub", menu.PLAYER_MONEY.text);
+        Assert.Equal(new Color(1, 0, 0, 1), menu.PLAYER_MONEY.color);
+        Assert.True(PlayerPrefs.GetInt("SCR_WIDTH") > 0);
+    }
+
     [Fact]
     public void J2_NewCareer_LowBalanceArcade_CreatesProfile()
     {
