@@ -40,10 +40,11 @@ public abstract class GameTest
     protected static T Make<T>(Action<T> setup = null, bool active = true, string name = null) where T : Component =>
         Engine.Build(name ?? typeof(T).Name, setup, active);
 
-    /// <summary>The camera every scene has (scripts play clips at Camera.main).</summary>
+    /// <summary>The camera every scene has (scripts play clips at Camera.main); it carries the engine's camera components.</summary>
     protected static Camera MainCamera()
     {
-        var cam = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var cam = (Camera)Engine.Blank(typeof(Camera), "Main Camera");
+        cam.gameObject.tag = "MainCamera";
         return cam;
     }
 

@@ -611,10 +611,10 @@ namespace UnityEngine
         public static GUILayoutOption Width(float w) => new GUILayoutOption();
     }
     public class TerrainData : Object { }
-    /// <summary>The ground: the host may make one active; it is flat at height 0.</summary>
+    /// <summary>The ground, flat at height 0; the active terrain is the first enabled one in the scene.</summary>
     public class Terrain : Behaviour
     {
-        public static Terrain activeTerrain { get; set; }
+        public static Terrain activeTerrain => Object.FindObjectOfType<Terrain>();
         public float heightmapPixelError { get; set; } = 5f;
         public float basemapDistance { get; set; } = 1000f;
         public float detailObjectDistance { get; set; } = 80f;
