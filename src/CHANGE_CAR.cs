@@ -13,9 +13,8 @@ public class CHANGE_CAR : MonoBehaviour {
 
 	void OnTriggerEnter (Collider car2)
 	{
-		// C# gives & higher precedence than ||, so a "Player2" hit always passes; the speed and h
-		// checks bind only to the "Player" tag.
-		if (car2.gameObject.tag == "Player2" || car2.gameObject.tag == "Player" & RCC_CarControllerV3.CAR_SPEED > 30 & h == 0 )
+		// Either collider of the truck wrecks the car, only above speed 30 and only once (h).
+		if ((car2.gameObject.tag == "Player2" || car2.gameObject.tag == "Player") & RCC_CarControllerV3.CAR_SPEED > 30 & h == 0 )
 		{
 			MISSION_CONTROL.DESTROYED_CARS ++;
 			NORMAL_CAR.SetActive(false);
