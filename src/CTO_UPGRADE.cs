@@ -901,12 +901,12 @@ public class CTO_UPGRADE : MonoBehaviour
 				if (GAME.LANGUAGE == "RUSSIAN") {
 					NAME_.text = "MP3 плеер";
 					DECR_NAME.text = "MP3 плеер";
-					DECR_TEXT.text = "Дополнение к радио, которое позволяет вам воспроизводить свои собственные треки с вашего Android устройства!\n (добавьте файлы .mp3 в папку ZIL_MUSIC в корне устройства ) ";
+					DECR_TEXT.text = "Дополнение к радио, которое позволяет вам воспроизводить свои собственные треки с вашего Android устройства!\n (добавьте файлы .mp3 в папку ZIL130_Music в корне устройства ) ";
 					COST_.text = "15000 Руб";
 				} else {
 					NAME_.text = "MP3 player";
 					DECR_NAME.text = "MP3 player";
-					DECR_TEXT.text = "An add-on to the radio that allows you to play your own tracks from your Android device! \n (add the .mp3 files to the ZIL_MUSIC folder at the root of the device)";
+					DECR_TEXT.text = "An add-on to the radio that allows you to play your own tracks from your Android device! \n (add the .mp3 files to the ZIL130_Music folder at the root of the device)";
 					COST_.text = "15000 Rub";
 				}
 				TEMP_COST_ITEM = 15000;

@@ -70,6 +70,8 @@ public class RADIO_ : MonoBehaviour {
 	
 	public void OPEN_RADIO (){
 	
+		// Station 5 (MusicPlayer) is offered only with the tape-recorder add-on bought in CTO_UPGRADE.
+		MP3_FUNCTION = PlayerPrefs.GetInt("UPG_ITEM10");
 		AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 		RADIO_OBJ.SetActive (true);
 		RADIO_BUTTON.SetActive (false);
