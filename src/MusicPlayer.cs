@@ -129,6 +129,7 @@ public class MusicPlayer : MonoBehaviour {
             if(alert==1) {
                 HENRE.GetComponent<Text>().text = "0/0";
                 SONG.GetComponent<Text>().text = "Музыка в папке не найдена!";
+                if (GAME.LANGUAGE != "RUSSIAN") {SONG.GetComponent<Text>().text = "Music in folder not found!";}
                 RADIO_.PLAY_PLEER=0;
             }
             if(!this.gameObject.GetComponent<AudioSource>().isPlaying)
