@@ -113,6 +113,7 @@ namespace StandIn
                 if (was == now) continue;
                 foreach (var c in go.components.ToArray())
                 {
+                    if (c is AudioSource audio && !now) audio.Stop();   // a source falls silent with its object
                     if (!(c is MonoBehaviour mb) || mb.destroyed) continue;
                     if (now) Wake(mb);
                     else
@@ -142,6 +143,8 @@ namespace StandIn
 
         internal static void OnEnabledChanged(Behaviour b)
         {
+            // A source stops when disabled and, set to play on awake, plays its clip when enabled.
+            if (b is AudioSource audio && audio.gameObject.activeInHierarchy) { if (!audio.enabled) audio.Stop(); else if (audio.playOnAwake) audio.Play(); }
             if (!(b is MonoBehaviour mb) || mb.destroyed || !mb.gameObject.activeInHierarchy) return;
             if (mb.enabled) Wake(mb);
             else if (mb.enabledNotified) { mb.enabledNotified = false; CallMessage(mb, "OnDisable", null, false); }
