@@ -31,7 +31,14 @@ public class TOD_Weather : MonoBehaviour
     public TOD_CloudType Clouds = TOD_CloudType.Few;
 }
 
-/// <summary>The game clock: it moves the sky's hour and publishes it in GAME_HOUR.</summary>
+/// <summary>
+/// The game clock, on the sky object beside TOD_Sky: it moves the sky's hour with game time and
+/// publishes the whole hour in GAME_HOUR. It starts from the saved hour (PP CURRENT_TIME, which a new
+/// career sets to 7 and GAME saves from GAME_HOUR). The game's flags: ADD_3HOUR (the 911 tow) and
+/// ADD_18HOUR (the ferry) add their hours once and are cleared; SET_HOUR (raised again and again
+/// while resting, and at a climb's start) runs the clock at one hour per 3 seconds until the next
+/// whole hour, then is cleared, so a full rest of about 25 seconds passes some 7 hours.
+/// </summary>
 public class TOD_Time : MonoBehaviour
 {
     public static int GAME_HOUR;
@@ -39,4 +46,25 @@ public class TOD_Time : MonoBehaviour
     public static int ADD_3HOUR;
     public static int ADD_18HOUR;
     public float DayLengthInMinutes = 30f;
+    TOD_Sky sky;
+
+    void Awake()
+    {
+        sky = GetComponent<TOD_Sky>();
+        if (PlayerPrefs.HasKey("CURRENT_TIME")) sky.Cycle.Hour = PlayerPrefs.GetInt("CURRENT_TIME");
+        GAME_HOUR = (int)sky.Cycle.Hour;
+    }
+
+    void Update()
+    {
+        float hours = Time.deltaTime * 24f / (DayLengthInMinutes * 60f);
+        if (SET_HOUR == 1) hours = Time.deltaTime / 3f;
+        if (ADD_3HOUR == 1) { hours += 3f; ADD_3HOUR = 0; }
+        if (ADD_18HOUR == 1) { hours += 18f; ADD_18HOUR = 0; }
+        float hour = sky.Cycle.Hour + hours;
+        if (SET_HOUR == 1 && (int)hour != (int)sky.Cycle.Hour) SET_HOUR = 0;
+        while (hour >= 24f) { hour -= 24f; sky.Cycle.Day++; }
+        sky.Cycle.Hour = hour;
+        GAME_HOUR = (int)hour;
+    }
 }
