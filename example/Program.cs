@@ -43,7 +43,7 @@ static class Program
         Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
         Console.WriteLine("balance: " + GAME.PLAYER_MONEY + " Rub");
         Console.WriteLine("fuel: " + game.BENZIN_TEXT.text + " (" + GAME.BENZIN_CURRENT + " of " + (GAME.BENZIN_DOUBLEBAK == 1 ? 350 : 175) + ")");
-        Console.WriteLine("hour: " + TOD_Time.GAME_HOUR);
+        Console.WriteLine("hour: " + TOD_Time.GAME_HOUR + ", weather: " + WEATHER_CONTROL.WEATHER_STATUS + ", " + WEATHER_CONTROL.CURRENT_TEMPERATURE + " C");
         foreach (var e in Engine.Errors) Console.Error.WriteLine(e);
         PlayerPrefs.Save();
         Console.WriteLine("saved to: " + Application.persistentDataPath);
@@ -60,9 +60,8 @@ static class Program
     {
         ((Camera)Engine.Blank(typeof(Camera), "Main Camera")).gameObject.tag = "MainCamera";
         Engine.Build<Terrain>("Terrain");
-        Engine.Build<TOD_Sky>("Sky");
-        Engine.Build<TOD_Time>("Sky_Time");
+        Engine.Build("Sky Dome", new[] { typeof(TOD_Sky), typeof(TOD_Time), typeof(TOD_Weather) });
         Engine.Build<RCC_CarControllerV3>("ZIL130_MAIN").gameObject.tag = "Player";
-        Engine.Build("GAME_MANAGMENT", new[] { typeof(GAME), typeof(DAMAGE_SYSTEM) });
+        Engine.Build("GAME_MANAGMENT", new[] { typeof(GAME), typeof(DAMAGE_SYSTEM), typeof(WEATHER_CONTROL) });
     }
 }
