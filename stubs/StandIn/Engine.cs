@@ -404,6 +404,31 @@ namespace StandIn
             loadedScenes.Remove(name);
         }
 
+        // ---- rendering -----------------------------------------------------------------------
+        /// <summary>
+        /// Renders one picture of the camera as far as scripts take part: the camera's image goes
+        /// through every enabled component on the camera's object that has
+        /// OnRenderImage(RenderTexture, RenderTexture), in component order, each destination being
+        /// the next one's source and the last one the screen (null) or the camera's target texture.
+        /// Returns how many image effects rendered. Nothing is drawn.
+        /// </summary>
+        public static int RenderCamera(Camera cam)
+        {
+            if (cam == null || !cam.isActiveAndEnabled) return 0;
+            var effects = cam.gameObject.components.OfType<MonoBehaviour>()
+                .Where(mb => !mb.destroyed && mb.isActiveAndEnabled && FindMethod(mb.GetType(), "OnRenderImage", 2) is MethodInfo m
+                    && m.GetParameters().All(p => p.ParameterType == typeof(RenderTexture))).ToArray();
+            var source = new RenderTexture(Screen.width, Screen.height, 24);
+            for (int i = 0; i < effects.Length; i++)
+            {
+                var destination = i < effects.Length - 1 ? RenderTexture.GetTemporary(source.width, source.height) : cam.targetTexture;
+                try { FindMethod(effects[i].GetType(), "OnRenderImage", 2).Invoke(effects[i], new object[] { source, destination }); }
+                catch (TargetInvocationException ex) { Report(effects[i], "OnRenderImage", ex.InnerException ?? ex); }
+                source = destination;
+            }
+            return effects.Length;
+        }
+
         // ---- the host's scene building ---------------------------------------------------------
         /// <summary>
         /// Gives every unassigned serialized reference field (public or [SerializeField]) of the
