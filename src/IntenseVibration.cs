@@ -17,8 +17,8 @@ public class IntenseVibration : MonoBehaviour
     {
         get
         {
-            // The first access builds a new GameObject carrying this component, so Start runs on
-            // the next frame and the Java vibrator is not fetched before then.
+            // The first access builds a new GameObject carrying this component; its Awake runs at
+            // once, so the Java vibrator and the patterns are ready for the caller's first call.
             if (mInstance == null)
             {
                 mInstance = new GameObject("IntenseVibrationObject").AddComponent<IntenseVibration>();
@@ -33,8 +33,7 @@ public class IntenseVibration : MonoBehaviour
         using (AndroidJavaClass jUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         using (AndroidJavaObject jCurrentActivity = jUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
         {
-            // Every vibrate and cancel call goes through this object, so calls made before Start
-            // has run have no vibrator to use.
+            // Every vibrate and cancel call goes through this object.
             mJVibrator = jCurrentActivity.Call<AndroidJavaObject>("getSystemService", "vibrator");                   
         }
     }
@@ -101,7 +100,7 @@ public class IntenseVibration : MonoBehaviour
         mJVibrator.Call("cancel");
     }
 
-    void Start()
+    void Awake()
     {       
         Init(); // Initialize Vibrator
 
