@@ -558,14 +558,23 @@ namespace UnityEngine
 
     // ---- device --------------------------------------------------------------------------------
     /// <summary>No Java VM here: an Android object has nothing behind it; calls do nothing and return defaults.</summary>
+    /// <summary>
+    /// A Java object with nothing behind it: calls run nothing and are only listed in Calls; an
+    /// object asked for is another such Java object, any other value is its default (false, 0).
+    /// </summary>
     public class AndroidJavaObject : IDisposable
     {
+        /// <summary>Every call made on a Java object, as "method(arg, ...)".</summary>
+        public static readonly List<string> Calls = new List<string>();
         public AndroidJavaObject(string className, params object[] args) { }
-        public void Call(string method, params object[] args) { }
-        public T Call<T>(string method, params object[] args) => default;
-        public T Get<T>(string field) => default;
-        public T GetStatic<T>(string field) => default;
+        public void Call(string method, params object[] args) => Calls.Add(Describe(method, args));
+        public T Call<T>(string method, params object[] args) { Calls.Add(Describe(method, args)); return Nothing<T>(); }
+        public T Get<T>(string field) => Nothing<T>();
+        public T GetStatic<T>(string field) => Nothing<T>();
         public void Dispose() { }
+        static T Nothing<T>() => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("java.lang.Object") : default;
+        static string Describe(string method, object[] args) =>
+            method + "(" + string.Join(", ", args.Select(a => a is Array arr ? "[" + string.Join(",", arr.Cast<object>()) + "]" : a)) + ")";
     }
     public class AndroidJavaClass : AndroidJavaObject
     {
@@ -602,7 +611,9 @@ namespace UnityEngine
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
+        /// <summary>The label of the button the host clicks: the next Button drawn with it answers true, once.</summary>
+        public static string Clicked;
+        public static bool Button(string text, params GUILayoutOption[] options) { if (text != Clicked) return false; Clicked = null; return true; }
         public static void Label(string text, params GUILayoutOption[] options) { }
         public static void Space(float pixels) { }
         public static GUILayoutOption MaxHeight(float h) => new GUILayoutOption();
