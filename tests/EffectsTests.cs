@@ -60,7 +60,7 @@ public class EffectsTests : GameTest
         var game = Make<GAME>(g =>
         {
             g.BLUR = blur; g.cc_saturation = tint;
-            foreach (var hidden in new[] { g.BENZ_END, g.WATER_END, g.DAMAGE_END, g.TURN_END, g.GLOBAL_MAP_, g.PAUSE_UI, g.PHOTO_MODE1, g.PHOTO_MODE2, g.SHOT_MESSAGE })
+            foreach (var hidden in new[] { g.BENZ_END, g.WATER_END, g.DAMAGE_END, g.TURN_END, g.GLOBAL_MAP_, g.PAUSE_UI, g.HANDS_, g.PHOTO_MODE1, g.PHOTO_MODE2, g.SHOT_MESSAGE })
                 hidden.SetActive(false);
             foreach (var s in new[] { g.HUE, g.SAT, g.BRIGHT }) { s.minValue = -100; s.maxValue = 100; }
         });
@@ -183,6 +183,56 @@ public class EffectsTests : GameTest
         Frames(1);
         Input.ButtonsUp.Clear();
         Assert.Equal(new[] { 0, 1, 0 }, clicks);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J45_PhoneRings_PlaysItsSound_AndVibratesWhenTheOptionIsOn()
+    {
+        AndroidJavaObject.Calls.Clear();
+        MainCamera();
+        GAME.VIBRATE = 1;
+        var phone = Make<PHONE_SND>();
+        Assert.Contains(phone.SND, AudioSource.Played);
+        Assert.Equal(new[] { "getSystemService(vibrator)", "cancel()", "vibrate(600)" }, AndroidJavaObject.Calls);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Vibration_OptionOff_IntensityTimer_TestScreenButtons_CareerStartBuzz()
+    {
+        AndroidJavaObject.Calls.Clear();
+        MainCamera();
+        var phone = Make<PHONE_SND>();                                    // vibrate option off
+        Assert.Contains(phone.SND, AudioSource.Played);
+        Assert.True(GameObject.Find("IntenseVibrationObject") == null);
+        Assert.Empty(AndroidJavaObject.Calls);
+
+        var screen = Make<TestIntenseVibration>();
+        GUILayout.Clicked = "Vibrate 200ms (Intensity: 9)";
+        screen.SendMessage("OnGUI");
+        Assert.Equal(new[] { "getSystemService(vibrator)", "cancel()", "vibrate([0,50], 0)" }, AndroidJavaObject.Calls);
+        Frames(6, 1f / 30f);                                              // 0.2 s: the pattern still loops
+        Assert.Equal(3, AndroidJavaObject.Calls.Count);
+        Frames(2, 1f / 30f);
+        Assert.Equal("cancel()", AndroidJavaObject.Calls.Last());
+        Frames(10);
+        Assert.Equal(4, AndroidJavaObject.Calls.Count);                   // cancelled once
+
+        IntenseVibration.Instance.Vibrate(50, 10);                        // intensity out of 0..9: ignored
+        Assert.Equal(4, AndroidJavaObject.Calls.Count);
+        GUILayout.Clicked = "Exit";
+        screen.SendMessage("OnGUI");
+        Assert.True(Application.isQuitting);
+        Assert.Empty(Engine.Errors);
+
+        Engine.Reset();                                                   // a career start with vibration on
+        AndroidJavaObject.Calls.Clear();
+        PlayerPrefs.SetInt("VIBRATE", 1);
+        PlayerPrefs.SetInt("HANDS", 1);
+        var game = Career();
+        Assert.Contains("vibrate([9,5], 0)", AndroidJavaObject.Calls);
+        Assert.True(game.HANDS_.activeSelf);                              // the rest of GAME.Start ran
         Assert.Empty(Engine.Errors);
     }
 }
