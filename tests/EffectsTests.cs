@@ -187,6 +187,55 @@ public class EffectsTests : GameTest
     }
 
     [Fact]
+    public void GamepadMenu_WrapsUpward_StepsOncePerCooldownAtGameSpeed_OffWithoutJoystick_MapArrows()
+    {
+        var (menu, images, clicks) = GamepadMenu(1);
+        Input.Axes["VERT_JOYSTICK"] = 1f;                                 // stick up from the first button
+        Frames(1);
+        Assert.Equal(2, Highlighted(images));
+        Input.Axes.Clear();
+        Frames(1);
+        Time.timeScale = 1.1f;                                            // the career's game speed
+        Input.Axes["VERT_JOYSTICK"] = -1f;                                // held down past the last button
+        Frames(1);
+        Assert.Equal(0, Highlighted(images));
+        Frames(30);                                                       // 1 s held: still one step
+        Assert.Equal(0, Highlighted(images));
+        Frames(30);
+        Assert.Equal(1, Highlighted(images));
+
+        Engine.Reset();
+        (menu, images, clicks) = GamepadMenu(0);                          // joystick option off
+        Assert.False(menu.enabled);
+        Assert.Equal(-1, Highlighted(images));
+        Input.ButtonsUp.Add("ACCEPT");
+        Frames(2);
+        Assert.Equal(new[] { 0, 0, 0 }, clicks);
+
+        Engine.Reset();
+        SceneManager.LoadScene("CARRER");
+        Frames(1);
+        GAME.JOYSTICK_ENABLE = 1;
+        var arrows = new int[4];
+        var map = Make<JOYSTICK_MENU_CONTROL>(m =>
+        {
+            m.BUTTONS = new[] { Engine.Build("B", new[] { typeof(Image) }) };
+            m.GLOBAL_MAP_CONTROL = true;
+            m.GL_BUTTONS = Enumerable.Range(0, 4).Select(i =>
+            {
+                var b = new GameObject("ARROW" + i).AddComponent<Button>();
+                b.onClick.AddListener(() => arrows[i]++);
+                return b.gameObject;
+            }).ToArray();
+        });
+        Input.Axes["Horizontal_JOYSTICK"] = -1f;                          // left and up at once
+        Input.Axes["Vertical_JOYSTICK"] = 1f;
+        Frames(1);
+        Assert.Equal(new[] { 1, 0, 1, 0 }, arrows);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void J45_PhoneRings_PlaysItsSound_AndVibratesWhenTheOptionIsOn()
     {
         AndroidJavaObject.Calls.Clear();
