@@ -56,7 +56,7 @@ public class EffectsTests : GameTest
         var blur = cam.gameObject.AddComponent<UnityStandardAssets.ImageEffects.BlurOptimized>();
         var tint = cam.gameObject.AddComponent<CC_HueSaturationValue>();
         Engine.Build("ZIL130_MAIN", new[] { typeof(RCC_CarControllerV3) }, go => go.GetComponent<RCC_CarControllerV3>().lowBeamHeadLightsOn = true);
-        Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
+        new GameObject("Terrain").AddComponent<Terrain>();
         var game = Make<GAME>(g =>
         {
             g.BLUR = blur; g.cc_saturation = tint;
