@@ -388,9 +388,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 					GAME.PLAYER_MONEY -= (int)ENGINE_COST;
 					
 					ENGINE_COST = 0;
-					// This is the only part block that recomputes ITOG before writing the label;
-					// in the blocks below the label is written first and so shows the previous
-					// total.
 					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					
 					if(GAME.LANGUAGE == "RUSSIAN")
@@ -429,6 +426,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					KUZOV_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -438,7 +436,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
 					PlayerPrefs.SetFloat("KUZOV_LEVEL_",1);
@@ -464,6 +461,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					RUL_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -473,7 +471,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
 					PlayerPrefs.SetFloat("RUL_LEVEL_",1);
@@ -499,6 +496,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					LIGHT_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -507,7 +505,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 					{
 						ITOG_.text = ITOG + " Rub";
 					}
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					
 					// Repaired lights also reset RCC_CarControllerV3.DESTROY_FARA and set
 					// RCC_Lights.play_destr, which the other parts do not.
@@ -535,6 +532,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					BRAKE_COST = 0;
 					BRAKE_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.BRAKE_LEVEL*10000 / 100) + " %";
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -544,7 +542,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					BRAKE_LINE.fillAmount = DAMAGE_SYSTEM.BRAKE_LEVEL;
 					
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
@@ -572,6 +569,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					KPP_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -581,7 +579,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
 					PlayerPrefs.SetFloat("GEAR_LEVEL_",1);
@@ -607,6 +604,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					DVORN_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -616,7 +614,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
 					PlayerPrefs.SetFloat("DVORN_LEVEL_",1);
@@ -642,6 +639,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 					
 					HANDBRAKE_COST = 0;
 					
+					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					if(GAME.LANGUAGE == "RUSSIAN")
 					{
 						ITOG_.text = ITOG + " Руб";
@@ -651,7 +649,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 						ITOG_.text = ITOG + " Rub";
 					}
 					
-					ITOG = (int)ENGINE_COST + (int)KUZOV_COST + (int)RUL_COST + (int)LIGHT_COST + (int)BRAKE_COST + (int)KPP_COST + (int)DVORN_COST + (int)HANDBRAKE_COST;
 					
 					DAMAGE_SYSTEM.SHOW_ALERT_ = true;
 					PlayerPrefs.SetFloat("HAND_BRAKE_",1);
