@@ -224,4 +224,197 @@ public class ServiceTests : GameTest
         while (DAMAGE_SYSTEM.ENGINE_LEVEL < 1) Frames(1);
         Assert.Equal("0 Rub", repair.ITOG_.text);
     }
+
+    // A shop tile as the skin and accessory grids hold them (tagged SKIN, with its Image).
+    static SKIN_ Tile(int id, int cost, bool item = false, Transform parent = null) =>
+        Engine.Build("TILE_" + id, new[] { typeof(SKIN_), typeof(Image) }, g =>
+        {
+            g.tag = "SKIN";
+            var t = g.GetComponent<SKIN_>(); t.ID_ = id; t.COST_ = cost; t.IS_ITEM = item;
+        }, true, parent).GetComponent<SKIN_>();
+
+    [Fact]
+    public void J18_PaintGlossPlateAndSkin_AreBoughtAndSaved()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 50000;
+        CTO_SERVICE.CTO_1_ = true;
+        var colors = Make<CTO_COLORS>();
+        Assert.Equal(new Vector3(2127f, 11f, 1551f), colors.CAMERA.transform.position);
+
+        colors.cPicker.pickedColor = Color.red;                    // the player picks red
+        Frames(10);
+        Assert.Equal(Color.red, colors.ZIL_COLOR.color);
+        colors.BUY_(1);
+        Assert.Equal("4000 Rub", colors.BUY_COST.text);
+        colors.ACCEPT_BUY();
+        Assert.Equal(46000, GAME.PLAYER_MONEY);
+        Assert.Equal(1f, PlayerPrefs.GetFloat("R_COLOR"));
+        Assert.Equal(0f, PlayerPrefs.GetFloat("G_COLOR"));
+
+        colors.NEXT_GLOSS(); colors.NEXT_GLOSS();                  // metallic
+        Frames(1);
+        Assert.True(colors.GLOSS_BUT.interactable);
+        colors.BUY_(0);
+        colors.ACCEPT_BUY();
+        Assert.Equal(36000, GAME.PLAYER_MONEY);
+        Assert.Equal(2, PlayerPrefs.GetInt("POLIROVKA_TYPE"));
+        Assert.Same(colors.METTALIC, colors.ZIL_COLOR.GetTexture("_Cube"));
+
+        colors.NOMER_CHANGE();
+        colors.NAME_FIELD.text = "B777OP"; colors.END_NOMER_(); colors.END_NOMER();
+        colors.REGION_FIELD.text = "77"; colors.END_REGION_(); colors.END_REGION();
+        DPS_PATRUL.CHASE = true;
+        colors.BUY_(2);
+        colors.ACCEPT_BUY();
+        Assert.Equal(28000, GAME.PLAYER_MONEY);
+        Assert.Equal("B777OP", PlayerPrefs.GetString("NOMER"));
+        Assert.Equal("77", colors.REGION_1.GetComponent<TextMeshPro>().text);
+        Assert.False(DPS_PATRUL.CHASE);
+
+        var tile = Tile(3, 7000);
+        Assert.Equal("7000 Rub", tile.TEXT_.text);
+        tile.SELECT();
+        colors.BUY_(3);
+        Assert.Equal("7000 Rub", colors.BUY_COST.text);
+        colors.ACCEPT_BUY();
+        colors.APPLY_SKIN();
+        tile.UPD();
+        Assert.Equal(21000, GAME.PLAYER_MONEY);
+        Assert.Equal(2, PlayerPrefs.GetInt("SKIN3"));
+        Assert.Equal("Applied", tile.TEXT_.text);
+
+        colors.EXIT();
+        Assert.Equal(21000, PlayerPrefs.GetInt("PLAYER_MONEY"));
+        Assert.True(colors.MAIN_UI.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J18_SkinTiles_OfferBuyOrApply_OnlyOneSkinApplied_AndBuyNeedsTheMoney()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 5000;
+        var colors = Make<CTO_COLORS>();
+        var buy = Make<CHECK_BUYUI>();
+        var a = Tile(1, 4000);
+        var b = Tile(2, 6000);
+
+        b.SELECT();
+        Assert.True(b.BUY_.interactable); Assert.False(b.APPLY.interactable);
+        colors.BUY_(3);
+        Frames(1);
+        Assert.False(buy.BUY.interactable);                        // 6000 asked, 5000 held
+        colors.CANCEL_BUY();
+        a.SELECT();
+        colors.BUY_(3);
+        Frames(1);
+        Assert.True(buy.BUY.interactable);
+        colors.ACCEPT_BUY();
+        Assert.Equal(1000, GAME.PLAYER_MONEY);
+        a.SELECT();
+        Assert.False(a.BUY_.interactable); Assert.True(a.APPLY.interactable);
+
+        colors.APPLY_SKIN();
+        PlayerPrefs.SetInt("SKIN2", 1);                            // b owned as well
+        b.SELECT();
+        colors.APPLY_SKIN();
+        Assert.Equal(1, PlayerPrefs.GetInt("SKIN1"));              // a taken off
+        Assert.Equal(2, PlayerPrefs.GetInt("SKIN2"));
+        b.SELECT();
+        Assert.False(b.BUY_.interactable); Assert.False(b.APPLY.interactable);
+
+        colors.DELETE_SKINS();
+        Assert.Equal(1, PlayerPrefs.GetInt("SKIN2"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("CURRENT_SKIN"));
+    }
+
+    static PODVES_CHANGE BackWheel(CTO_UPGRADE upg) =>
+        Engine.Build("WHEEL_RL", new[] { typeof(PODVES_CHANGE), typeof(WheelCollider) }, g =>
+        {
+            var p = g.GetComponent<PODVES_CHANGE>();
+            p.BACK = true; p.BACK_SLIDER = upg.BACK_SLIDER; p.FRONT_SLIDER = upg.FRONT_SLIDER;
+        }).GetComponent<PODVES_CHANGE>();
+
+    [Fact]
+    public void J19_Upgrades_TuningTyresAndSuspension_AreBoughtAndSaved()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 50000;
+        var upg = Make<CTO_UPGRADE>();
+        var wheel = BackWheel(upg);
+        Frames(1);
+        Assert.Equal("LV.0", upg.ENG_LEVEL.text);
+
+        upg.SELECT(1);                                             // engine power, level 0 -> 1
+        Assert.True(upg.BUY.interactable);
+        upg.BUY_();
+        Assert.Equal("10000 Rub", upg.BUY_COST.text);
+        upg.ACCEPT_BUY();
+        Assert.Equal(40000, GAME.PLAYER_MONEY);
+        Assert.Equal(1, PlayerPrefs.GetInt("ENGINE_LEVEL"));
+        Assert.Equal("30000 Rub", upg.ENG_COST.text);
+
+        upg.NEXT_WHEELS();                                         // off-road tyres
+        Assert.True(upg.BUY.interactable);
+        upg.BUY_();
+        Assert.Equal("10000 Rub", upg.BUY_COST.text);
+        upg.ACCEPT_BUY();
+        Assert.Equal(30000, GAME.PLAYER_MONEY);
+        Assert.Equal(1, PlayerPrefs.GetInt("WHEELS_TYPE"));
+        Assert.True(upg.VEZD_WHEELS.activeSelf);
+        Assert.False(upg.STD_WHEELS.activeSelf);
+
+        upg.PODVES_OPEN();
+        Assert.True(upg.PODVES_UI_.activeSelf);
+        upg.BACK_SLIDER.value = 0.2f;
+        wheel.CHANGE();                                            // the slider's OnValueChanged
+        Assert.Equal(0.2f, wheel.GetComponent<WheelCollider>().center.y);
+        upg.BUY_();
+        Assert.Equal("5000 Rub", upg.BUY_COST.text);
+        upg.ACCEPT_BUY();
+        wheel.APPY();
+        Assert.Equal(25000, PlayerPrefs.GetInt("PLAYER_MONEY"));
+        Assert.Equal(0.2f, PlayerPrefs.GetFloat("BACK_WHEELS"));
+
+        upg.EXIT();
+        Assert.True(upg.MAIN_UI.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J19_Upgrades_BuyIsRefusedAtMaxLevel_WhenOwned_Fitted_OrUnaffordable()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 20000;
+        PlayerPrefs.SetInt("ENGINE_LEVEL", 4);
+        PlayerPrefs.SetInt("UPG_ITEM1", 1);
+        PlayerPrefs.SetFloat("BACK_WHEELS", 0.1f);
+        var upg = Make<CTO_UPGRADE>();
+        var wheel = BackWheel(upg);
+        Frames(1);
+        Assert.Equal(0.1f, wheel.GetComponent<WheelCollider>().center.y);
+
+        upg.SELECT(1);
+        Assert.False(upg.BUY.interactable);
+        Assert.Equal("Max. Lv", upg.ENG_COST.text);
+        upg.SELECT(6);                                             // 4x4 already owned
+        Assert.False(upg.BUY.interactable);
+        upg.SELECT(7);                                             // frame: 25000 asked
+        Assert.False(upg.BUY.interactable);
+        upg.SELECT(8);                                             // air suspension: 20000
+        Assert.True(upg.BUY.interactable);
+
+        upg.NEXT_WHEELS(); upg.PREV_WHEELS();                      // back to the fitted tyres
+        Assert.False(upg.BUY.interactable);
+        upg.PREV_WHEELS();                                         // high-way: 15000
+        Assert.True(upg.BUY.interactable);
+
+        upg.PODVES_OPEN();
+        upg.BACK_SLIDER.value = 0.5f;
+        wheel.CHANGE();
+        wheel.EXIT();                                              // left without buying
+        Assert.Equal(0.1f, wheel.GetComponent<WheelCollider>().center.y);
+        Assert.Equal(20000, GAME.PLAYER_MONEY);
+    }
 }
