@@ -1317,6 +1317,7 @@ public class CTO_UPGRADE : MonoBehaviour
 		// The flag is only ever set to 1 here, never cleared.
 		if (PlayerPrefs.GetInt ("UPG_ITEM9") == 1) {
 			GAME.BENZIN_DOUBLEBAK = 1;
+			GAME.BENZIN_ALL = 350;
 		}
 		UPGRADE_UI.SetActive(false);
 		MAIN_UI.SetActive(true);

@@ -216,7 +216,7 @@ public class ServiceTests : GameTest
     public void J19_Upgrades_TuningTyresAndSuspension_AreBoughtAndSaved()
     {
         ServiceCamera();
-        GAME.PLAYER_MONEY = 50000;
+        GAME.PLAYER_MONEY = 50000; GAME.BENZIN_ALL = 175;
         var upg = Make<CTO_UPGRADE>();
         var wheel = BackWheel(upg);
         Frames(1);
@@ -238,6 +238,8 @@ public class ServiceTests : GameTest
         Assert.Equal(0.2f, wheel.GetComponent<WheelCollider>().center.y);
         upg.BUY_(); upg.ACCEPT_BUY(); wheel.APPY();
         Assert.Equal((25000, 0.2f), (PP("PLAYER_MONEY"), PlayerPrefs.GetFloat("BACK_WHEELS")));
+        upg.SELECT(14); upg.BUY_(); upg.ACCEPT_BUY(); upg.EXIT();  // the extra tank
+        Assert.Equal((5000, 1, 350), (GAME.PLAYER_MONEY, GAME.BENZIN_DOUBLEBAK, GAME.BENZIN_ALL));  // the pump fills to BENZIN_ALL
 
         Assert.Empty(Engine.Errors);
     }
