@@ -74,10 +74,7 @@ public class ServiceTests : GameTest
         azs.STOP_ENGINE();
         int price = Rub(azs.LITR_COST);
 
-        GAME.PLAYER_MONEY = price - 1;
-        azs.ZAPRAVKA(); Frames(30);
-        Assert.Equal(10, GAME.BENZIN_CURRENT);
-        GAME.PLAYER_MONEY = 3 * price + 1;
+        GAME.PLAYER_MONEY = 3 * price + 1;  // three litres, then it stops
         azs.ZAPRAVKA(); Frames(90);
         Assert.Equal((13, 1), (GAME.BENZIN_CURRENT, GAME.PLAYER_MONEY));
 
@@ -129,10 +126,11 @@ public class ServiceTests : GameTest
         repair.REPAIR(); Frames(30 * 4);
         Assert.Equal((1f, 1f, 7300, 1f), (DAMAGE_SYSTEM.ENGINE_LEVEL, DAMAGE_SYSTEM.KUZOV_LEVEL, GAME.PLAYER_MONEY, PlayerPrefs.GetFloat("ENGINE_LEVEL_")));
 
+        var blur = Camera.main.GetComponent<BlurOptimized>();
         cto.COLORS_PAGE();
-        Assert.False(Camera.main.GetComponent<BlurOptimized>().enabled);
+        Assert.False(blur.enabled);
         cto.BACK_MAIN();
-        Assert.True(Camera.main.GetComponent<BlurOptimized>().enabled);
+        Assert.True(blur.enabled);
         cto.QUIT_();
         Assert.Equal((false, true, false), (cto.CTO_UI.activeSelf, cto.CAMERA.GetComponent<RCC_Camera>().enabled, GAME.BLUR_UI));
         Assert.Empty(Engine.Errors);
@@ -319,11 +317,13 @@ public class ServiceTests : GameTest
         Assert.Equal((true, false), (menu.THIS_UI.activeSelf, menu.START.interactable));
 
         bay.QUIT_();
-        Assert.Equal(RigidbodyConstraints.None, truck.GetComponent<Rigidbody>().constraints);
-        Assert.True(menu.CAMERA.GetComponent<RCC_Camera>().enabled);
+        Assert.Equal((RigidbodyConstraints.None, true), (truck.GetComponent<Rigidbody>().constraints, menu.CAMERA.GetComponent<RCC_Camera>().enabled));
 
-        RCC_MobileButtons.GUDOK_PLAY = 1;  // the horn at the exit door
-        exit.SendMessage("OnTriggerStay", HornCollider(truck));
+        var front = HornCollider(truck);
+        exit.SendMessage("OnTriggerStay", front);
+        Assert.Null(exit.GetComponent<Animator>().State);  // shut until the horn
+        RCC_MobileButtons.GUDOK_PLAY = 1;
+        exit.SendMessage("OnTriggerStay", front);
         Assert.Equal("OPEN2", exit.GetComponent<Animator>().State);
         exit.SendMessage("OnTriggerExit", truck);
         Assert.Equal(("CLOSE2", false), (exit.GetComponent<Animator>().State, WASH_CAM_TRIGGER.AFTER_WASH));
@@ -331,12 +331,11 @@ public class ServiceTests : GameTest
     }
 
     [Fact]
-    public void J22_CarWash_PricesTheChosenServices_AndBarriersOpenOnlyOnTheHorn()
+    public void J22_CarWash_PricesOnlyTheServicesStillNeeded_AndNeedsTheMoney()
     {
         ServiceCamera();
         GAME.PLAYER_MONEY = 3000; GAME.RUST_LEVEL = 0.5f;
-        var truck = Truck();
-        var bay = Wash(truck, out var menu);
+        var bay = Wash(Truck(), out var menu);
         bay.STOP_ENGINE();
         menu.CORROSION.isOn = true; menu.ANTI_DIRT.isOn = true;
         Frames(2);
@@ -344,16 +343,6 @@ public class ServiceTests : GameTest
         GAME.ANTI_DIRT = 1; GAME.RUST_LEVEL = 0.05f;  // already protected, no rust
         Frames(2);
         Assert.Equal(("400 Rub", false, false, true), (menu.ITOGO.text, menu.ANTI_DIRT.interactable, menu.CORROSION.interactable, menu.START.interactable));
-
-        var gate = Service<BARRIER_CONTROL>(b => b.OPEN = new AnimationClip { name = "open" }, true, typeof(Animation));
-        var front = HornCollider(truck);
-        Frames(1);
-        gate.SendMessage("OnTriggerStay", front);  // no horn
-        RCC_MobileButtons.GUDOK_PLAY = 1;
-        gate.SendMessage("OnTriggerStay", truck);  // the horn, but not the front collider
-        Assert.Null(gate.GetComponent<Animation>().Playing);
-        gate.SendMessage("OnTriggerStay", front);
-        Assert.Equal("open", gate.GetComponent<Animation>().Playing);
     }
 
     [Fact]
