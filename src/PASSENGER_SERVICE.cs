@@ -172,6 +172,7 @@ public class PASSENGER_SERVICE : MonoBehaviour
 			{
 				// Gives 0 to 5 (upper bound excluded), matching the six snow-map branches.
 				DESTANATION_RND_2 = Random.Range(0, 6);
+				DESTANATION_RND = 0; // a summer pick left from an earlier offer would add a second destination
 
 				if (DESTANATION_RND_2 == 0)
 				{

@@ -157,4 +157,362 @@ public class CareerTests : GameTest
         Assert.True(ds.ENGINE_RUN.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void J24_Property_BuyCollectRent()
+    {
+        Career();
+        Frames(1);
+        GAME.PLAYER_MONEY = 60000;
+        Appodeal.ShowRequests.Clear();
+        var house = Engine.Build("HOUSE", new[] { typeof(SpriteRenderer), typeof(HOUSE_SERVICE) }, g =>
+        {
+            var h = g.GetComponent<HOUSE_SERVICE>();
+            h.player = GAME.PLAYER; h.CURRENT_HOUSE = 2; h.CURRENT_PRICE = 50000; h.CURRENT_ARENDA = 500; h.CURRENT_TYPE = "Гараж";
+            Hide(h.BUY_UI, h.HOUSE_UI, h.UI_STOP_ENGINE);
+        }).GetComponent<HOUSE_SERVICE>();
+        Enter(house);
+        Assert.True(house.UI_STOP_ENGINE.activeSelf);
+        Assert.Equal("50000 Rub", house.PRICE_TEXT.text);
+        Assert.Equal("Garage", house.TYPE_TEXT.text);
+        house.STOP_ENGINE();
+        Assert.True(house.BUY_UI.activeSelf);
+        Assert.False(GAME.PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning);
+
+        house.BUY_();
+        Assert.Equal(10000, GAME.PLAYER_MONEY);
+        Assert.Equal(1, PlayerPrefs.GetInt("HOUSE_2"));
+        Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf);
+        Assert.Equal(new Color(0, 1, 0, 1), house.FORMAP_ICO.GetComponent<SpriteRenderer>().color);
+        Assert.Single(Appodeal.ShowRequests);
+
+        HOUSE_SERVICE.NEW_DAY = true;                   // the sky clock's new day
+        Frames(200);
+        Assert.Equal(500, PlayerPrefs.GetInt("HOUSE_ARENDA2"));
+        Assert.False(HOUSE_SERVICE.NEW_DAY);
+        var label = Engine.Build("ARENDA_LABEL", new[] { typeof(TextMeshPro), typeof(HOUSE_ARENDA_TEXT) },
+            g => g.GetComponent<HOUSE_ARENDA_TEXT>().ID_ = 2);
+        Assert.Equal("500 Rub", label.GetComponent<TextMeshPro>().text);
+
+        house.GET_MONEY();
+        Assert.Equal(10500, GAME.PLAYER_MONEY);
+        Assert.Equal(0, PlayerPrefs.GetInt("HOUSE_ARENDA2"));
+        Assert.False(house.GET_BUTTON.interactable);
+        house.QUIT_();
+        Assert.True(GAME.SAVE_GAME && !GAME.BLUR_UI && house.ENGINE_RUN.activeSelf);
+    }
+
+    [Fact]
+    public void J25_Company_BuyNameHireReportDismiss()
+    {
+        MainCamera();
+        Truck();
+        GAME.PLAYER_LEVEL = 5;
+        GAME.PLAYER_MONEY = 350000;
+        var report = Make<REPORT>(active: false);
+        var comp = Engine.Build("COMPANY", new[] { typeof(SpriteRenderer), typeof(COMPANY_SERVICE) }, g =>
+        {
+            var c = g.GetComponent<COMPANY_SERVICE>();
+            c.player = GAME.PLAYER; c.REPORT_UI = report.gameObject;
+            c.NAME_FIELD.AddComponent<InputField>(); c.NAME.AddComponent<Text>();
+            GameObject[] Slots() => Enumerable.Range(0, 5).Select(i => Engine.Build<Text>("SLOT").gameObject).ToArray();
+            c.DRIVER_NAME = Slots(); c.DRIVER_XP = Slots(); c.DRIVER_MONEY = Slots(); c.DRIVER_STATUS = Slots();
+            Hide(c.MYCOMP_BUY_UI, c.MYCOMP_UI, c.SET_NAME_UI, c.DRIVERS_UI);
+        }).GetComponent<COMPANY_SERVICE>();
+        comp.STOP_ENGINE();
+        Assert.True(comp.MYCOMP_BUY_UI.activeSelf);
+        Assert.True(comp.BUY_BUTTON.GetComponent<Button>().interactable);
+        comp.BUY_COMPANY();
+        Assert.Equal(50000, GAME.PLAYER_MONEY);
+        Assert.True(comp.SET_NAME_UI.activeSelf);
+        comp.NAME_FIELD.GetComponent<InputField>().text = "Volga";
+        comp.CHANGE_NAME();
+        comp.END_NAME();
+        Assert.Equal(1, GAME.MY_COMPANY);
+        Assert.Equal(1, PlayerPrefs.GetInt("COMPANY"));
+        Assert.Equal("Volga", PlayerPrefs.GetString("MY_COMPANY_NAME"));
+        Assert.Equal("Transport company\n \"Volga\"", comp.welcome_text2.text);
+        comp.QUIT_();
+
+        PlayerPrefs.SetInt("DRIVER_1", 1);              // a driver hired at the job centre
+        PlayerPrefs.SetString("DRIVER_1_NAME", "Ivan");
+        PlayerPrefs.SetInt("DRIVER_1_XP", 7);
+        comp.STOP_ENGINE();
+        Assert.Equal("1 / 5", comp.Drivers_text.text);
+        comp.DRIVERS_OPEN();
+        Assert.Equal("Ivan", comp.DRIVER_NAME[0].GetComponent<Text>().text);
+        Assert.Equal("7 Years", comp.DRIVER_XP[0].GetComponent<Text>().text);
+        Assert.True(comp.DR1_DELETE.GetComponent<Button>().interactable && comp.DR2_EMPTY.activeSelf);
+        comp.DRIVERS_CLOSE();
+        comp.QUIT_();
+
+        COMPANY_SERVICE.NEW_DAY = true;                 // the sky clock's new day
+        Frames(300);
+        Assert.True(report.gameObject.activeSelf);
+        int day = PlayerPrefs.GetInt("COMPANY_MONEY24");
+        Assert.InRange(day, 2000 + 140, 3999 + 140);    // one cargo (7 XP / 4) plus 20 per XP
+        Assert.Equal(50000 + day * 40 / 100 - 500, GAME.PLAYER_MONEY);
+        Assert.Equal(1, PlayerPrefs.GetInt("COMPANY_GRUZ_ALL"));
+        report.CLOSE();
+
+        comp.DRIVER1_DELETE();
+        Assert.Equal(0, PlayerPrefs.GetInt("DRIVER_1"));
+        Assert.True(comp.DR1_EMPTY.activeSelf && !comp.DR1_DELETE.GetComponent<Button>().interactable);
+
+        var sign = Make<COMPANY_ACTIVE>(a => a.NAME1.SetActive(false));
+        var board = Engine.Build("BOARD", new[] { typeof(TextMeshPro), typeof(COMPANY_NAME_TEXTMESH) });
+        Frames(1);
+        Assert.True(sign.NAME1.activeSelf);
+        Assert.Equal("Volga", board.GetComponent<TextMeshPro>().text);
+    }
+
+    [Fact]
+    public void J26_Skills_SpendPointOnSelectedSkill()
+    {
+        GAME.XP_POINTS = 1;
+        Appodeal.ShowRequests.Clear();
+        var xp = Make<XP_WINDOW_UI>(w => w.CAT = Enumerable.Range(0, 5).Select(i => Engine.Build<Image>("CAT" + i).gameObject).ToArray(), active: false);
+        xp.gameObject.SetActive(true);
+        Assert.Equal(new Color(0.7f, 0.7f, 0.7f, 1), xp.CAT[0].GetComponent<Image>().color);   // eco first
+        xp.STAMINA_();
+        Assert.Equal("Endurance", xp.DESCR_HEADER.text);
+        xp.UPGRADE_();
+        Assert.Equal(1, GAME.PLAYER_XP_STAMINA);
+        Assert.Equal(0, GAME.PLAYER_XP_ECO);
+        Assert.Equal(0, GAME.XP_POINTS);
+        Assert.True(GAME.SAVE_GAME);
+        Frames(5);
+        Assert.Equal(0.3f, xp.STAMINA_img.fillAmount, 3);
+        Assert.Equal("+ 20% time", xp.DESCR_XP_CHANGES.text);
+
+        xp.UPGRADE_();                                  // no point left: nothing bought, an ad instead
+        Assert.Equal(1, GAME.PLAYER_XP_STAMINA);
+        Assert.Equal(new[] { 3 }, Appodeal.ShowRequests);
+    }
+
+    /// <summary>The passenger service with the pickup stop, the offer panel found by path, and the drop-off prefab.</summary>
+    PASSENGER_SERVICE Passengers(out PASSENGER_ stop)
+    {
+        MainCamera();
+        Truck();
+        var events = new GameObject("EVENTS");
+        events.transform.SetParent(new GameObject("Canvas").transform);
+        var prompt = new GameObject("ENGINE_STOP_PASSENGER");
+        var offer = new GameObject("PASSENGER_SERVICE");
+        prompt.transform.SetParent(events.transform);
+        offer.transform.SetParent(events.transform);
+        var prefabs = new GameObject("PREFABS");
+        prefabs.SetActive(false);
+        var finish = new GameObject("FINISH") { tag = "FINISH_PASSENGER" };
+        finish.transform.SetParent(prefabs.transform);
+        Engine.Build("PAS_POS", new[] { typeof(SpriteRenderer), typeof(PASSENGER_FINISH) },
+            g => g.GetComponent<PASSENGER_FINISH>().BASE = finish, parent: finish.transform);
+        GameObject Man(int i) { var m = new GameObject("MAN" + i) { tag = "CABIN_MAN" }; m.transform.SetParent(prefabs.transform); return m; }
+        var complete = Make<PASSENGER_COMPLETE>(active: false);
+        var svc = Make<PASSENGER_SERVICE>(s =>
+        {
+            s.player = GAME.PLAYER; s.UI_STOP_ENGINE = prompt; s.PASSENGER_UI = offer; s.FINISH = finish;
+            s.MAN_ = new[] { Man(0), Man(1) }; s.UI_FINISH = complete.gameObject;
+            Hide(s.GRUZ_UI, s.PASS_UI, s.UI_FALIED, s.UI_CONTROL);
+        });
+        Frames(1);                                      // the service starts with the scene, the passenger spawns later
+        stop = Engine.Build("STOP", new[] { typeof(SpriteRenderer), typeof(PASSENGER_), typeof(PASSENGER_CONTROL) },
+            g => g.GetComponent<PASSENGER_CONTROL>().ID = 1).GetComponent<PASSENGER_>();
+        Hide(offer, prompt);
+        return svc;
+    }
+
+    [Fact]
+    public void J27_Passengers_PickUpDriveDeliverGetPaid()
+    {
+        GAME.PLAYER_MONEY = 1000;
+        GAME.RESPECT = 5;
+        var svc = Passengers(out var stop);
+        Enter(stop);
+        Assert.True(svc.UI_STOP_ENGINE.activeSelf);
+        svc.STOP_ENGINE();
+        Frames(1);                                      // the destination and fare are drawn once
+        Assert.True(svc.PASSENGER_UI.activeSelf);
+        var marker = GameObject.FindGameObjectsWithTag("FINISH_PASSENGER").Single();
+        var dropOff = marker.GetComponentInChildren<PASSENGER_FINISH>();
+        int km = (int)Vector3.Distance(GAME.PLAYER.transform.position, dropOff.transform.position) / 98;
+        Assert.Equal(km + " Km", svc.DIST.text);
+        int fare = int.Parse(svc.MONEY.text.Split(' ')[0]);
+        Assert.InRange(fare - km * 98 * 2, 0, 99 * 4 + 2 * 97);
+
+        svc.ACCEPT();
+        Frames(1);
+        Assert.True(PASSENGER_SERVICE.PASSENGER_PICKUP);
+        Assert.Equal("MAN1(Clone)", GameObject.FindGameObjectsWithTag("CABIN_MAN").Single().name);   // the one who waited at the stop
+        Assert.True(stop == null);
+        Assert.True(svc.PASS_UI.activeSelf);
+        Assert.Equal(svc.KUDA.text, svc.PASS_KUDA.text);
+
+        PASSENGER_SERVICE.PASSENGER_DAMAGED = true;     // a bump, as the truck's collision reports it
+        Frames(1);
+        float comfort = PASSENGER_SERVICE.PASSENGER_STATUS;
+        Assert.InRange(comfort, 0.85f, 0.93f);
+
+        Enter(dropOff);
+        Frames(2);
+        var complete = svc.UI_FINISH.GetComponent<PASSENGER_COMPLETE>();
+        Assert.True(svc.UI_FINISH.activeSelf);
+        Assert.Equal(1000 + fare, GAME.PLAYER_MONEY);
+        Assert.Equal((int)Mathf.Round(comfort * 10000f) / 100 + " %", complete.COMFORT_.text);
+        Assert.True(marker == null);
+        svc.OK();
+        Frames(1);
+        Assert.Equal(4, GAME.RESPECT);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("CABIN_MAN"));
+        Assert.True(GAME.SAVE_GAME);
+        Assert.Empty(Engine.Errors);
+    }
+
+    static HELP_POINT HelpPoint(int id) => Engine.Build("HELP", new[] { typeof(SpriteRenderer), typeof(HELP_POINT) }, g =>
+    {
+        var h = g.GetComponent<HELP_POINT>();
+        h.ID = id; h.player = GAME.PLAYER;
+        Hide(h.HELP_UI, h.HELP_UI_NEED, h.HELP_UI_NORMAL, h.HELP_UI_FINISH, h.UI_STOP_ENGINE);
+    }).GetComponent<HELP_POINT>();
+
+    [Fact]
+    public void J28_HelpRegion_PaysOnceWhenAllNeedsMet()
+    {
+        MainCamera();
+        Truck();
+        GAME.PLAYER_MONEY = 1000;
+        foreach (var (cat, n) in new[] { (2, 3), (4, 6), (6, 1), (7, 3) }) PlayerPrefs.SetInt("REGION_2_" + cat, n);
+        var help = HelpPoint(2);
+        Enter(help);
+        Assert.True(help.UI_STOP_ENGINE.activeSelf);
+        help.STOP_ENGINE();
+        Assert.Equal("4 / 4", help.NEED_CAT3.GetComponent<Text>().text);    // 6 delivered, held at the 4 needed
+        Assert.Equal(26000, GAME.PLAYER_MONEY);
+        Assert.True(help.HELP_UI.activeSelf && help.HELP_UI_FINISH.activeSelf);
+        help.QUIT_();
+        Assert.True(GAME.SAVE_GAME && !help.HELP_UI_FINISH.activeSelf);
+
+        HELP_POINT.V_HELP = 0;
+        Enter(help);
+        help.STOP_ENGINE();
+        Assert.Equal(26000, GAME.PLAYER_MONEY);
+        Assert.True(help.HELP_UI_NORMAL.activeSelf);
+    }
+
+    [Fact]
+    public void Rules_Pause_RefusedOverAnEndScreenAndNotStacked()
+    {
+        var game = Career();
+        Frames(1);
+        game.BENZ_END.SetActive(true);                  // out of fuel
+        game.PAUSE();
+        Assert.False(game.PAUSE_UI.activeSelf);
+        Assert.Equal(1.1f, Time.timeScale);
+        game.BENZ_END.SetActive(false);
+        game.PAUSE();
+        game.PAUSE_UI.SetActive(false);
+        game.PAUSE();                                   // already paused: no second pause
+        Assert.False(game.PAUSE_UI.activeSelf);
+        game.RESUME_GAME();
+        GAME.PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning = false;
+        game.GAME_UI.SetActive(false);
+        game.PAUSE();
+        game.RESUME_GAME();                             // engine off: the start prompt, not the driving HUD
+        Assert.True(game.ENGINE_RUN.activeSelf && !game.GAME_UI.activeSelf);
+    }
+
+    [Fact]
+    public void Rules_Crash_DamagesOnePartInCareerOnly_EmptyTankStopsEngine()
+    {
+        var ds = Drive();
+        float Parts() => DAMAGE_SYSTEM.ENGINE_LEVEL + DAMAGE_SYSTEM.GEAR_LEVEL + DAMAGE_SYSTEM.BRAKE_LEVEL + DAMAGE_SYSTEM.LIGHTS_LEVEL
+            + DAMAGE_SYSTEM.DVORN_LEVEL + DAMAGE_SYSTEM.RUL_LEVEL + DAMAGE_SYSTEM.KUZOV_LEVEL;
+        GAME.ARCADE_MODE = 1;
+        DAMAGE_SYSTEM.CRASH_ = true;
+        Frames(1);
+        Assert.Equal(7f, Parts());                      // arcade ignores crashes
+        GAME.ARCADE_MODE = 0;
+        for (int seed = 0; Parts() == 7f; seed++)      // a roll of 0 hits no part: crash again
+        {
+            UnityEngine.Random.InitState(seed);
+            DAMAGE_SYSTEM.CRASH_ = true;
+            Frames(1);
+            Assert.False(DAMAGE_SYSTEM.CRASH_);
+        }
+        Assert.InRange(7f - Parts(), 0.2f, 0.4f);       // one part, by 0.2 to 0.4
+        Frames(1);
+        Assert.True(ds.CAR_LEVEL_OBJ.activeSelf);
+        float after = Parts();
+        DAMAGE_SYSTEM.CRASH_ = true;                    // a crash while the panel shows is dropped
+        Frames(1);
+        Assert.Equal(after, Parts());
+
+        var car = ds.CAR_CONTROLLER;
+        car.engineRunning = true;
+        car.gasInput = 1f;
+        GAME.BENZIN_CURRENT = 1;
+        Frames(50 - Time.frameCount % 50, 0.2f);
+        Assert.Equal(0, GAME.BENZIN_CURRENT);
+        Assert.False(car.engineRunning);
+        Assert.True(ds.BENZ_END_UI.activeSelf);
+        Frames(1);
+        Assert.Equal(1f, car.brakeInput);
+    }
+
+    [Fact]
+    public void Rules_Company_BuyNeedsLevelFiveAndTheMoney()
+    {
+        MainCamera();
+        Truck();
+        var comp = Make<COMPANY_SERVICE>(c => { c.player = GAME.PLAYER; Hide(c.MYCOMP_BUY_UI); });
+        foreach (var (level, money) in new[] { (4, 400000), (9, 299999) })
+        {
+            GAME.PLAYER_LEVEL = level;
+            GAME.PLAYER_MONEY = money;
+            comp.STOP_ENGINE();
+            Assert.False(comp.BUY_BUTTON.GetComponent<Button>().interactable);
+            Assert.Equal(new Color(1, 0, 0, 1), comp.BUY_BUTTON.GetComponent<Image>().color);
+        }
+    }
+
+    [Fact]
+    public void Rules_Passengers_FailWhenComfortRunsOut_SnowMapPicksOneSnowDestination()
+    {
+        GAME.PLAYER_MONEY = 1000;
+        var svc = Passengers(out _);
+        svc.STOP_ENGINE();
+        Frames(1);
+        svc.ACCEPT();
+        for (int i = 0; i < 40 && !svc.UI_FALIED.activeSelf; i++) { PASSENGER_SERVICE.PASSENGER_DAMAGED = true; Frames(1); }
+        Assert.True(svc.UI_FALIED.activeSelf);
+        Assert.False(PASSENGER_SERVICE.PASSENGER_PICKUP);
+        Assert.False(svc.UI_FINISH.activeSelf);
+        Assert.Equal(1000, GAME.PLAYER_MONEY);
+        svc.FALIED_OK();
+        Frames(1);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("CABIN_MAN"));
+        Assert.Empty(GameObject.FindGameObjectsWithTag("FINISH_PASSENGER"));
+
+        MAP_CHANGER.CURRENT_MAP_SNOW = true;            // the next offer, after the ferry to the snow map
+        svc.STOP_ENGINE();
+        Frames(1);
+        Assert.Single(GameObject.FindGameObjectsWithTag("FINISH_PASSENGER"));
+        Assert.Contains(svc.KUDA.text, new[] { "Seaside village", "Seaport", "Northern village", "OilField \" Russian\"", "Weather station", "Factory" });
+    }
+
+    [Fact]
+    public void Rules_HelpRegion_ShortOfOneNeedPaysNothing()
+    {
+        MainCamera();
+        Truck();
+        GAME.PLAYER_MONEY = 1000;
+        foreach (var (cat, n) in new[] { (2, 4), (3, 2), (4, 3), (7, 1), (8, 1) }) PlayerPrefs.SetInt("REGION_0_" + cat, n);
+        var help = HelpPoint(0);
+        Enter(help);
+        help.STOP_ENGINE();
+        Assert.Equal("1 / 2", help.NEED_CAT6.GetComponent<Text>().text);
+        Assert.Equal(1000, GAME.PLAYER_MONEY);
+        Assert.Equal(0, PlayerPrefs.GetInt("REGION_0"));
+        Assert.True(help.HELP_UI_NEED.activeSelf && !help.HELP_UI_FINISH.activeSelf);
+    }
 }
