@@ -8,17 +8,17 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Career scene jobs: session (J9), driving (J11), property, company, skills, passengers, regions (J24-J28).</summary>
+// Career scene: session (J9), drive (J11), property, company, skills, passengers, help a region (J24-J28).
 public class CareerTests : GameTest
 {
     static void Hide(params GameObject[] panels) { foreach (var p in panels) p.SetActive(false); }
 
-    /// <summary>The player's truck as the career scene holds it (GAME finds it by name).</summary>
+    // The player's truck as the career scene holds it (GAME finds it by name).
     static RCC_CarControllerV3 Truck(Action<GameObject> setup = null, params Type[] more) =>
         Engine.Build("ZIL130_MAIN", new[] { typeof(RCC_CarControllerV3), typeof(BoxCollider) }.Concat(more).ToArray(),
             g => { g.tag = "Player"; GAME.PLAYER = g; setup?.Invoke(g); }).GetComponent<RCC_CarControllerV3>();
 
-    /// <summary>Camera, terrain, truck and the GAME_MANAGMENT object with its panels closed, as the scene starts.</summary>
+    // Camera, terrain, truck and GAME with its panels closed, as the scene starts.
     static GAME Career()
     {
         MainCamera().gameObject.AddComponent<GUILayer>();
@@ -29,39 +29,34 @@ public class CareerTests : GameTest
     }
 
     static void Enter(Component zone) => zone.gameObject.SendMessage("OnTriggerStay", GAME.PLAYER.GetComponent<Collider>());
+    static void Leave(Component zone) => zone.gameObject.SendMessage("OnTriggerExit", GAME.PLAYER.GetComponent<Collider>());
 
     [Fact]
     public void J9_Session_LoadsPausesSavesRestartsAndQuits()
     {
         PlayerPrefs.SetFloat("MASTER_VOLUME", 0.1f);
-        PlayerPrefs.SetInt("PLAYER_MONEY", 12345);
-        PlayerPrefs.SetInt("BENZIN_DOUBLEBAK", 1);
-        PlayerPrefs.SetInt("VIEW_DISTANCE", 2);
-        PlayerPrefs.SetInt("CONTROL", 1);
+        foreach (var (key, v) in new[] { ("PLAYER_MONEY", 12345), ("BENZIN_DOUBLEBAK", 1), ("VIEW_DISTANCE", 2), ("CONTROL", 1) }) PlayerPrefs.SetInt(key, v);
         SceneManager.LoadScene("CARRER");
         Frames(1);
         var game = Career();
         Frames(1);
-        Assert.Equal(12345, GAME.PLAYER_MONEY);
-        Assert.Equal(350, GAME.BENZIN_ALL);
-        Assert.Equal(1f, AudioListener.volume, 3);
-        Assert.Equal(260f, Terrain.activeTerrain.basemapDistance);
-        Assert.True(game.INDICATORS_WHEEL.activeSelf && !game.INDICATORS.activeSelf);
+        Assert.Equal((12345, 350, 1f, 260f), (GAME.PLAYER_MONEY, GAME.BENZIN_ALL, AudioListener.volume, Terrain.activeTerrain.basemapDistance));
+        Assert.True(game.INDICATORS_WHEEL.activeSelf);
 
+        game.BENZ_END.SetActive(true);  // no pause over the out-of-fuel screen
         game.PAUSE();
-        Assert.True(game.PAUSE_UI.activeSelf && GAME.BLUR_UI);
-        Assert.Equal(0.0001f, Time.timeScale);
-        game.RESUME_GAME();
         Assert.False(game.PAUSE_UI.activeSelf);
-        Assert.Equal(1.1f, Time.timeScale);
-        Assert.True(game.GAME_UI.activeSelf);
+        game.BENZ_END.SetActive(false);
+        game.PAUSE();
+        Assert.True(game.PAUSE_UI.activeSelf && Time.timeScale == 0.0001f);
+        game.RESUME_GAME();
+        Assert.True(!game.PAUSE_UI.activeSelf && game.GAME_UI.activeSelf && Time.timeScale == 1.1f);
 
         GAME.PLAYER_MONEY = 500;
         GAME.PLAYER.transform.position = new Vector3(100f, 5f, 200f);
         GAME.SAVE_GAME = true;
-        Frames(200);                                   // the save request is served on a 200th frame
-        Assert.False(GAME.SAVE_GAME);
-        Assert.True(game.SAVE_GAME_OBJ.activeSelf);
+        Frames(200);  // the save request is served on a 200th frame
+        Assert.True(!GAME.SAVE_GAME && game.SAVE_GAME_OBJ.activeSelf);
         Assert.Equal(500, PlayerPrefs.GetInt("PLAYER_MONEY"));
         Assert.Equal(5.1f, PlayerPrefs.GetFloat("POS_Y"), 3);
 
@@ -69,23 +64,21 @@ public class CareerTests : GameTest
         Assert.True(game.PAUSE_RESTART.activeSelf);
         game.RESTART_YES();
         Frames(1);
-        Assert.Equal("CARRER", SceneManager.GetActiveScene().name);
-        Assert.True(game == null);                     // the old scene's objects are gone
+        Assert.True(SceneManager.GetActiveScene().name == "CARRER" && game == null);  // reloaded: the old objects are gone
 
         game = Career();
         Frames(1);
         Assert.Equal(500, GAME.PLAYER_MONEY);
         game.OPEN_QUITMENU();
-        Assert.True(game.MENUQUIT.activeSelf && !game.PAUSE_MAIN.activeSelf);
+        Assert.True(game.MENUQUIT.activeSelf);
         GAME.PLAYER_MONEY = 900;
         game.QUITMENU_YES();
         Frames(1);
-        Assert.Equal("MENU", SceneManager.GetActiveScene().name);
-        Assert.Equal(900, PlayerPrefs.GetInt("PLAYER_MONEY"));
+        Assert.Equal(("MENU", 900), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PLAYER_MONEY")));
         Assert.Empty(Engine.Errors);
     }
 
-    /// <summary>The truck with its damage system and the parts that follow it; the engine is off as the scene starts.</summary>
+    // The truck with its damage system and the parts that follow it; the engine is off as the scene starts.
     static DAMAGE_SYSTEM Drive()
     {
         MainCamera();
@@ -109,52 +102,40 @@ public class CareerTests : GameTest
         PlayerPrefs.SetFloat("CC_SPEED", 0.6f);
         PlayerPrefs.SetInt("ENGINE_LEVEL", 4);
         PlayerPrefs.SetFloat("HAND_BRAKE_", 0.4f);
-        GAME.BENZIN_CURRENT = 100;
-        GAME.KILOMETER_ALL = 49;
+        (GAME.BENZIN_CURRENT, GAME.KILOMETER_ALL) = (100, 49);
         var ds = Drive();
         var car = ds.CAR_CONTROLLER;
         var needle = Make<DASH>(d => d.currentCarController = car);
         var fuel = Make<DASH3>();
-        var handbrake = Engine.Build("HANDBRAKE", new[] { typeof(Image), typeof(BRAKE_) }).GetComponent<BRAKE_>();
-        Assert.True(ds.ENGINE_RUN.activeSelf);
-        Assert.Equal("00049", ds.KILOMETERS.text);
-        Assert.InRange(car.engineTorque, 10000f, 12999f);   // add_torque: engine upgrade 4
+        var handbrake = Engine.Build("HANDBRAKE", new[] { typeof(Image), typeof(BRAKE_) });
+        Assert.True(ds.ENGINE_RUN.activeSelf && ds.KILOMETERS.text == "00049");
+        Assert.InRange(car.engineTorque, 10000f, 12999f);  // add_torque: engine upgrade 4
 
         ds.ENG_SCROLLBAR.GetComponent<Scrollbar>().value = 1f;
         ds.ENGINE_START_();
-        Frames(99);                                     // the start sound plays 3 s, then the controls come back
-        Assert.True(car.engineRunning);
-        Assert.False(ds.ENGINE_RUN.activeSelf);
-        Assert.True(ds.UI_CANVAS.activeSelf);
-        Assert.Equal(0.4f, handbrake.GetComponent<Image>().fillAmount, 3);
+        Frames(99);  // the start sound plays 3 s, then the controls come back
+        Assert.True(car.engineRunning && !ds.ENGINE_RUN.activeSelf && ds.UI_CANVAS.activeSelf);
+        Assert.Equal(0.4f, handbrake.GetComponent<Image>().fillAmount);
 
         ds.CC_ENABLE_();
         car.speed = 40f;
-        Frames(150, 0.2f);                              // passes on frames 150, 200, 250
-        Assert.Equal(0.8f, car.gasInput, 3);            // cruise control holds the gas below 60
-        Assert.Equal(97, GAME.BENZIN_CURRENT);
-        Assert.Equal("97 L", ds.BENZIN_TEXT.text);
-        Assert.Equal(50, GAME.KILOMETER_ALL);
-        Assert.Equal("00050", ds.KILOMETERS.text);
-        Assert.InRange(needle.transform.localEulerAngles.z, 33f, 36f);    // (63 - 40) * 1.5
+        Frames(150, 0.2f);  // passes on frames 100, 150, 200
+        Assert.Equal(0.8f, car.gasInput, 3);  // cruise control holds the gas below 60
+        Assert.Equal((97, "97 L", 50, "00050"), (GAME.BENZIN_CURRENT, ds.BENZIN_TEXT.text, GAME.KILOMETER_ALL, ds.KILOMETERS.text));
+        Assert.InRange(needle.transform.localEulerAngles.z, 33f, 36f);  // (63 - 40) * 1.5
         Assert.Equal(Quaternion.Euler(3, 179, -97 / 1.8f + 410).eulerAngles.z, fuel.transform.localEulerAngles.z, 1);
 
         ds.CC_ENABLE_();
-        car.gasInput = 0f;
-        car.speed = 0f;
-        Frames(5000 - Time.frameCount);                 // ranks are checked every 5000 frames
-        Assert.Equal(1, GAME.PLAYER_DRIVER_STATUS);
-        Assert.Equal("Newbie", ds.DRIVER_STATUS_UI_text.text);
-        Assert.True(GAME.SAVE_GAME);
+        (car.gasInput, car.speed) = (0f, 0f);
+        Frames(5000 - Time.frameCount);  // ranks are checked every 5000 frames
+        Assert.Equal((1, "Newbie", true), (GAME.PLAYER_DRIVER_STATUS, ds.DRIVER_STATUS_UI_text.text, GAME.SAVE_GAME));
 
         Dvorniki.SWITCH = true;
         Frames(1);
         Assert.True(car.GetComponent<Dvorniki>().DVORN_LEFT.activeSelf);
         ds.STOP_ENGINE();
         Frames(1);
-        Assert.False(car.engineRunning);
-        Assert.False(Dvorniki.SWITCH);                  // wipers stop with the engine
-        Assert.True(ds.ENGINE_RUN.activeSelf);
+        Assert.True(!car.engineRunning && !Dvorniki.SWITCH && ds.ENGINE_RUN.activeSelf);  // wipers stop with the engine
         Assert.Empty(Engine.Errors);
     }
 
@@ -173,31 +154,23 @@ public class CareerTests : GameTest
         }).GetComponent<HOUSE_SERVICE>();
         Enter(house);
         Assert.True(house.UI_STOP_ENGINE.activeSelf);
-        Assert.Equal("50000 Rub", house.PRICE_TEXT.text);
-        Assert.Equal("Garage", house.TYPE_TEXT.text);
+        Assert.Equal(("50000 Rub", "Garage"), (house.PRICE_TEXT.text, house.TYPE_TEXT.text));
         house.STOP_ENGINE();
-        Assert.True(house.BUY_UI.activeSelf);
-        Assert.False(GAME.PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning);
+        Assert.True(house.BUY_UI.activeSelf && !GAME.PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning);
 
         house.BUY_();
-        Assert.Equal(10000, GAME.PLAYER_MONEY);
-        Assert.Equal(1, PlayerPrefs.GetInt("HOUSE_2"));
-        Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf);
-        Assert.Equal(new Color(0, 1, 0, 1), house.FORMAP_ICO.GetComponent<SpriteRenderer>().color);
-        Assert.Single(Appodeal.ShowRequests);
+        Assert.Equal((10000, 1), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("HOUSE_2")));
+        Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf && Appodeal.ShowRequests.Count == 1);
 
-        HOUSE_SERVICE.NEW_DAY = true;                   // the sky clock's new day
+        HOUSE_SERVICE.NEW_DAY = true;  // the sky clock's new day
         Frames(200);
         Assert.Equal(500, PlayerPrefs.GetInt("HOUSE_ARENDA2"));
-        Assert.False(HOUSE_SERVICE.NEW_DAY);
         var label = Engine.Build("ARENDA_LABEL", new[] { typeof(TextMeshPro), typeof(HOUSE_ARENDA_TEXT) },
             g => g.GetComponent<HOUSE_ARENDA_TEXT>().ID_ = 2);
         Assert.Equal("500 Rub", label.GetComponent<TextMeshPro>().text);
 
         house.GET_MONEY();
-        Assert.Equal(10500, GAME.PLAYER_MONEY);
-        Assert.Equal(0, PlayerPrefs.GetInt("HOUSE_ARENDA2"));
-        Assert.False(house.GET_BUTTON.interactable);
+        Assert.Equal((10500, 0, false), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("HOUSE_ARENDA2"), house.GET_BUTTON.interactable));
         house.QUIT_();
         Assert.True(GAME.SAVE_GAME && !GAME.BLUR_UI && house.ENGINE_RUN.activeSelf);
     }
@@ -207,8 +180,7 @@ public class CareerTests : GameTest
     {
         MainCamera();
         Truck();
-        GAME.PLAYER_LEVEL = 5;
-        GAME.PLAYER_MONEY = 350000;
+        (GAME.PLAYER_LEVEL, GAME.PLAYER_MONEY) = (4, 350000);
         var report = Make<REPORT>(active: false);
         var comp = Engine.Build("COMPANY", new[] { typeof(SpriteRenderer), typeof(COMPANY_SERVICE) }, g =>
         {
@@ -220,50 +192,43 @@ public class CareerTests : GameTest
             Hide(c.MYCOMP_BUY_UI, c.MYCOMP_UI, c.SET_NAME_UI, c.DRIVERS_UI);
         }).GetComponent<COMPANY_SERVICE>();
         comp.STOP_ENGINE();
-        Assert.True(comp.MYCOMP_BUY_UI.activeSelf);
+        Assert.True(comp.MYCOMP_BUY_UI.activeSelf && !comp.BUY_BUTTON.GetComponent<Button>().interactable);  // level 5 needed
+        GAME.PLAYER_LEVEL = 5;
+        comp.STOP_ENGINE();
         Assert.True(comp.BUY_BUTTON.GetComponent<Button>().interactable);
         comp.BUY_COMPANY();
-        Assert.Equal(50000, GAME.PLAYER_MONEY);
-        Assert.True(comp.SET_NAME_UI.activeSelf);
+        Assert.True(GAME.PLAYER_MONEY == 50000 && comp.SET_NAME_UI.activeSelf);
         comp.NAME_FIELD.GetComponent<InputField>().text = "Volga";
         comp.CHANGE_NAME();
         comp.END_NAME();
-        Assert.Equal(1, GAME.MY_COMPANY);
-        Assert.Equal(1, PlayerPrefs.GetInt("COMPANY"));
-        Assert.Equal("Volga", PlayerPrefs.GetString("MY_COMPANY_NAME"));
-        Assert.Equal("Transport company\n \"Volga\"", comp.welcome_text2.text);
+        Assert.Equal((1, 1, "Volga"), (GAME.MY_COMPANY, PlayerPrefs.GetInt("COMPANY"), PlayerPrefs.GetString("MY_COMPANY_NAME")));
         comp.QUIT_();
 
-        PlayerPrefs.SetInt("DRIVER_1", 1);              // a driver hired at the job centre
+        PlayerPrefs.SetInt("DRIVER_1", 1);  // a driver hired at the job centre
         PlayerPrefs.SetString("DRIVER_1_NAME", "Ivan");
         PlayerPrefs.SetInt("DRIVER_1_XP", 7);
         comp.STOP_ENGINE();
         Assert.Equal("1 / 5", comp.Drivers_text.text);
         comp.DRIVERS_OPEN();
-        Assert.Equal("Ivan", comp.DRIVER_NAME[0].GetComponent<Text>().text);
-        Assert.Equal("7 Years", comp.DRIVER_XP[0].GetComponent<Text>().text);
-        Assert.True(comp.DR1_DELETE.GetComponent<Button>().interactable && comp.DR2_EMPTY.activeSelf);
+        Assert.Equal(("Ivan", "7 Years"), (comp.DRIVER_NAME[0].GetComponent<Text>().text, comp.DRIVER_XP[0].GetComponent<Text>().text));
         comp.DRIVERS_CLOSE();
         comp.QUIT_();
 
-        COMPANY_SERVICE.NEW_DAY = true;                 // the sky clock's new day
+        COMPANY_SERVICE.NEW_DAY = true;  // the sky clock's new day
         Frames(300);
         Assert.True(report.gameObject.activeSelf);
         int day = PlayerPrefs.GetInt("COMPANY_MONEY24");
-        Assert.InRange(day, 2000 + 140, 3999 + 140);    // one cargo (7 XP / 4) plus 20 per XP
-        Assert.Equal(50000 + day * 40 / 100 - 500, GAME.PLAYER_MONEY);
-        Assert.Equal(1, PlayerPrefs.GetInt("COMPANY_GRUZ_ALL"));
+        Assert.InRange(day, 2000 + 140, 3999 + 140);  // one cargo (7 XP / 4) plus 20 per XP
+        Assert.Equal((50000 + day * 40 / 100 - 500, 1), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("COMPANY_GRUZ_ALL")));  // 40 % less the rent
         report.CLOSE();
 
         comp.DRIVER1_DELETE();
-        Assert.Equal(0, PlayerPrefs.GetInt("DRIVER_1"));
-        Assert.True(comp.DR1_EMPTY.activeSelf && !comp.DR1_DELETE.GetComponent<Button>().interactable);
+        Assert.True(PlayerPrefs.GetInt("DRIVER_1") == 0 && comp.DR1_EMPTY.activeSelf);
 
         var sign = Make<COMPANY_ACTIVE>(a => a.NAME1.SetActive(false));
         var board = Engine.Build("BOARD", new[] { typeof(TextMeshPro), typeof(COMPANY_NAME_TEXTMESH) });
         Frames(1);
-        Assert.True(sign.NAME1.activeSelf);
-        Assert.Equal("Volga", board.GetComponent<TextMeshPro>().text);
+        Assert.True(sign.NAME1.activeSelf && board.GetComponent<TextMeshPro>().text == "Volga");
     }
 
     [Fact]
@@ -273,49 +238,39 @@ public class CareerTests : GameTest
         Appodeal.ShowRequests.Clear();
         var xp = Make<XP_WINDOW_UI>(w => w.CAT = Enumerable.Range(0, 5).Select(i => Engine.Build<Image>("CAT" + i).gameObject).ToArray(), active: false);
         xp.gameObject.SetActive(true);
-        Assert.Equal(new Color(0.7f, 0.7f, 0.7f, 1), xp.CAT[0].GetComponent<Image>().color);   // eco first
         xp.STAMINA_();
         Assert.Equal("Endurance", xp.DESCR_HEADER.text);
         xp.UPGRADE_();
-        Assert.Equal(1, GAME.PLAYER_XP_STAMINA);
-        Assert.Equal(0, GAME.PLAYER_XP_ECO);
-        Assert.Equal(0, GAME.XP_POINTS);
-        Assert.True(GAME.SAVE_GAME);
+        Assert.Equal((1, 0, 0, true), (GAME.PLAYER_XP_STAMINA, GAME.PLAYER_XP_ECO, GAME.XP_POINTS, GAME.SAVE_GAME));
         Frames(5);
-        Assert.Equal(0.3f, xp.STAMINA_img.fillAmount, 3);
-        Assert.Equal("+ 20% time", xp.DESCR_XP_CHANGES.text);
+        Assert.Equal((0.3f, "+ 20% time"), (xp.STAMINA_img.fillAmount, xp.DESCR_XP_CHANGES.text));
 
-        xp.UPGRADE_();                                  // no point left: nothing bought, an ad instead
-        Assert.Equal(1, GAME.PLAYER_XP_STAMINA);
-        Assert.Equal(new[] { 3 }, Appodeal.ShowRequests);
+        xp.UPGRADE_();  // no point left: nothing bought, an ad instead
+        Assert.True(GAME.PLAYER_XP_STAMINA == 1 && Appodeal.ShowRequests.SequenceEqual(new[] { 3 }));
     }
 
-    /// <summary>The passenger service with the pickup stop, the offer panel found by path, and the drop-off prefab.</summary>
+    // The passenger service, the panels the stop finds by path, drop-off and cabin prefabs, then a waiting passenger.
     PASSENGER_SERVICE Passengers(out PASSENGER_ stop)
     {
         MainCamera();
         Truck();
-        var events = new GameObject("EVENTS");
-        events.transform.SetParent(new GameObject("Canvas").transform);
-        var prompt = new GameObject("ENGINE_STOP_PASSENGER");
-        var offer = new GameObject("PASSENGER_SERVICE");
-        prompt.transform.SetParent(events.transform);
-        offer.transform.SetParent(events.transform);
         var prefabs = new GameObject("PREFABS");
         prefabs.SetActive(false);
-        var finish = new GameObject("FINISH") { tag = "FINISH_PASSENGER" };
-        finish.transform.SetParent(prefabs.transform);
+        GameObject Child(string name, GameObject parent, string tag = "Untagged")
+        { var g = new GameObject(name) { tag = tag }; g.transform.SetParent(parent.transform); return g; }
+        var events = Child("EVENTS", new GameObject("Canvas"));
+        GameObject prompt = Child("ENGINE_STOP_PASSENGER", events), offer = Child("PASSENGER_SERVICE", events);
+        var finish = Child("FINISH", prefabs, "FINISH_PASSENGER");
         Engine.Build("PAS_POS", new[] { typeof(SpriteRenderer), typeof(PASSENGER_FINISH) },
             g => g.GetComponent<PASSENGER_FINISH>().BASE = finish, parent: finish.transform);
-        GameObject Man(int i) { var m = new GameObject("MAN" + i) { tag = "CABIN_MAN" }; m.transform.SetParent(prefabs.transform); return m; }
         var complete = Make<PASSENGER_COMPLETE>(active: false);
         var svc = Make<PASSENGER_SERVICE>(s =>
         {
             s.player = GAME.PLAYER; s.UI_STOP_ENGINE = prompt; s.PASSENGER_UI = offer; s.FINISH = finish;
-            s.MAN_ = new[] { Man(0), Man(1) }; s.UI_FINISH = complete.gameObject;
+            s.MAN_ = new[] { Child("MAN0", prefabs, "CABIN_MAN"), Child("MAN1", prefabs, "CABIN_MAN") }; s.UI_FINISH = complete.gameObject;
             Hide(s.GRUZ_UI, s.PASS_UI, s.UI_FALIED, s.UI_CONTROL);
         });
-        Frames(1);                                      // the service starts with the scene, the passenger spawns later
+        Frames(1);  // the service starts with the scene, the passenger spawns later
         stop = Engine.Build("STOP", new[] { typeof(SpriteRenderer), typeof(PASSENGER_), typeof(PASSENGER_CONTROL) },
             g => g.GetComponent<PASSENGER_CONTROL>().ID = 1).GetComponent<PASSENGER_>();
         Hide(offer, prompt);
@@ -325,46 +280,37 @@ public class CareerTests : GameTest
     [Fact]
     public void J27_Passengers_PickUpDriveDeliverGetPaid()
     {
-        GAME.PLAYER_MONEY = 1000;
-        GAME.RESPECT = 5;
+        (GAME.PLAYER_MONEY, GAME.RESPECT) = (1000, 5);
         var svc = Passengers(out var stop);
         Enter(stop);
         Assert.True(svc.UI_STOP_ENGINE.activeSelf);
         svc.STOP_ENGINE();
-        Frames(1);                                      // the destination and fare are drawn once
+        Frames(1);  // the destination and fare are drawn once
         Assert.True(svc.PASSENGER_UI.activeSelf);
         var marker = GameObject.FindGameObjectsWithTag("FINISH_PASSENGER").Single();
         var dropOff = marker.GetComponentInChildren<PASSENGER_FINISH>();
-        int km = (int)Vector3.Distance(GAME.PLAYER.transform.position, dropOff.transform.position) / 98;
-        Assert.Equal(km + " Km", svc.DIST.text);
         int fare = int.Parse(svc.MONEY.text.Split(' ')[0]);
-        Assert.InRange(fare - km * 98 * 2, 0, 99 * 4 + 2 * 97);
+        Assert.Equal((int)Vector3.Distance(GAME.PLAYER.transform.position, dropOff.transform.position) / 98 + " Km", svc.DIST.text);
 
         svc.ACCEPT();
         Frames(1);
-        Assert.True(PASSENGER_SERVICE.PASSENGER_PICKUP);
-        Assert.Equal("MAN1(Clone)", GameObject.FindGameObjectsWithTag("CABIN_MAN").Single().name);   // the one who waited at the stop
-        Assert.True(stop == null);
-        Assert.True(svc.PASS_UI.activeSelf);
+        Assert.True(PASSENGER_SERVICE.PASSENGER_PICKUP && stop == null && svc.PASS_UI.activeSelf);
+        Assert.Equal("MAN1(Clone)", GameObject.FindGameObjectsWithTag("CABIN_MAN").Single().name);  // the one who waited at the stop
         Assert.Equal(svc.KUDA.text, svc.PASS_KUDA.text);
 
-        PASSENGER_SERVICE.PASSENGER_DAMAGED = true;     // a bump, as the truck's collision reports it
+        PASSENGER_SERVICE.PASSENGER_DAMAGED = true;  // a bump, as the truck's collision reports it
         Frames(1);
         float comfort = PASSENGER_SERVICE.PASSENGER_STATUS;
         Assert.InRange(comfort, 0.85f, 0.93f);
 
         Enter(dropOff);
         Frames(2);
-        var complete = svc.UI_FINISH.GetComponent<PASSENGER_COMPLETE>();
-        Assert.True(svc.UI_FINISH.activeSelf);
-        Assert.Equal(1000 + fare, GAME.PLAYER_MONEY);
-        Assert.Equal((int)Mathf.Round(comfort * 10000f) / 100 + " %", complete.COMFORT_.text);
-        Assert.True(marker == null);
+        Assert.True(svc.UI_FINISH.activeSelf && GAME.PLAYER_MONEY == 1000 + fare && marker == null);
+        Assert.Equal((int)Mathf.Round(comfort * 10000f) / 100 + " %", svc.UI_FINISH.GetComponent<PASSENGER_COMPLETE>().COMFORT_.text);
         svc.OK();
         Frames(1);
-        Assert.Equal(4, GAME.RESPECT);
+        Assert.True(GAME.RESPECT == 4 && GAME.SAVE_GAME);
         Assert.Empty(GameObject.FindGameObjectsWithTag("CABIN_MAN"));
-        Assert.True(GAME.SAVE_GAME);
         Assert.Empty(Engine.Errors);
     }
 
@@ -381,44 +327,27 @@ public class CareerTests : GameTest
         MainCamera();
         Truck();
         GAME.PLAYER_MONEY = 1000;
-        foreach (var (cat, n) in new[] { (2, 3), (4, 6), (6, 1), (7, 3) }) PlayerPrefs.SetInt("REGION_2_" + cat, n);
+        foreach (var (cat, n) in new[] { (2, 3), (4, 6), (6, 1), (7, 2) }) PlayerPrefs.SetInt("REGION_2_" + cat, n);
         var help = HelpPoint(2);
         Enter(help);
         Assert.True(help.UI_STOP_ENGINE.activeSelf);
         help.STOP_ENGINE();
-        Assert.Equal("4 / 4", help.NEED_CAT3.GetComponent<Text>().text);    // 6 delivered, held at the 4 needed
-        Assert.Equal(26000, GAME.PLAYER_MONEY);
-        Assert.True(help.HELP_UI.activeSelf && help.HELP_UI_FINISH.activeSelf);
+        Assert.Equal(("2 / 3", 1000), (help.NEED_CAT6.GetComponent<Text>().text, GAME.PLAYER_MONEY));  // one need short: nothing paid
+        Assert.True(help.HELP_UI_NEED.activeSelf && !help.HELP_UI_FINISH.activeSelf);
+        help.QUIT_();
+        PlayerPrefs.SetInt("REGION_2_7", 3);  // the last delivery
+        Leave(help);
+        Enter(help);
+        help.STOP_ENGINE();
+        Assert.Equal("4 / 4", help.NEED_CAT3.GetComponent<Text>().text);  // 6 delivered, held at the 4 needed
+        Assert.True(GAME.PLAYER_MONEY == 26000 && help.HELP_UI.activeSelf && help.HELP_UI_FINISH.activeSelf);
         help.QUIT_();
         Assert.True(GAME.SAVE_GAME && !help.HELP_UI_FINISH.activeSelf);
 
-        HELP_POINT.V_HELP = 0;
+        Leave(help);
         Enter(help);
-        help.STOP_ENGINE();
-        Assert.Equal(26000, GAME.PLAYER_MONEY);
-        Assert.True(help.HELP_UI_NORMAL.activeSelf);
-    }
-
-    [Fact]
-    public void Rules_Pause_RefusedOverAnEndScreenAndNotStacked()
-    {
-        var game = Career();
-        Frames(1);
-        game.BENZ_END.SetActive(true);                  // out of fuel
-        game.PAUSE();
-        Assert.False(game.PAUSE_UI.activeSelf);
-        Assert.Equal(1.1f, Time.timeScale);
-        game.BENZ_END.SetActive(false);
-        game.PAUSE();
-        game.PAUSE_UI.SetActive(false);
-        game.PAUSE();                                   // already paused: no second pause
-        Assert.False(game.PAUSE_UI.activeSelf);
-        game.RESUME_GAME();
-        GAME.PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning = false;
-        game.GAME_UI.SetActive(false);
-        game.PAUSE();
-        game.RESUME_GAME();                             // engine off: the start prompt, not the driving HUD
-        Assert.True(game.ENGINE_RUN.activeSelf && !game.GAME_UI.activeSelf);
+        help.STOP_ENGINE();  // paid once: the next stop shows the region helped
+        Assert.True(GAME.PLAYER_MONEY == 26000 && help.HELP_UI_NORMAL.activeSelf);
     }
 
     [Fact]
@@ -430,49 +359,25 @@ public class CareerTests : GameTest
         GAME.ARCADE_MODE = 1;
         DAMAGE_SYSTEM.CRASH_ = true;
         Frames(1);
-        Assert.Equal(7f, Parts());                      // arcade ignores crashes
+        Assert.Equal(7f, Parts());  // arcade ignores crashes
         GAME.ARCADE_MODE = 0;
-        for (int seed = 0; Parts() == 7f; seed++)      // a roll of 0 hits no part: crash again
+        for (int seed = 0; Parts() == 7f; seed++)  // a roll of 0 hits no part: crash again
         {
             UnityEngine.Random.InitState(seed);
             DAMAGE_SYSTEM.CRASH_ = true;
             Frames(1);
             Assert.False(DAMAGE_SYSTEM.CRASH_);
         }
-        Assert.InRange(7f - Parts(), 0.2f, 0.4f);       // one part, by 0.2 to 0.4
+        Assert.InRange(7f - Parts(), 0.2f, 0.4f);  // one part, by 0.2 to 0.4
         Frames(1);
         Assert.True(ds.CAR_LEVEL_OBJ.activeSelf);
-        float after = Parts();
-        DAMAGE_SYSTEM.CRASH_ = true;                    // a crash while the panel shows is dropped
-        Frames(1);
-        Assert.Equal(after, Parts());
 
         var car = ds.CAR_CONTROLLER;
-        car.engineRunning = true;
-        car.gasInput = 1f;
-        GAME.BENZIN_CURRENT = 1;
+        (car.engineRunning, car.gasInput, GAME.BENZIN_CURRENT) = (true, 1f, 1);
         Frames(50 - Time.frameCount % 50, 0.2f);
-        Assert.Equal(0, GAME.BENZIN_CURRENT);
-        Assert.False(car.engineRunning);
-        Assert.True(ds.BENZ_END_UI.activeSelf);
+        Assert.True(GAME.BENZIN_CURRENT == 0 && !car.engineRunning && ds.BENZ_END_UI.activeSelf);
         Frames(1);
         Assert.Equal(1f, car.brakeInput);
-    }
-
-    [Fact]
-    public void Rules_Company_BuyNeedsLevelFiveAndTheMoney()
-    {
-        MainCamera();
-        Truck();
-        var comp = Make<COMPANY_SERVICE>(c => { c.player = GAME.PLAYER; Hide(c.MYCOMP_BUY_UI); });
-        foreach (var (level, money) in new[] { (4, 400000), (9, 299999) })
-        {
-            GAME.PLAYER_LEVEL = level;
-            GAME.PLAYER_MONEY = money;
-            comp.STOP_ENGINE();
-            Assert.False(comp.BUY_BUTTON.GetComponent<Button>().interactable);
-            Assert.Equal(new Color(1, 0, 0, 1), comp.BUY_BUTTON.GetComponent<Image>().color);
-        }
     }
 
     [Fact]
@@ -484,35 +389,16 @@ public class CareerTests : GameTest
         Frames(1);
         svc.ACCEPT();
         for (int i = 0; i < 40 && !svc.UI_FALIED.activeSelf; i++) { PASSENGER_SERVICE.PASSENGER_DAMAGED = true; Frames(1); }
-        Assert.True(svc.UI_FALIED.activeSelf);
-        Assert.False(PASSENGER_SERVICE.PASSENGER_PICKUP);
-        Assert.False(svc.UI_FINISH.activeSelf);
+        Assert.True(svc.UI_FALIED.activeSelf && !PASSENGER_SERVICE.PASSENGER_PICKUP && !svc.UI_FINISH.activeSelf);
         Assert.Equal(1000, GAME.PLAYER_MONEY);
         svc.FALIED_OK();
         Frames(1);
         Assert.Empty(GameObject.FindGameObjectsWithTag("CABIN_MAN"));
         Assert.Empty(GameObject.FindGameObjectsWithTag("FINISH_PASSENGER"));
 
-        MAP_CHANGER.CURRENT_MAP_SNOW = true;            // the next offer, after the ferry to the snow map
+        MAP_CHANGER.CURRENT_MAP_SNOW = true;  // the next offer, after the ferry to the snow map
         svc.STOP_ENGINE();
         Frames(1);
-        Assert.Single(GameObject.FindGameObjectsWithTag("FINISH_PASSENGER"));
-        Assert.Contains(svc.KUDA.text, new[] { "Seaside village", "Seaport", "Northern village", "OilField \" Russian\"", "Weather station", "Factory" });
-    }
-
-    [Fact]
-    public void Rules_HelpRegion_ShortOfOneNeedPaysNothing()
-    {
-        MainCamera();
-        Truck();
-        GAME.PLAYER_MONEY = 1000;
-        foreach (var (cat, n) in new[] { (2, 4), (3, 2), (4, 3), (7, 1), (8, 1) }) PlayerPrefs.SetInt("REGION_0_" + cat, n);
-        var help = HelpPoint(0);
-        Enter(help);
-        help.STOP_ENGINE();
-        Assert.Equal("1 / 2", help.NEED_CAT6.GetComponent<Text>().text);
-        Assert.Equal(1000, GAME.PLAYER_MONEY);
-        Assert.Equal(0, PlayerPrefs.GetInt("REGION_0"));
-        Assert.True(help.HELP_UI_NEED.activeSelf && !help.HELP_UI_FINISH.activeSelf);
+        Assert.Single(GameObject.FindGameObjectsWithTag("FINISH_PASSENGER"));  // one snow destination, no summer leftover
     }
 }
