@@ -99,9 +99,9 @@ public class XP_WINDOW_UI : MonoBehaviour
 
         // Controls whether the upgrade button is clickable from the points and skill levels,
         // re-checked every frame.
-        if ((GAME.XP_POINTS > 0 & GAME.PLAYER_XP_ECO < 3 )
+        if (GAME.XP_POINTS > 0 & (GAME.PLAYER_XP_ECO < 3
             || GAME.PLAYER_XP_STAMINA < 3 || GAME.PLAYER_XP_ELOQ < 3
-            || GAME.PLAYER_XP_LIDER < 3 || GAME.PLAYER_XP_ANTIC < 3)
+            || GAME.PLAYER_XP_LIDER < 3 || GAME.PLAYER_XP_ANTIC < 3))
         {
             Upgrade_but.interactable = true;
         }

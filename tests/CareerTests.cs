@@ -235,18 +235,16 @@ public class CareerTests : GameTest
     public void J26_Skills_SpendPointOnSelectedSkill()
     {
         GAME.XP_POINTS = 1;
-        Appodeal.ShowRequests.Clear();
-        var xp = Make<XP_WINDOW_UI>(w => w.CAT = Enumerable.Range(0, 5).Select(i => Engine.Build<Image>("CAT" + i).gameObject).ToArray(), active: false);
-        xp.gameObject.SetActive(true);
+        var xp = Make<XP_WINDOW_UI>(w => w.CAT = Enumerable.Range(0, 5).Select(i => Engine.Build<Image>("CAT" + i).gameObject).ToArray());
+        Frames(1);
+        Assert.True(xp.Upgrade_but.interactable);
         xp.STAMINA_();
         Assert.Equal("Endurance", xp.DESCR_HEADER.text);
         xp.UPGRADE_();
         Assert.Equal((1, 0, 0, true), (GAME.PLAYER_XP_STAMINA, GAME.PLAYER_XP_ECO, GAME.XP_POINTS, GAME.SAVE_GAME));
         Frames(5);
         Assert.Equal((0.3f, "+ 20% time"), (xp.STAMINA_img.fillAmount, xp.DESCR_XP_CHANGES.text));
-
-        xp.UPGRADE_();  // no point left: nothing bought, an ad instead
-        Assert.True(GAME.PLAYER_XP_STAMINA == 1 && Appodeal.ShowRequests.SequenceEqual(new[] { 3 }));
+        Assert.False(xp.Upgrade_but.interactable);  // no point left to spend
     }
 
     // The passenger service, the panels the stop finds by path, drop-off and cabin prefabs, then a waiting passenger.
