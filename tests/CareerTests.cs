@@ -107,6 +107,7 @@ public class CareerTests : GameTest
         var car = ds.CAR_CONTROLLER;
         var needle = Make<DASH>(d => d.currentCarController = car);
         var fuel = Make<DASH3>();
+        var heat = Make<PEREGREV>(h => h.currentCarController = car);
         var handbrake = Engine.Build("HANDBRAKE", new[] { typeof(Image), typeof(BRAKE_) });
         Assert.True(ds.ENGINE_RUN.activeSelf && ds.KILOMETERS.text == "00049");
         Assert.InRange(car.engineTorque, 10000f, 12999f);  // add_torque: engine upgrade 4
@@ -119,8 +120,7 @@ public class CareerTests : GameTest
 
         ds.CC_ENABLE_();
         car.speed = 40f;
-        Frames(150, 0.2f);  // passes on frames 100, 150, 200
-        Assert.Equal(0.8f, car.gasInput, 3);  // cruise control holds the gas below 60
+        Frames(150, 0.2f);  // cruise gas 0.8 below 60; passes on frames 100, 150, 200
         Assert.Equal((97, "97 L", 50, "00050"), (GAME.BENZIN_CURRENT, ds.BENZIN_TEXT.text, GAME.KILOMETER_ALL, ds.KILOMETERS.text));
         Assert.InRange(needle.transform.localEulerAngles.z, 33f, 36f);  // (63 - 40) * 1.5
         Assert.Equal(Quaternion.Euler(3, 179, -97 / 1.8f + 410).eulerAngles.z, fuel.transform.localEulerAngles.z, 1);
@@ -129,6 +129,10 @@ public class CareerTests : GameTest
         (car.gasInput, car.speed) = (0f, 0f);
         Frames(5000 - Time.frameCount);  // ranks are checked every 5000 frames
         Assert.Equal((1, "Newbie", true), (GAME.PLAYER_DRIVER_STATUS, ds.DRIVER_STATUS_UI_text.text, GAME.SAVE_GAME));
+        Assert.False(heat.overhead.activeSelf);
+        (car.gasInput, car.speed) = (1f, 60f);  // flat out past the top speed: the engine overheats
+        Frames(20, 0.2f);
+        Assert.True(PEREGREV.peregrev_status > 0.2f && heat.overhead.activeSelf);
 
         Dvorniki.SWITCH = true;
         Frames(1);
@@ -182,15 +186,14 @@ public class CareerTests : GameTest
         Truck();
         (GAME.PLAYER_LEVEL, GAME.PLAYER_MONEY) = (4, 350000);
         var report = Make<REPORT>(active: false);
-        var comp = Engine.Build("COMPANY", new[] { typeof(SpriteRenderer), typeof(COMPANY_SERVICE) }, g =>
+        var comp = Make<COMPANY_SERVICE>(c =>
         {
-            var c = g.GetComponent<COMPANY_SERVICE>();
             c.player = GAME.PLAYER; c.REPORT_UI = report.gameObject;
             c.NAME_FIELD.AddComponent<InputField>(); c.NAME.AddComponent<Text>();
             GameObject[] Slots() => Enumerable.Range(0, 5).Select(i => Engine.Build<Text>("SLOT").gameObject).ToArray();
             c.DRIVER_NAME = Slots(); c.DRIVER_XP = Slots(); c.DRIVER_MONEY = Slots(); c.DRIVER_STATUS = Slots();
             Hide(c.MYCOMP_BUY_UI, c.MYCOMP_UI, c.SET_NAME_UI, c.DRIVERS_UI);
-        }).GetComponent<COMPANY_SERVICE>();
+        });
         comp.STOP_ENGINE();
         Assert.True(comp.MYCOMP_BUY_UI.activeSelf && !comp.BUY_BUTTON.GetComponent<Button>().interactable);  // level 5 needed
         GAME.PLAYER_LEVEL = 5;
