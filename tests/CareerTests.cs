@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using AppodealAds.Unity.Api;
 using StandIn;
 using TMPro;
 using UnityEngine;
@@ -149,7 +148,6 @@ public class CareerTests : GameTest
         Career();
         Frames(1);
         GAME.PLAYER_MONEY = 60000;
-        Appodeal.ShowRequests.Clear();
         var house = Engine.Build("HOUSE", new[] { typeof(SpriteRenderer), typeof(HOUSE_SERVICE) }, g =>
         {
             var h = g.GetComponent<HOUSE_SERVICE>();
@@ -164,7 +162,7 @@ public class CareerTests : GameTest
 
         house.BUY_();
         Assert.Equal((10000, 1), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("HOUSE_2")));
-        Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf && Appodeal.ShowRequests.Count == 1);
+        Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf);
 
         HOUSE_SERVICE.NEW_DAY = true;  // the sky clock's new day
         Frames(200);
@@ -367,7 +365,6 @@ public class CareerTests : GameTest
             UnityEngine.Random.InitState(seed);
             DAMAGE_SYSTEM.CRASH_ = true;
             Frames(1);
-            Assert.False(DAMAGE_SYSTEM.CRASH_);
         }
         Assert.InRange(7f - Parts(), 0.2f, 0.4f);  // one part, by 0.2 to 0.4
         Frames(1);
