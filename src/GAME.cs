@@ -60,6 +60,7 @@ public class GAME : MonoBehaviour
     private int FIRST_LAUNCH;
 
     private int house_money;
+    private int LAST_HOUR;
     
     //LOCAL VARIABLES
     public GameObject UI;
@@ -825,6 +826,25 @@ public class GAME : MonoBehaviour
         // through the static flags can therefore take up to 200 frames to happen.
         if (Time.frameCount % 200 == 0)
         {
+            // The clock passing midnight starts a new day: the houses' rent and the company's
+            // report follow HOUSE_SERVICE / COMPANY_SERVICE.NEW_DAY.
+            if (TOD_Time.GAME_HOUR < LAST_HOUR)
+            {
+                HOUSE_SERVICE.NEW_DAY = true;
+                COMPANY_SERVICE.NEW_DAY = true;
+            }
+            LAST_HOUR = TOD_Time.GAME_HOUR;
+
+            // A full XP bar (PLAYER_XP runs 0 to 1) is a new level and a skill point for
+            // XP_WINDOW_UI; a large reward can fill it more than once.
+            while (PLAYER_XP >= 1f)
+            {
+                PLAYER_XP -= 1f;
+                PLAYER_LEVEL++;
+                XP_POINTS++;
+                SAVE_GAME = true;
+            }
+
             HOUSE_MONEY();
             SHOW_RESPECT_();
 

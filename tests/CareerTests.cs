@@ -21,7 +21,7 @@ public class CareerTests : GameTest
     static GAME Career()
     {
         MainCamera().gameObject.AddComponent<GUILayer>();
-        Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
+        new GameObject("Terrain").AddComponent<Terrain>();
         Truck();
         return Make<GAME>(g => Hide(g.BENZ_END, g.WATER_END, g.DAMAGE_END, g.TURN_END, g.GLOBAL_MAP_, g.PHOTO_MODE1,
             g.PAUSE_UI, g.PAUSE_RESTART, g.MENUQUIT, g.QUIT_RACE, g.SAVE_GAME_OBJ, g.XP_WINDOW, g.OPTIONS));
@@ -164,7 +164,10 @@ public class CareerTests : GameTest
         Assert.Equal((10000, 1), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("HOUSE_2")));
         Assert.True(house.HOUSE_UI.activeSelf && !house.BUY_UI.activeSelf);
 
-        HOUSE_SERVICE.NEW_DAY = true;  // the sky clock's new day
+        var sky = Engine.Build("Sky Dome", new[] { typeof(TOD_Sky), typeof(TOD_Time) });
+        sky.GetComponent<TOD_Sky>().Cycle.Hour = 23.5f;
+        Frames(200);                   // GAME notes the hour, 23
+        TOD_Time.ADD_3HOUR = 1;        // a tow past midnight: a new day
         Frames(200);
         Assert.Equal(500, PlayerPrefs.GetInt("HOUSE_ARENDA2"));
         var label = Engine.Build("ARENDA_LABEL", new[] { typeof(TextMeshPro), typeof(HOUSE_ARENDA_TEXT) },
@@ -246,6 +249,20 @@ public class CareerTests : GameTest
         Frames(5);
         Assert.Equal((0.3f, "+ 20% time"), (xp.STAMINA_img.fillAmount, xp.DESCR_XP_CHANGES.text));
         Assert.False(xp.Upgrade_but.interactable);  // no point left to spend
+    }
+
+    [Fact]
+    public void LevelUp_FullXpBarGivesLevelsAndSkillPoints_NoNewDayWithoutMidnight()
+    {
+        var game = Career();
+        var sky = Engine.Build("Sky Dome", new[] { typeof(TOD_Sky), typeof(TOD_Time) });
+        sky.GetComponent<TOD_Sky>().Cycle.Hour = 10f;
+        (GAME.PLAYER_LEVEL, GAME.XP_POINTS, GAME.PLAYER_XP) = (3, 0, 2.25f);   // a 3375 XP delivery
+        Frames(400);
+        Assert.Equal((5, 2), (GAME.PLAYER_LEVEL, GAME.XP_POINTS));
+        Assert.Equal(0.25f, GAME.PLAYER_XP, 3);
+        Assert.Equal(5, PlayerPrefs.GetInt("PLAYER_LEVEL"));              // saved
+        Assert.False(HOUSE_SERVICE.NEW_DAY || COMPANY_SERVICE.NEW_DAY);    // 10 to 10:30 is the same day
     }
 
     // The passenger service, the panels the stop finds by path, drop-off and cabin prefabs, then a waiting passenger.
