@@ -304,6 +304,7 @@ public class CARRER_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 
         COMPLETE_UI.SetActive(false);
+        TARGETS_.COKMPLETE = false;
 
         CARRER_UI.SetActive(true);
 

@@ -200,6 +200,9 @@ public class PHOTO_COLLAGE : MonoBehaviour
             // Unlock check for fragment 0, using the same "BOOK_0" key rule as paging.
             if (PlayerPrefs.GetInt("BOOK_" + ID_) == 1)
             {                
+                HEADER.enabled = true;
+                MAIN_TEXT.enabled = true;
+                EMPTY.SetActive(false);
                 SHOW_TEXT(0);
             }
             else
