@@ -527,8 +527,8 @@ public class QUICK_OPTIONS : MonoBehaviour
     public void CHANGE_ACS_SPEED()
     {
         GAME.SPEED_ACS = ACS_SPEED_.GetComponent<Slider>().value / 10f;
-        // Same zero guard as for control speed. Tilt sensitivity is applied without scaling, so
-        // slider 4 gives 0.4.
+        // Same zero guard as for control speed. Tilt sensitivity is scaled by 6 as GAME applies
+        // the stored value at start, so slider 4 gives 2.4.
         if (ACS_SPEED_.GetComponent<Slider>().value == 0)
         {
             PlayerPrefs.SetFloat("ACS_SPEED", 0.1f);
@@ -539,7 +539,7 @@ public class QUICK_OPTIONS : MonoBehaviour
         {
             PlayerPrefs.SetFloat("ACS_SPEED", GAME.SPEED_ACS);
 
-            RCC_Settings.instance.gyroSensitivity = GAME.SPEED_ACS;
+            RCC_Settings.instance.gyroSensitivity = GAME.SPEED_ACS * 6f;
         }
 
         PlayerPrefs.Save();

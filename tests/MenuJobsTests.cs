@@ -199,6 +199,21 @@ public class MenuJobsTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void J4_QuickOptionsSensitivities_AreThoseTheCareerStartApplies()
+    {
+        MainCamera();
+        var q = Quick();
+        q.SPEED_CONTROL_.value = 6; q.CHANGE_CONTROL_SPEED();
+        q.ACS_SPEED_.value = 4; q.CHANGE_ACS_SPEED();
+        var rcc = RCC_Settings.instance;
+        var live = (rcc.UIButtonSensitivity, rcc.gyroSensitivity);
+        rcc.UIButtonSensitivity = rcc.gyroSensitivity = 0;
+        Make<GAME>();                                    // the next session reads the same saved values
+        Frames(2);
+        Assert.Equal(live, (rcc.UIButtonSensitivity, rcc.gyroSensitivity));
+    }
+
+    [Fact]
     public void J5_Language_ChangeIsFollowedByTextsImagesAndHints()
     {
         MainCamera();
