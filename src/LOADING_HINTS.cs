@@ -17,9 +17,9 @@ int RND;
 /// </summary>
 void OnEnable()
 {
-	// The int overload of Random.Range excludes its maximum, so RND is 0 to 55, matching the
+	// The int overload of Random.Range excludes its maximum, so RND is 0 to 57, matching the
 	// highest case below.
-	RND= UnityEngine.Random.Range(0, 56);
+	RND= UnityEngine.Random.Range(0, 58);
 	
 		// These checks are separate ifs rather than else-ifs, so every one is evaluated. A value
 		// with no matching block leaves the Text as it was.
@@ -192,7 +192,7 @@ void OnEnable()
 			gameObject.GetComponent<Text>().text = "Tip of the day: The patrol helicopter, having noticed you again, will oblige you to search! ";
 			}
 		}
-		if ( RND == 14 ) 
+		if ( RND == 56 ) 
 		{
 			if ( GAME.LANGUAGE == "RUSSIAN" )
 			{
@@ -412,7 +412,7 @@ void OnEnable()
 			gameObject.GetComponent<Text>().text = "Tip of the day: Watch the water level! Drowning the truck, you fail delivery of the сargo!" ;
 			}
 		}
-		if ( RND == 33 ) 
+		if ( RND == 57 ) 
 		{
 			if ( GAME.LANGUAGE == "RUSSIAN" )
 			{

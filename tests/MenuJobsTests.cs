@@ -246,6 +246,17 @@ public class MenuJobsTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void J5_EveryLoadingTipCanBeShown()
+    {
+        GAME.LANGUAGE = "ENGLISH";
+        UnityEngine.Random.InitState(5);
+        var hint = Engine.Build("hint", new[] { typeof(Text), typeof(LOADING_HINTS) });
+        var seen = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 3000; i++) { Reopen(hint.transform); seen.Add(hint.GetComponent<Text>().text); }
+        Assert.Equal(58, seen.Count);                    // 58 tips are written
+    }
+
+    [Fact]
     public void J6_GarageDesign_BuyLowersMoney_RefusedWhenShort()
     {
         MainCamera();
