@@ -64,6 +64,7 @@ public class CHANGE_LANG : MonoBehaviour
 			GAME.LANGUAGE = PlayerPrefs.GetString("LANGUAGE");
 			welcome_rus.SetActive(true);
 			welcome_eng.SetActive(false);
+			TEXT.text = "Русский";
 			TEXT2.text = "Хорошо";
 			TEXT3.text = "Добро Пожаловать!";
 		}
@@ -75,6 +76,7 @@ public class CHANGE_LANG : MonoBehaviour
 			GAME.LANGUAGE = PlayerPrefs.GetString("LANGUAGE");
 			welcome_rus.SetActive(false);
 			welcome_eng.SetActive(true);
+			TEXT.text = "English";
 			TEXT2.text = "Okay";
 			TEXT3.text = "Welcome!";
 		}

@@ -218,7 +218,7 @@ public class MenuJobsTests : GameTest, IDisposable
     {
         MainCamera();
         var lang = Make<CHANGE_LANG>();                  // first launch: nothing stored yet
-        Assert.Equal(("ENGLISH", "ENGLISH"), (PlayerPrefs.GetString("LANGUAGE"), GAME.LANGUAGE));
+        Assert.Equal(("ENGLISH", "ENGLISH", "English"), (PlayerPrefs.GetString("LANGUAGE"), GAME.LANGUAGE, lang.TEXT.text));
         lang.CHANGE();
         Assert.Equal(("RUSSIAN", "RUSSIAN", "Русский"), (PlayerPrefs.GetString("LANGUAGE"), GAME.LANGUAGE, lang.TEXT.text));
         Assert.True(lang.welcome_rus.activeSelf && !lang.welcome_eng.activeSelf);
