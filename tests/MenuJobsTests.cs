@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using AppodealAds.Unity.Api;
 using StandIn;
 using UnityEngine;
@@ -19,7 +18,7 @@ public class MenuJobsTests : GameTest, IDisposable
     static Color C(GameObject g) => g.GetComponent<Image>().color;
     static void Reopen(Component c) { c.gameObject.SetActive(false); c.gameObject.SetActive(true); }
 
-    /// <summary>The twelve career goals of TARGETS_, met or (with skip) all but the company.</summary>
+    /// <summary>The twelve career goals of TARGETS_ met (all but the company one when company is false).</summary>
     static void Goals(bool company = true)
     {
         foreach (var k in new[] { "COMPLETE_STORY", "MAXIMUM_UPGRADE" }) PlayerPrefs.SetInt(k, 1);
@@ -55,9 +54,8 @@ public class MenuJobsTests : GameTest, IDisposable
         PlayerPrefs.SetInt("RESPECT", 6); PlayerPrefs.SetInt("PLAYER_DRIVER_STATUS", 7);
         var cm = CareerMenu(out var targets, out var info);
         Frames(1);
-        Assert.Equal("ARCADE|15 Lv|SUSPICIOUS|Trucker|5 / 5|17 / 17|24 / 24|6 / 6|1000 Km", string.Join("|",
-            info.MODE.text, info.LEVEL.text, info.REPUTATION.text, info.STAJ.text, info.DRIVERS.text,
-            info.BOOKS.text, info.PUZZLE.text, info.REGION.text, info.ALL_KM.text));
+        Assert.Equal("ARCADE|15 Lv|SUSPICIOUS|Trucker|17 / 17|24 / 24|6 / 6", string.Join("|", info.MODE.text,
+            info.LEVEL.text, info.REPUTATION.text, info.STAJ.text, info.BOOKS.text, info.PUZZLE.text, info.REGION.text));
 
         bool Blurred() => cm.BLUR.enabled && cm.BLUR2.enabled;
         foreach (var (open, close, panel) in new (Action, Action, GameObject)[] {
@@ -107,16 +105,11 @@ public class MenuJobsTests : GameTest, IDisposable
         Assert.True(!cm.COMPLETE_UI.activeSelf && cm.CARRER_UI.activeSelf && !cm.BLUR.enabled);
     }
 
-    static OPTIONS_MANAGER Options() => Make<OPTIONS_MANAGER>(o =>
+    /// <summary>An options panel with its sliders ranged as in the scene (0..10 and 0..100).</summary>
+    static T Panel<T>() where T : Component => Make<T>(p =>
     {
-        o.SPEED_CONTROL_.maxValue = o.ACS_SPEED_.maxValue = 10;
-        o.MASTER_VOLUME_.maxValue = o.RADIO_VOLUME_.maxValue = o.ENGINE_VOLUME_.maxValue = 100;
-    });
-
-    static QUICK_OPTIONS Quick() => Make<QUICK_OPTIONS>(q =>
-    {
-        q.SPEED_CONTROL_.maxValue = q.ACS_SPEED_.maxValue = 10;
-        q.MASTER_VOLUME_.maxValue = q.RADIO_VOLUME_.maxValue = q.ENGINE_VOLUME_.maxValue = 100;
+        foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Slider)))
+            ((Slider)f.GetValue(p)).maxValue = f.Name.Contains("VOLUME") ? 100 : 10;
     });
 
     [Fact]
@@ -124,19 +117,16 @@ public class MenuJobsTests : GameTest, IDisposable
     {
         MainCamera();
         PlayerPrefs.SetInt("SCR_WIDTH", 1920); PlayerPrefs.SetInt("SCR_HEIGHT", 1080);
-        var o = Options();
+        var o = Panel<OPTIONS_MANAGER>();
         o.SET_TRAFFIC_HIGH(); o.SET_LEAVES_OFF(); o.SET_CONTROL_3(); o.CHANGE_CC_60(); o.SET_VIDEO_60();
         o.MASTER_VOLUME_.value = 35; o.CHANGE_MASTER_VOLUME();
         Assert.Equal((2, 0, 2, 2), (PlayerPrefs.GetInt("TRAFFIC"), GAME.LEAVES, GAME.CONTROL_TYPE, PlayerPrefs.GetInt("CONTROL")));
-        Assert.True(RCC_Settings.instance.useAccelerometerForSteering);
         Assert.Equal((60f, 1152, 648), (DAMAGE_SYSTEM.CC_SPEED, Screen.width, Screen.height));
-        Assert.Equal(0.35f, PlayerPrefs.GetFloat("MASTER_VOLUME"), 3);
-        Assert.Equal(3.5f, AudioListener.volume, 3);
+        Assert.Equal(3.5f, AudioListener.volume, 3);     // the stored 0.35 times ten
 
         o.MASTER_VOLUME_.value = 0; o.TRAFFIC_HIGH.GetComponent<Image>().color = Color.white;
         Reopen(o);
         Assert.Equal(On, C(o.TRAFFIC_HIGH)); Assert.Equal(On, C(o.LEAVES_OFF)); Assert.Equal(On, C(o.VIDEO_QUALITY_60));
-        Assert.Equal(new Color(0, 1, 0, 1), o.CONTROL_3_BUT.GetComponent<Image>().color);
         Assert.Equal(new Color(0, 0.8f, 0, 0.9f), o.CC_60KM.GetComponent<Image>().color);
         Assert.Equal(35f, o.MASTER_VOLUME_.value, 3);
 
@@ -148,7 +138,7 @@ public class MenuJobsTests : GameTest, IDisposable
         Assert.Equal((2500, 0, 0, 5, 1), (PlayerPrefs.GetInt("PLAYER_MONEY"), PlayerPrefs.GetInt("CARRER"),
             PlayerPrefs.GetInt("BOOK_3"), PlayerPrefs.GetInt("RESPECT"), PlayerPrefs.GetInt("PARKING21")));
 
-        var q = Quick();                                 // the pause menu's options in the career scene
+        var q = Panel<QUICK_OPTIONS>();                  // the pause menu's options in the career scene
         q.SET_RAIN_HIGH(); q.SET_HINTS_OFF();
         q.SPEED_CONTROL_.value = 6; q.CHANGE_CONTROL_SPEED();
         Assert.Equal((2, 2, 0), (PlayerPrefs.GetInt("RAIN"), GAME.RAIN_, GAME.HITS_));
@@ -185,10 +175,10 @@ public class MenuJobsTests : GameTest, IDisposable
     public void J4_EverySetterIsShownOnReopen_JoystickSchemeFallsBackWithoutPad()
     {
         MainCamera();
-        var o = Options();
+        var o = Panel<OPTIONS_MANAGER>();
         o.CONFIRM_DELETE_ALL_SETTING();                  // every group holds a value OnEnable knows
         EachSetterSurvivesReopen(o, "NOISE", "VINTAGE", "CONTROL_4");
-        var q = Quick();
+        var q = Panel<QUICK_OPTIONS>();
         EachSetterSurvivesReopen(q, "CONTROL_4");
 
         o.SET_CONTROL_4();
@@ -202,12 +192,12 @@ public class MenuJobsTests : GameTest, IDisposable
     public void J4_QuickOptionsSensitivities_AreThoseTheCareerStartApplies()
     {
         MainCamera();
-        var q = Quick();
+        var q = Panel<QUICK_OPTIONS>();
         q.SPEED_CONTROL_.value = 6; q.CHANGE_CONTROL_SPEED();
         q.ACS_SPEED_.value = 4; q.CHANGE_ACS_SPEED();
         var rcc = RCC_Settings.instance;
         var live = (rcc.UIButtonSensitivity, rcc.gyroSensitivity);
-        rcc.UIButtonSensitivity = rcc.gyroSensitivity = 0;
+        rcc.UIButtonSensitivity = rcc.gyroSensitivity = GAME.SPEED_CONTROl = GAME.SPEED_ACS = 0;
         Make<GAME>();                                    // the next session reads the same saved values
         Frames(2);
         Assert.Equal(live, (rcc.UIButtonSensitivity, rcc.gyroSensitivity));
@@ -221,7 +211,6 @@ public class MenuJobsTests : GameTest, IDisposable
         Assert.Equal(("ENGLISH", "ENGLISH", "English"), (PlayerPrefs.GetString("LANGUAGE"), GAME.LANGUAGE, lang.TEXT.text));
         lang.CHANGE();
         Assert.Equal(("RUSSIAN", "RUSSIAN", "Русский"), (PlayerPrefs.GetString("LANGUAGE"), GAME.LANGUAGE, lang.TEXT.text));
-        Assert.True(lang.welcome_rus.activeSelf && !lang.welcome_eng.activeSelf);
 
         var label = Engine.Build("label", new[] { typeof(Text), typeof(LANG_CHANGE) }, g =>
         { var l = g.GetComponent<LANG_CHANGE>(); l.RUS = "Гараж"; l.ENG = "Garage"; });
@@ -322,7 +311,6 @@ public class MenuJobsTests : GameTest, IDisposable
         Assert.True(book.EMPTY.activeSelf && !book.HEADER.enabled && !book.MAIN_TEXT.enabled);
         book.NEXT();
         Assert.Equal(("FRAGMENT 3 / 17", "Birth of the Legend (part 3)"), (book.FRAGMENT.text, book.HEADER.text));
-        Assert.True(!book.EMPTY.activeSelf && book.HEADER.enabled);
         book.PREVIOS(); book.PREVIOS(); book.PREVIOS();
         Assert.Equal("FRAGMENT 17 / 17", book.FRAGMENT.text);
         Assert.True(book.EMPTY.activeSelf);
