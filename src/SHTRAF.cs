@@ -130,9 +130,8 @@ public class SHTRAF : MonoBehaviour {
 	private void Update(){
 		if (GAME.BLUR_UI) {
 			
-			// NAEZD_ is not reset here or in CLOSE, so it is charged again on the next enable of a
-			// DPS fine.
 			ANIMAL_ = 0;
+			NAEZD_ = 0;
 			OBJ_STRAF_ = 0;
 			RED_LIGHT_ = 0;
 			DTP_ = 0;
@@ -153,6 +152,7 @@ public class SHTRAF : MonoBehaviour {
 		}
 
 		ANIMAL_ = 0;
+		NAEZD_ = 0;
 		OBJ_STRAF_ = 0;
 		RED_LIGHT_ = 0;
 		DTP_ = 0;

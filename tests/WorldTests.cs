@@ -134,4 +134,80 @@ public class WorldTests : GameTest
         Assert.Equal(0, CARGO_MODE.CARGO_PERCENT);           // the mafia cargo is seized
         Assert.Empty(Engine.Errors);
     }
+    [Fact]
+    public void J30_PropertyDamageSeenByPatrol_FinePopupChargesAndCloses()
+    {
+        MainCamera();
+        GAME.PLAYER_MONEY = 10000;
+        var car = Truck(new Vector3(0, 0, 100));             // 100 m off: seen, but not stopped
+        PatrolScene();
+        var popup = GameObject.Find("Canvas/EVENTS").transform.Find("PATRUL_SHTRAF").GetComponent<SHTRAF>();
+        var post = Make<DESTROY_1>();
+        car.speed = 12;
+        Frames(60);
+        Assert.True(DPS_PATRUL.IN_VIEW_ZONE);
+
+        post.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        int fine = SHTRAF.OBJ_STRAF_;
+        Assert.InRange(fine, 500, 1499);
+        Assert.NotNull(post.GetComponent<Rigidbody>());       // knocked loose
+        Frames(60);                                          // the patrol's next look shows the popup
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(10000 - fine, GAME.PLAYER_MONEY);
+        Assert.Equal("Damage of property", popup.SHTRAF_NAME.text);
+
+        popup.CLOSE();
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.Equal(0, SHTRAF.OBJ_STRAF_);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J30_EachFineIsChargedOnce_PedestrianRadarAndPoliceCar()
+    {
+        MainCamera();
+        GAME.PLAYER_MONEY = 20000;
+        var car = Truck(new Vector3(0, 0, 100));
+        var player2 = Tagged("Player2", car.gameObject);
+        PatrolScene();
+        var popup = GameObject.Find("Canvas/EVENTS").transform.Find("PATRUL_SHTRAF").GetComponent<SHTRAF>();
+        car.speed = 12;
+        Frames(60);
+
+        // A pedestrian hit in view of the patrol: fined once, then the next fine is only its own.
+        var ped = Make<PED_DIE>(p => p.gameObject.AddComponent<Animation>());
+        ped.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        int naezd = SHTRAF.NAEZD_;
+        Assert.InRange(naezd, 2500, 3999);
+        Frames(60);
+        Assert.Equal("Human hit", popup.SHTRAF_NAME.text);
+        popup.CLOSE();
+        ped.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());   // already down
+        Assert.False(DPS_PATRUL.SHOW_SHTRAF_UI);
+        Make<DESTROY_1>().SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        int obj = SHTRAF.OBJ_STRAF_;
+        Frames(60);
+        Assert.Equal(20000 - naezd - obj, GAME.PLAYER_MONEY);
+        popup.CLOSE();
+
+        // The speed camera fines 1000 once, only more than 20 over its limit.
+        var window = Make<SHTRAF>(active: false);
+        var radar = Make<RADAR_>(r => { r.RADAR_SPEED = 60; r.SHTRAF_WINDOW = window.gameObject; });
+        car.speed = 75; Frames(1);
+        radar.SendMessage("OnTriggerEnter", player2);
+        Assert.False(window.gameObject.activeSelf);
+        car.speed = 90; Frames(1);
+        radar.SendMessage("OnTriggerEnter", player2);
+        radar.SendMessage("OnTriggerEnter", player2);
+        Assert.Equal("60 Km/h", window.DANGER_SPEED.text);
+        Assert.Equal(20000 - naezd - obj - 1000, GAME.PLAYER_MONEY);
+
+        // Touching the patrol car starts a chase with one crash fine.
+        var police = Make<check_police_trigger>();
+        police.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        police.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        Assert.True(DPS_PATRUL.CHASE);
+        Assert.InRange(DPS_FALIED.DTP_, 1000, 1999);
+        Assert.Empty(Engine.Errors);
+    }
 }
