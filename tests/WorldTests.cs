@@ -210,4 +210,91 @@ public class WorldTests : GameTest
         Assert.InRange(DPS_FALIED.DTP_, 1000, 1999);
         Assert.Empty(Engine.Errors);
     }
+    static AudioClip[] Clips(int n) => Enumerable.Range(0, n).Select(i => new AudioClip { name = "clip" + i }).ToArray();
+
+    // The CB radio on the dashboard with its rescue-service window, as the career scene holds them.
+    static RACIA_ Radio(RCC_CarControllerV3 car, out _911 help)
+    {
+        MainCamera().gameObject.AddComponent<ScreenFader>();
+        PlayerPrefs.SetInt("FIRST_GRUZ", 1);
+        var window = Make<_911>(active: false);
+        help = window;
+        return Engine.Build("RACIA", new[] { typeof(RACIA_), typeof(AudioSource) }, go =>
+        {
+            var r = go.GetComponent<RACIA_>();
+            r.PLAYER = car.gameObject; r._911_WINDOW = window.gameObject;
+            foreach (var end in new[] { r.BENZ_END, r.WATER_END, r.DAMAGE_END, r.TURN_END, r.RACIA_POPUP }) end.SetActive(false);
+            r.WEATHER_RAIN_HEAVY = Clips(12);
+            r.WEATHER_CLEAR = r.TRAFFIC_LOW = r.TRAFFIC_MED = r.TRAFFIC_HEAVY = r.TRAFFIC_POLICE = r.WEATHER_ASK =
+                r.TRAFFIC_ASK = r.SAY_THANKS = r.SAY_THANKS_SLEEP = r.REPEAT_ANSWER = Clips(1);
+        }).GetComponent<RACIA_>();
+    }
+
+    [Fact]
+    public void J31_RescueRefuelByCall_AndCbRadioTrafficReply()
+    {
+        GAME.PLAYER_MONEY = 10000; GAME.BENZIN_CURRENT = 5; DAMAGE_SYSTEM.ENGINE_LEVEL = 1;
+        var car = Truck(new Vector3(500, 0, 500));
+        car.engineRunning = true;
+        var radio = Radio(car, out var help);
+        Frames(1);
+
+        radio.OPEN_RACIA();
+        radio._OPEN911();
+        Assert.True(help.gameObject.activeSelf);
+        Assert.False(car.engineRunning);
+        Assert.Equal(1f, car.handbrakeInput);
+        help.BENZ_TOGL.isOn = true;
+        help.SEL_();
+        Frames(1);
+        Assert.True(help.CALL_BUTTON.GetComponent<Button>().interactable);
+        Assert.False(help.ENGINE_TOGL.interactable);         // the engine is sound: nothing to repair
+        int price = int.Parse(help.ITOG_COST.text.Split(' ')[0]);
+        Assert.InRange(price, 1000, 1700);
+        help.CALL_();                                         // the call button: the service, then the radio
+        radio.CALL_911();
+        Assert.Equal(55, GAME.BENZIN_CURRENT);
+        Assert.Equal(10000 - price, GAME.PLAYER_MONEY);
+        Assert.False(help.gameObject.activeSelf);
+        Assert.Equal(new Vector3(500, 0, 500), car.transform.position);   // fuel only: no tow
+
+        DPS_PATRUL.DPS_IN_ZONE = true;                       // a patrol stands ahead
+        radio.OPEN_RACIA();
+        radio.OPEN_ASKMENU();
+        radio.ASK_TRAFFIC();
+        Frames(300);
+        Assert.True(radio.RACIA_POPUP.activeSelf);
+        Assert.Equal("Ahead clumsy, dump speed!", radio.RACIA_POPUP_TEXT.text);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J31_TowCallMovesTruckToSectorBase_NoRescueDuringChase()
+    {
+        GAME.PLAYER_MONEY = 10000; GAME.BENZIN_CURRENT = 80; GAME.CURRENT_SECTOR = 0;
+        var car = Truck(new Vector3(500, 0, 500));
+        var radio = Radio(car, out var help);
+        Frames(1);
+
+        DPS_PATRUL.CHASE = true;
+        radio._OPEN911();
+        Assert.False(help.gameObject.activeSelf);
+        DPS_PATRUL.CHASE = false;
+
+        radio._OPEN911();
+        help.EVAC_TOGL.isOn = true;
+        help.SEL_();
+        Frames(1);
+        Assert.False(help.BENZ_TOGL.interactable);           // fuel is offered only below 50 litres
+        int price = int.Parse(help.ITOG_COST.text.Split(' ')[0]);
+        Assert.InRange(price, 1000, 2999);
+        help.CALL_();
+        radio.CALL_911();
+        Assert.Equal(80, GAME.BENZIN_CURRENT);
+        Assert.Equal(10000 - price, GAME.PLAYER_MONEY);
+        Assert.Equal(new Vector3(1185, 9, 180), car.transform.position);
+        Assert.False(car.engineRunning);
+        Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+        Assert.Empty(Engine.Errors);
+    }
 }
