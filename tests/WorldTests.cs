@@ -297,4 +297,86 @@ public class WorldTests : GameTest
         Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
         Assert.Empty(Engine.Errors);
     }
+    static MAP_CHANGER MapChanger(RCC_CarControllerV3 car) => Make<MAP_CHANGER>(m =>
+    {
+        m.ZIL130 = car.gameObject;
+        m.GAME_MANAGMENT = Engine.Build("GAME_MANAGMENT", new[] { typeof(WEATHER_CONTROL) });
+        m.PUZZLE.SetActive(false); m.PUZZLE2.SetActive(false); m.PUZZLE_UI.SetActive(false);
+    });
+
+    [Fact]
+    public void J32_FerryToSnowIsland_PaysLoadsIslandAndMovesTruck()
+    {
+        MainCamera().gameObject.AddComponent<ScreenFader>();
+        PlayerPrefs.SetInt("ZADANIE_0", 1);
+        GAME.PLAYER_MONEY = 20000;
+        var car = Truck(new Vector3(2960, -16, 40));
+        var changer = MapChanger(car);
+        var ferry = Make<PAROM_SERVICE>(f =>
+        {
+            f.gameObject.AddComponent<SpriteRenderer>();
+            f.player = car.gameObject; f.CAM_SCREENF = Camera.main.gameObject;
+            f.UI_STOP_ENGINE.SetActive(false); f.PAROM_UI.SetActive(false); f.BACKGR_LOADING.SetActive(false);
+        });
+        Frames(1);
+        Assert.True(changer.OLD_TERRAIN.activeSelf);          // summer map from the save
+
+        ferry.SendMessage("OnTriggerStay", car.GetComponent<Collider>());
+        Assert.True(ferry.UI_STOP_ENGINE.activeSelf);
+        ferry.STOP_ENGINE();
+        Assert.True(ferry.PAROM_UI.activeSelf);
+        Assert.True(ferry.SNOW_BUTTON.activeSelf);
+        Assert.False(ferry.SUMMER_BUTTON.activeSelf);
+        Assert.Equal("20000 Rub", ferry.MONEY.text);
+
+        ferry.TRAVEL();                                      // the snow button: the trip, then the map
+        changer.LOAD_SNOWMAP();
+        Frames(1);
+        Assert.Equal(15000, GAME.PLAYER_MONEY);
+        Assert.Equal(1, PlayerPrefs.GetInt("CURRENT_MAP"));
+        Assert.True(MAP_CHANGER.CURRENT_MAP_SNOW);
+        Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("SNOW_ISLAND").isLoaded);
+        Assert.Equal(new Vector3(5555.39f, 9.92f, 1734.24f), car.transform.position);
+        Assert.False(changer.OLD_TERRAIN.activeSelf);
+        Assert.True(ferry.BACKGR_LOADING.activeSelf);
+        Frames(95);                                          // 3 s of loading screen
+        Assert.False(ferry.BACKGR_LOADING.activeSelf);
+        Assert.True(ferry.ENGINE_RUN.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("TUTORIAL_2"));   // first arrival on snow
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J32_PuzzlePiecesCountedOnce_AllPiecesOpenTheCompletePanel()
+    {
+        MainCamera();
+        var car = Truck(Vector3.zero);
+        var changer = MapChanger(car);
+        for (int i = 1; i < 23; i++) PlayerPrefs.SetInt("PAZL_PART" + i, 1);
+        Frames(1);
+
+        var piece = Make<PUZLLE_PART>(p => p.ID = 23);
+        piece.SendMessage("OnTriggerEnter", Tagged("Player2"));
+        Frames(1);
+        Assert.True(piece == null);
+        Assert.True(changer.PUZZLE.activeSelf);
+        Assert.Equal("23 / 24", changer.PUZZLE_TEXT.text);
+        Assert.False(changer.PUZZLE_UI.activeSelf);
+        changer.CLOSE_PUZZLE();
+        Assert.Equal(1.1f, Time.timeScale);
+        Assert.False(changer.PUZZLE.activeSelf);
+
+        var again = Make<PUZLLE_PART>(p => p.ID = 23);       // a collected piece is gone next time
+        Frames(1);
+        Assert.True(again == null);
+        Assert.True(Make<PAZL_PART>(p => { p.ID = 23; p.gameObject.AddComponent<SpriteRenderer>().enabled = false; })
+            .GetComponent<SpriteRenderer>().enabled);
+        Assert.False(Make<PAZL_PART>(p => p.ID = 24).gameObject.activeSelf);
+
+        Make<PUZLLE_PART>(p => p.ID = 24).SendMessage("OnTriggerEnter", Tagged("Player2"));
+        Frames(1);
+        Assert.Equal("24 / 24", changer.PUZZLE_TEXT.text);
+        Assert.True(changer.PUZZLE_UI.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
 }

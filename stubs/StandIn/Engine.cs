@@ -337,7 +337,7 @@ namespace StandIn
                 catch (Exception ex) { Report(r.owner, r.method ?? "coroutine", ex); Finish(r); return; }
                 if (!more) { r.stack.Pop(); continue; }
                 var cur = r.stack.Peek().Current;
-                if (cur is IEnumerator nested) { r.stack.Push(nested); continue; }
+                if (cur is IEnumerator nested && !(cur is CustomYieldInstruction)) { r.stack.Push(nested); continue; }
                 r.wait = cur;
                 if (cur is WaitForSeconds w) r.resumeAt = Time.time + w.seconds;
                 if (cur is WaitForSecondsRealtime wr) wr.Begin();
