@@ -379,4 +379,88 @@ public class WorldTests : GameTest
         Assert.True(changer.PUZZLE_UI.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+    [Fact]
+    public void J33_GlobalMap_OpenFindMeStepMarkAndClose()
+    {
+        MainCamera().gameObject.AddComponent<FlareLayer>();
+        Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
+        var car = Truck(new Vector3(1500, 10, 1200));
+        car.engineRunning = true;
+        GAME.CAM_VIEW = 1;
+        var map = Make<GLOBAL_MAP>(m =>
+        {
+            m.PLAYER = car.gameObject; m.ZIL = car.gameObject;
+            foreach (var g in new[] { m.MAP_NAV, m.CLOSE_MAP_, m.GLOBALMAP_OBJ, m.GLOBALMAP_SNOW_OBJ, m.FOG }) g.SetActive(false);
+        });
+        Time.timeScale = 1.1f;
+
+        map.SHOW_MAP();
+        Frames(12);                                          // 0.3 s before the view switches
+        Assert.True(GLOBAL_MAP.MAPVIEW);
+        Assert.Equal(1500f, map.CAMERA.transform.position.y);
+        Assert.InRange(map.CAMERA.transform.position.x, 700f, 715f);   // held inside the map's edge
+        Assert.True(map.GLOBALMAP_OBJ.activeSelf);
+        Assert.False(map.GLOBALMAP_SNOW_OBJ.activeSelf);
+        Assert.False(map.PLAYER_UI.activeSelf);
+        Assert.Equal(2100f, Camera.main.farClipPlane);
+
+        map.FIND_ME();
+        map.LEFT_();
+        map.UP_();
+        Assert.Equal(new Vector3(1300, 1500, 1400), map.CAMERA.transform.position);
+        map.CREATE_POITNS();
+        Frames(1);
+        Assert.Equal(1, GLOBAL_MAP.POINT_MODE);
+        Assert.False(map.MAKE_POINT.interactable);
+        Assert.False(map.DEL_POINT.interactable);
+
+        map.CLOSE_MAP();
+        Assert.False(GLOBAL_MAP.MAPVIEW);
+        Assert.Equal(0, GLOBAL_MAP.POINT_MODE);               // an unplaced mark is dropped
+        Assert.Equal(1.1f, Time.timeScale);
+        Assert.Equal(new Vector3(1508, 18, 1192), map.CAMERA.transform.position);
+        Assert.Equal(240f, Camera.main.farClipPlane);
+        Assert.True(map.PLAYER_UI.activeSelf);
+        Assert.False(map.GLOBALMAP_OBJ.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J33_RouteMarkersFollowTheOrder_FinishPointClearsMarkAndArrow()
+    {
+        MainCamera();
+        var car = Truck(new Vector3(0, 0, 0));
+        CARGO_MODE.GRUZ_OTKUDA = "Ozersk city"; CARGO_MODE.GRUZ_KUDA = "South city";
+        var markers = Enumerable.Range(0, 66).Select(i => new GameObject("WP" + i)).ToArray();
+        var minimap = Make<MINIMAP_MANAGMENT>(m => m.WAYPOINTS_ = markers);
+        Assert.Equal(new[] { 1 }, markers.Select((g, i) => (g, i)).Where(p => p.g.activeSelf).Select(p => p.i));
+        CARGO_MODE.GRUZ_OTKUDA = "с. Noyabrsk"; CARGO_MODE.GRUZ_KUDA = "Seaport";   // the snow map's port
+        minimap.gameObject.SetActive(false); minimap.gameObject.SetActive(true);
+        Assert.Equal(new[] { 64 }, markers.Select((g, i) => (g, i)).Where(p => p.g.activeSelf).Select(p => p.i));
+
+        Time.timeScale = 1f;                                 // paused: the minimap hides
+        Frames(1);
+        Assert.False(minimap.MINIMAP_2D.activeSelf);
+        GLOBAL_MAP.MAPVIEW = true;                           // but shows on the full map
+        Frames(1);
+        Assert.True(minimap.MINIMAP_2D.activeSelf);
+        GLOBAL_MAP.MAPVIEW = false;
+
+        // A mark placed on the map: the arrow turns to it; driving into it clears both.
+        GLOBAL_MAP.POINT_MODE = 2;
+        var mark = new GameObject("POINT_BASE");
+        mark.transform.position = new Vector3(100, 0, 0);
+        var finish = Make<POINT_FINISH>(f => f.BASE = mark);
+        var arrow = Make<LOOK_STRELKA>(a => { a.BASE = mark; a.WAYPOINTS_1 = new[] { new GameObject("W") }; });
+        Time.timeScale = 1.1f;
+        Frames(60);
+        Assert.InRange(arrow.transform.eulerAngles.y, 80f, 100f);
+        Assert.True(arrow.HIDE_.activeSelf);
+        finish.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+        Frames(2);
+        Assert.Equal(0, GLOBAL_MAP.POINT_MODE);
+        Assert.True(mark == null);
+        Assert.False(arrow.gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
 }
