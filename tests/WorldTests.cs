@@ -463,4 +463,98 @@ public class WorldTests : GameTest
         Assert.False(arrow.gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+    static bool Loaded(string scene) => UnityEngine.SceneManagement.SceneManager.GetSceneByName(scene).isLoaded;
+
+    [Fact]
+    public void J38_DrivingThroughASector_LoadsItsMapSpawnsTrafficAndUnloadsAfterLeaving()
+    {
+        MainCamera();
+        var car = Truck(Vector3.zero);
+        var body = Tagged("Player2", car.gameObject);
+        GAME.CURRENT_SECTOR = 1; BENZIN_SERVICE.BLOW_ = 10;
+        var sector = Make<SECTOR_SYSTEMS>(z => { z.dynamic_loading = true; z.current_sector = 3; z.MAP_NAME = "GOROD"; });
+        sector.SendMessage("OnTriggerEnter", body);
+        Frames(1);
+        Assert.Equal(3, GAME.CURRENT_SECTOR);
+        Assert.Equal(1, GAME.OLD_SECTOR);
+        Assert.True(Loaded("GOROD"));
+        Assert.Equal(0, BENZIN_SERVICE.BLOW_);              // the blown station is rebuilt
+
+        // A traffic point puts a car on the road (one per pass) that is removed once far behind.
+        var prefabs = new GameObject("PREFABS");
+        prefabs.SetActive(false);
+        var carPrefab = Engine.Build("AI_CAR", new[] { typeof(AI_CAR_OFFON) },
+            go => go.GetComponent<AI_CAR_OFFON>().CAR_OBJ = go, true, prefabs.transform);
+        var point = Make<AICAR_POINT>(p => { p.CAR1 = carPrefab; p.transform.position = new Vector3(0, 0, 50); });
+        Time.timeScale = 1.1f;
+        for (int i = 0; i < 60; i++) point.SendMessage("OnTriggerEnter", body);
+        Assert.Equal(1, DAMAGE_SYSTEM.CARS_TRAFFIC);
+        var traffic = Object.FindObjectsOfType<AI_CAR_OFFON>().Single(c => c.gameObject.activeInHierarchy);
+        Assert.Equal(new Vector3(0, 0, 50), traffic.transform.position);
+        car.transform.position = new Vector3(0, 0, 500);
+        Frames(80);
+        Assert.True(traffic == null);
+        Assert.Equal(0, DAMAGE_SYSTEM.CARS_TRAFFIC);
+
+        sector.SendMessage("OnTriggerExit", body);
+        Frames(50, 1f);
+        Assert.True(Loaded("GOROD"));                        // kept for a minute
+        Frames(10, 1f);
+        Assert.False(Loaded("GOROD"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void J38_SectorLeftAgainAfterAQuickReturn_IsStillUnloaded_ChaseFlagsTheChange()
+    {
+        var car = Truck(Vector3.zero);
+        var body = Tagged("Player2", car.gameObject);
+        var sector = Make<SECTOR_SYSTEMS>(z => { z.dynamic_loading = true; z.current_sector = 5; z.MAP_NAME = "FOREST_ZONE1"; });
+        Time.timeScale = 1f;
+        DPS_PATRUL.CHASE = true;
+        sector.SendMessage("OnTriggerEnter", body);
+        Assert.True(DPS_PATRUL.SECTOR_CHANGED);              // the police posts of the new sector may spawn
+        Frames(1, 1f);
+        sector.SendMessage("OnTriggerExit", body);
+        Frames(20, 1f);
+        sector.SendMessage("OnTriggerEnter", body);          // back within the minute: kept loaded
+        Frames(20, 1f);
+        sector.SendMessage("OnTriggerExit", body);           // and away again
+        Frames(25, 1f);
+        Assert.True(Loaded("FOREST_ZONE1"));
+        Frames(60, 1f);
+        Assert.False(Loaded("FOREST_ZONE1"));
+    }
+
+    [Fact]
+    public void J38_RoadEvents_FireOncePerPass_NeverInAMission()
+    {
+        MainCamera();
+        var body = Tagged("Player2", Truck(Vector3.zero).gameObject);
+        var rock = Make<DYNAMIC_EVENT>(e => { e.CLIMB = true; e.OBJ.SetActive(false); });
+        MISSION_MANAGER.IN_MISSION = true;
+        rock.SendMessage("OnTriggerEnter", body);
+        Assert.False(rock.OBJ.activeSelf);
+        MISSION_MANAGER.IN_MISSION = false;
+        rock.SendMessage("OnTriggerEnter", body);
+        Assert.True(rock.OBJ.activeSelf);
+        Assert.True(DYNAMIC_EVENT.DYNAMIC_EVENT_);
+        Assert.False(rock.enabled);
+
+        var prefab = new GameObject("BROKEN_CAR");
+        var zone = Make<EVENT_GENERATOR>(g => { g.PREFAB = prefab; g.transform.position = new Vector3(10, 0, 10); });
+        int Spawned() => Object.FindObjectsOfType<Transform>().Count(t => t.name == "BROKEN_CAR(Clone)");
+        for (int i = 0; i < 80 && Spawned() == 0; i++)
+        {
+            zone.SendMessage("OnTriggerEnter", body);
+            if (Spawned() == 0) zone.SendMessage("OnTriggerExit", body);
+        }
+        Assert.Equal(1, Spawned());
+        Assert.True(RACIA_.EVENT_INZONE);                    // the CB radio reports a jam ahead
+        for (int i = 0; i < 30; i++) zone.SendMessage("OnTriggerEnter", body);   // still inside: no new roll
+        Assert.Equal(1, Spawned());
+        zone.SendMessage("OnTriggerExit", body);
+        Assert.False(RACIA_.EVENT_INZONE);
+        Assert.Empty(Engine.Errors);
+    }
 }
