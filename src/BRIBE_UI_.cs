@@ -22,7 +22,7 @@ private int rnd;
 	// lowest possible roll.
 	rnd = UnityEngine.Random.Range((int)chance, 100);
 	 
-	  // With RESPECT 0 the threshold is 49; with RESPECT 1 it is 99, which no roll can exceed.
+	  // With RESPECT 0 the threshold is 49; with RESPECT 1 it is 99, which only a full offer exceeds.
 	  if(rnd > 50 + GAME.RESPECT * 50-1){
 		GAME.PLAYER_MONEY -= money;
 		GAME.SAVE_GAME = true;
@@ -34,13 +34,14 @@ private int rnd;
  
  
 /// <summary>
-/// Resets the offer, but chance keeps its value from the previous opening.
+/// Resets the offer and its chance, so a new stop starts from nothing.
 /// </summary>
 void OnEnable () {
 	
   Success = false;
 	
 	 money = 0;
+	 chance = 0;
 	 CNANCE_.GetComponent<Text>().text =  "" + chance + " %";
 	 PERCENT_.GetComponent<Image>().fillAmount = 0;
 	 

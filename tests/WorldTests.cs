@@ -78,31 +78,42 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void J29_RefusedMafiaStop_ChaseCatchesStandingDriver_FineChargedThenClosed()
+    public void J29_MafiaBribe_FullOfferBuysOff_NextStopStartsFromNothing_FailedBribeChasedAndFined()
     {
         MainCamera().gameObject.AddComponent<CC_HueSaturationValue>();
-        GAME.CARGO_MODE = 1; CARGO_MODE.MAFIA_CARGO_ = true; CARGO_MODE.CARGO_PERCENT = 80;
-        GAME.PLAYER_MONEY = 20000;
+        GAME.CARGO_MODE = 1; CARGO_MODE.MAFIA_CARGO_ = true; CARGO_MODE.CARGO_PERCENT = 80; CARGO_MODE.MONEY = 9000;
+        GAME.PLAYER_MONEY = 20000; GAME.RESPECT = 1; GAME.PLAYER_XP_ELOQ = 1;
         var car = Truck(new Vector3(0, 0, 5));
-        PatrolScene();
-        var failed = Event("DPS_FALIED").GetComponent<DPS_FALIED>();
-        var svc = Make<DPS_SERVICE_>(s => { s.player = car.gameObject; s.DPS_SEARCH_UI.SetActive(false); });
-
+        var bribe = Make<BRIBE_UI_>(active: false);
+        var svc = Make<DPS_SERVICE_>(s => { s.player = car.gameObject; s.BRIBE_UI = bribe.gameObject; s.DPS_SEARCH_UI.SetActive(false); });
         svc.STOP_ENGINE();
         Assert.False(svc.ACCEPT_BUTTON.activeSelf); // mafia cargo: bribe or drive off
-        svc.OTMENA();
+        svc.BRIBE_UI_SHOW();
+        for (int i = 0; i < 4; i++) bribe.RIGHT_(); // 2000 on a 9000 cargo
+        Assert.Equal("100 %", bribe.CNANCE_.text);
+        bribe.BRIBE_ACCEPT(); svc.CHECK_BRIBE();
+        Assert.Equal(18000, GAME.PLAYER_MONEY);
+        Assert.False(DPS_PATRUL.CHASE);
+
+        PatrolScene(); // the next post: nothing offered buys nothing
+        var failed = Event("DPS_FALIED").GetComponent<DPS_FALIED>();
+        svc.STOP_ENGINE();
+        svc.BRIBE_UI_SHOW();
+        Assert.Equal("0 %", bribe.CNANCE_.text);
+        bribe.BRIBE_ACCEPT(); svc.CHECK_BRIBE();
+        Assert.Equal(18000, GAME.PLAYER_MONEY);
         Assert.True(DPS_PATRUL.CHASE);
-        int fines = DPS_FALIED.CARGO_ + DPS_FALIED.DPS_CHASE_;
-        Assert.InRange(fines, 7000, 10998);
+        int fine = DPS_FALIED.CARGO_;
+        Assert.InRange(fine, 5000, 7999);
 
         Frames(400); // standing 5 m from the patrol car
         Assert.True(failed.gameObject.activeSelf);
-        Assert.Equal(20000 - fines, GAME.PLAYER_MONEY);
-        Assert.Equal("-" + fines + " Rub", failed.ITOG.text);
+        Assert.Equal(18000 - fine, GAME.PLAYER_MONEY);
+        Assert.Equal("-" + fine + " Rub", failed.ITOG.text);
         failed.CLOSE_();
         Assert.False(failed.gameObject.activeSelf);
         Assert.Equal(1.1f, Time.timeScale);
-        Assert.Equal(0, DPS_FALIED.CARGO_ + DPS_FALIED.DPS_CHASE_);
+        Assert.Equal(0, DPS_FALIED.CARGO_);
         Assert.Equal(0, CARGO_MODE.CARGO_PERCENT); // the mafia cargo is seized
         Assert.Empty(Engine.Errors);
     }
