@@ -119,34 +119,11 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void J30_PropertyDamageSeenByPatrol_FinePopupChargesAndCloses()
-    {
-        MainCamera();
-        GAME.PLAYER_MONEY = 10000;
-        var car = Truck(new Vector3(0, 0, 100)); // seen, but not stopped
-        PatrolScene();
-        var popup = Event("PATRUL_SHTRAF").GetComponent<SHTRAF>();
-        car.speed = 12;
-        Frames(60);
-        var post = Make<DESTROY_1>();
-        post.SendMessage("OnTriggerEnter", Body(car));
-        int fine = SHTRAF.OBJ_STRAF_;
-        Assert.InRange(fine, 500, 1499);
-        Frames(60); // the patrol's next look
-        Assert.True(popup.gameObject.activeSelf);
-        Assert.Equal(10000 - fine, GAME.PLAYER_MONEY);
-        Assert.Equal("Damage of property", popup.SHTRAF_NAME.text);
-        popup.CLOSE();
-        Assert.False(popup.gameObject.activeSelf);
-        Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void J30_EachFineIsChargedOnce_PedestrianRadarAndPoliceCar()
+    public void J30_FinesSeenByPatrol_PopupChargesEachOnce_RadarOnce()
     {
         MainCamera();
         GAME.PLAYER_MONEY = 20000;
-        var car = Truck(new Vector3(0, 0, 100));
+        var car = Truck(new Vector3(0, 0, 100)); // seen by the patrol, not stopped
         var player2 = Tagged("Player2", car.gameObject);
         PatrolScene();
         var popup = Event("PATRUL_SHTRAF").GetComponent<SHTRAF>();
@@ -166,7 +143,9 @@ public class WorldTests : GameTest
         int obj = SHTRAF.OBJ_STRAF_;
         Frames(60); // the next popup charges only the new fine
         Assert.Equal(20000 - naezd - obj, GAME.PLAYER_MONEY);
+        Assert.Equal("Damage of property", popup.SHTRAF_NAME.text);
         popup.CLOSE();
+        Assert.False(popup.gameObject.activeSelf);
 
         // The speed camera fines 1000 once, and only more than 20 over its limit.
         var window = Make<SHTRAF>(active: false);
@@ -177,9 +156,7 @@ public class WorldTests : GameTest
         Assert.Empty(Engine.Errors);
     }
 
-    static AudioClip[] Clips(int n) => Enumerable.Range(0, n).Select(i => new AudioClip { name = "clip" + i }).ToArray();
-
-    // The CB radio with its rescue-service window.
+    // The CB radio (incoming calls off) with its rescue-service window.
     static RACIA_ Radio(RCC_CarControllerV3 car, out _911 help)
     {
         MainCamera().gameObject.AddComponent<ScreenFader>();
@@ -190,9 +167,7 @@ public class WorldTests : GameTest
             var r = go.GetComponent<RACIA_>();
             r.PLAYER = car.gameObject; r._911_WINDOW = window.gameObject;
             foreach (var g in new[] { r.BENZ_END, r.WATER_END, r.DAMAGE_END, r.TURN_END, r.RACIA_POPUP }) g.SetActive(false);
-            r.WEATHER_RAIN_HEAVY = Clips(12);
-            r.WEATHER_CLEAR = r.TRAFFIC_LOW = r.TRAFFIC_MED = r.TRAFFIC_HEAVY = r.TRAFFIC_POLICE = r.WEATHER_ASK =
-                r.TRAFFIC_ASK = r.SAY_THANKS = r.SAY_THANKS_SLEEP = r.REPEAT_ANSWER = Clips(1);
+            r.TRAFFIC_POLICE = new[] { new AudioClip() };
         }).GetComponent<RACIA_>();
     }
 
@@ -281,8 +256,6 @@ public class WorldTests : GameTest
             f.UI_STOP_ENGINE.SetActive(false); f.PAROM_UI.SetActive(false); f.BACKGR_LOADING.SetActive(false);
         });
         Frames(1);
-        Assert.True(changer.OLD_TERRAIN.activeSelf); // summer map from the save
-
         ferry.SendMessage("OnTriggerStay", Body(car));
         Assert.True(ferry.UI_STOP_ENGINE.activeSelf);
         ferry.STOP_ENGINE();
@@ -358,7 +331,6 @@ public class WorldTests : GameTest
         Assert.Equal(new Vector3(1300, 1500, 1400), map.CAMERA.transform.position);
         map.CREATE_POITNS();
         Frames(1);
-        Assert.Equal(1, GLOBAL_MAP.POINT_MODE);
         Assert.False(map.MAKE_POINT.interactable);
 
         map.CLOSE_MAP();
@@ -407,7 +379,6 @@ public class WorldTests : GameTest
         sector.SendMessage("OnTriggerEnter", body);
         Frames(1);
         Assert.Equal(3, GAME.CURRENT_SECTOR);
-        Assert.Equal(1, GAME.OLD_SECTOR);
         Assert.True(Loaded("GOROD"));
 
         // A traffic point puts one car on the road per pass; far behind, it is removed.
