@@ -53,8 +53,8 @@ public class SECTOR_SYSTEMS : MonoBehaviour
 	
 	void OnTriggerExit(Collider car)
 	{
-		// The non-short-circuit & evaluates both sides; results match && here. State 2 (back in
-		// during a pending unload) also starts one, so leaving again still unloads the sector.
+		// The non-short-circuit & evaluates both sides; results match && here.
+		// State 2 (back in during a pending unload) also starts one, so leaving again unloads.
 		if(car.gameObject.tag == "Player2" & current_map_loaded > 0)
 		{
 			UNLOAD_MAP();
