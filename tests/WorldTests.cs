@@ -307,7 +307,7 @@ public class WorldTests : GameTest
     public void J33_GlobalMap_OpenFindMeStepMarkAndClose()
     {
         MainCamera().gameObject.AddComponent<FlareLayer>();
-        Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
+        new GameObject("Terrain").AddComponent<Terrain>();
         var car = Truck(new Vector3(1500, 10, 1200));
         car.engineRunning = true;
         GAME.CAM_VIEW = 1;

@@ -72,8 +72,7 @@ namespace UnityEngine
         readonly float seconds; float until = -1f;
         public WaitForSecondsRealtime(float time) { seconds = time; }
         internal void Begin() => until = Time.unscaledTime + seconds;
-        // The wait starts when first asked (a coroutine may run it as a nested enumerator).
-        public override bool keepWaiting { get { if (until < 0f) Begin(); return Time.unscaledTime < until; } }
+        public override bool keepWaiting => until < 0f || Time.unscaledTime < until;
     }
     public sealed class WaitUntil : CustomYieldInstruction
     {
