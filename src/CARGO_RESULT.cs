@@ -415,9 +415,7 @@ public class CARGO_RESULT : MonoBehaviour
                 if (CARGO_MODE.CURRENT_CATEGORY_SELECT == 1) PlayerPrefs.SetInt("REGION_4_2", PlayerPrefs.GetInt("REGION_4_2") + 1);
                 if (CARGO_MODE.CURRENT_CATEGORY_SELECT == 3) PlayerPrefs.SetInt("REGION_4_4", PlayerPrefs.GetInt("REGION_4_4") + 1);
                 if (CARGO_MODE.CURRENT_CATEGORY_SELECT == 6) PlayerPrefs.SetInt("REGION_4_7", PlayerPrefs.GetInt("REGION_4_7") + 1);
-                // Category 7 at this destination increments REGION_3_8, the key also used by the
-                // seaport branch.
-                if (CARGO_MODE.CURRENT_CATEGORY_SELECT == 7) PlayerPrefs.SetInt("REGION_3_8", PlayerPrefs.GetInt("REGION_3_8") + 1);
+                if (CARGO_MODE.CURRENT_CATEGORY_SELECT == 7) PlayerPrefs.SetInt("REGION_4_8", PlayerPrefs.GetInt("REGION_4_8") + 1);
             }
             if (CARGO_MODE.GRUZ_KUDA == "Фабрика" || CARGO_MODE.GRUZ_KUDA == "Factory")
             {
