@@ -31,7 +31,7 @@ public	Text info;
   
   GRUZ_COST.text = CARGO_MODE.MONEY + " Руб";
   MY_MONEY.text = GAME.PLAYER_MONEY + " Руб";
-  // The shown total is always half the value, even when only a quarter is charged below.
+  // The shown total is half the value; the branch below shows a quarter when a quarter is charged.
   ITOG.text = "-"+ CARGO_MODE.MONEY/2 + " Руб";
   
   // Eloquence 3 or higher cuts the penalty to 25%; integer division, so 1001 gives 500 or 250.
@@ -44,6 +44,7 @@ public	Text info;
   GAME.PLAYER_MONEY -= CARGO_MODE.MONEY/2; 
   }else{
    GAME.PLAYER_MONEY -= CARGO_MODE.MONEY/4;
+   ITOG.text = "-"+ CARGO_MODE.MONEY/4 + " Руб";
   if(!CARGO_MODE.MAFIA_CARGO_){
   info.text = "В связи с этим событием, вам необходимо выплатить неустойку в размере 25% от стоимости груза";
   }else{
