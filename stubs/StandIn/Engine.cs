@@ -461,7 +461,7 @@ namespace StandIn
             if (typeof(Component).IsAssignableFrom(type))
             {
                 var go = new GameObject(name) { blank = true };
-                return type == typeof(Transform) ? go.transform : go.AddComponent(type);
+                return type == typeof(Transform) ? go.transform : type == typeof(RectTransform) ? go.MakeRect() : go.AddComponent(type);
             }
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = name;

@@ -133,9 +133,24 @@ namespace UnityEngine
             components.Add(c);
         }
 
+        /// <summary>A UI object's transform is a RectTransform: the plain one is swapped for it in place.</summary>
+        internal RectTransform MakeRect()
+        {
+            if (components[0] is RectTransform r) return r;
+            var old = transform;
+            r = new RectTransform { localPosition = old.localPosition, localRotation = old.localRotation, localScale = old.localScale };
+            r.gameObject = this;
+            components[0] = r;
+            var p = old.parent;
+            if (p != null) { int i = p.children.IndexOf(old); p.children[i] = r; r.SetParentField(p); }
+            foreach (var c in old.children.ToArray()) c.SetParentRaw(r);
+            return r;
+        }
+
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
+            if (type == typeof(RectTransform)) return MakeRect();
             var c = (Component)Activator.CreateInstance(type, true);
             AttachComponent(c);
             Engine.OnComponentAdded(c);
@@ -147,6 +162,7 @@ namespace UnityEngine
         {
             foreach (var c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            if (blank && type == typeof(RectTransform)) return MakeRect();
             if (blank && Engine.IsStandInType(type)) return AddComponent(type);
             return null;
         }
@@ -320,6 +336,7 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
+        internal void SetParentField(Transform p) => parentT = p;
         internal void SetParentRaw(Transform p) { parentT?.children.Remove(this); parentT = p; p?.children.Add(this); }
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
