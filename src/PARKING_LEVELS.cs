@@ -35,10 +35,12 @@ public class PARKING_LEVELS : MonoBehaviour
         PARING_MANAGER.SILVER_TIME = SILVER_TIME_ + 5;
         PARING_MANAGER.BRONZE_TIME = BRONZE_TIME_ + 5;
         // With NEED_ID set, the manager's ID holds NEED_ID and ID_2 holds this level's own ID.
-        // With NEED_ID 0, only ID is written and ID_2 keeps whatever it held before.
+        // With NEED_ID 0, ID is written and ID_2 is cleared, so an earlier level's ID_2 does not
+        // replace it.
         if (NEED_ID == 0)
         {
             PARING_MANAGER.ID = ID;
+            PARING_MANAGER.ID_2 = 0;
         }
         else
         {

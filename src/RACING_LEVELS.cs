@@ -37,6 +37,8 @@ public class RACING_LEVELS : MonoBehaviour {
 		// IDs from 42 up pass REAL_ID as the race ID and keep the menu ID in ID2.
 		if (ID<42){
 			RACING_MANAGMENT.ID=ID;	
+			// A season-3 race played before would otherwise leave its ID2 to replace this ID.
+			RACING_MANAGMENT.ID2=0;
 		}else{
 			RACING_MANAGMENT.ID=REAL_ID;	
 			RACING_MANAGMENT.ID2=ID;

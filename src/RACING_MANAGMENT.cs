@@ -900,7 +900,9 @@ public class RACING_MANAGMENT : MonoBehaviour
             }
 
             //1 МЕСТО
-            if (checkpoint > checkpoint_AI1 && checkpoint > checkpoint_AI2 && checkpoint > checkpoint_AI3)
+            // A tie counts as ahead, as in the rules above; with a strict test a tie with one car
+            // and a lead on the others matched no rule and showed place 0.
+            if (checkpoint >= checkpoint_AI1 && checkpoint >= checkpoint_AI2 && checkpoint >= checkpoint_AI3)
             {
                 mesto_current = 1;
             }

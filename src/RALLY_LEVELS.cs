@@ -40,6 +40,8 @@ public class RALLY_LEVELS : MonoBehaviour {
 		RALLY_MANAGMENT.BRONZE_TIME = BRONZE_TIME_;
 		if (ID <42) { 
 		RALLY_MANAGMENT.ID = ID;
+		// A season-3 stage played before would otherwise leave its ID2 to replace this ID.
+		RALLY_MANAGMENT.ID2 = 0;
 		} else {
 		RALLY_MANAGMENT.ID = REAL_ID;
 		RALLY_MANAGMENT.ID2 = ID;

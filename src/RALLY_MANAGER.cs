@@ -56,6 +56,11 @@ public class RALLY_MANAGER : MonoBehaviour {
 	/// </summary>
 	void OPEN_SEASON (){	
 		bool isActive = true;
+		// Pages 2 and 3 clear the closed panel too, or it stays over an open season after paging
+		// away from a closed one.
+		CLOSED_SEASON.SetActive(false);
+		CLOSED_SEASON_ADD_3.SetActive(false);
+		CLOSED_SEASON_ADD_2.SetActive(false);
 		if (CURRENT_SEASON == 1) {
 		SEASON1.SetActive(true);
 		SEASON2.SetActive(false);
