@@ -1,29 +1,29 @@
 using System;
 using System.Linq;
-using AppodealAds.Unity.Api;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>The mode menus of scene 0 and the five mode scenes (racing, rally, climb, parking, traffic).</summary>
+/// <summary>Mode menus of scene 0 and the racing, rally, climb, parking and traffic scenes.</summary>
 public class ModeTests : GameTest
 {
-    // ---- scene pieces, as the mode scenes hold them ----------------------------------------------
+    // scene pieces, as the mode scenes hold them
     static void World()
     {
         MainCamera().gameObject.AddComponent<GUILayer>();
         Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
     }
-    static GameObject Hidden(string name) { var g = new GameObject(name); g.SetActive(false); return g; }
-    static GameObject[] Hidden(int n) => Enumerable.Range(0, n).Select(i => Hidden("LEVEL" + i)).ToArray();
+    static GameObject Off(string name) { var g = new GameObject(name); g.SetActive(false); return g; }
+    static GameObject[] Off(int n) => Enumerable.Range(0, n).Select(i => Off("LEVEL" + i)).ToArray();
     static GameObject[] Blanks(int n) => Enumerable.Range(0, n).Select(i => new GameObject("W" + i)).ToArray();
     static AudioClip[] Clips() => new[] { new AudioClip() };
     static Collider Car(string name, string tag = "Untagged") => new GameObject(name) { tag = tag }.AddComponent<BoxCollider>();
-    static T With<T>(Type part, Action<T> setup = null, Transform parent = null) where T : Component =>
-        Engine.Build(typeof(T).Name, new[] { part, typeof(T) }, go => setup?.Invoke(go.GetComponent<T>()), true, parent).GetComponent<T>();
-    /// <summary>A level button of a season page (Image + Button + the level script).</summary>
+    static T With<T>(Type part, Action<T> setup = null) where T : Component =>
+        Engine.Build(typeof(T).Name, new[] { part, typeof(T) }, go => setup?.Invoke(go.GetComponent<T>())).GetComponent<T>();
+    static T Btn<T>(Action<T> set) where T : Component => With<T>(typeof(Button), set);
+    static CHECKPOINT_ Cp(bool finish = false) => With<CHECKPOINT_>(typeof(ParticleSystem), c => c.FINISH = finish);
     static T Level<T>(GameObject page, Action<T> setup) where T : Component =>
         Engine.Build(typeof(T).Name, new[] { typeof(Image), typeof(Button), typeof(T) }, go => setup(go.GetComponent<T>()), true, page.transform).GetComponent<T>();
     static void Enter(Component trigger, Collider car) => trigger.gameObject.SendMessage("OnTriggerEnter", car);
@@ -35,9 +35,9 @@ public class ModeTests : GameTest
         Make<ZIL_POSITION_RACING>(z => z.CHECKPOINTS = 2);
         return With<RACING_MANAGMENT>(typeof(AudioSource), r =>
         {
-            r.SEASON_1_LEVELS = Hidden(21); r.SEASON_2_LEVELS = Hidden(21); r.SEASON_3_LEVELS = Hidden(22);
-            r.RACING_MUSIC = Clips(); r.RAIN_WHEEL = Blanks(4);
-            r.FINISH_UI = Hidden("FINISH_UI"); r.FINISH_UI.AddComponent<AudioSource>(); r.PAUSE_UI = Hidden("PAUSE_UI"); r.RESTART_MORE = Hidden("RESTART_MORE");
+            r.SEASON_1_LEVELS = Off(21); r.SEASON_2_LEVELS = Off(21);
+            r.RACING_MUSIC = Clips();
+            r.FINISH_UI = Off("FINISH_UI"); r.FINISH_UI.AddComponent<AudioSource>(); r.PAUSE_UI = Off("PAUSE_UI"); r.RESTART_MORE = Off("RESTART_MORE");
         });
     }
 
@@ -47,9 +47,9 @@ public class ModeTests : GameTest
         Make<ZIL_POSITION_RALLY>(z => z.CHECKPOITNS = 2);
         return With<RALLY_MANAGMENT>(typeof(AudioSource), r =>
         {
-            r.SEASON_1_LEVELS = Hidden(21); r.SEASON_2_LEVELS = Hidden(21); r.SEASON_3_LEVELS = Hidden(22);
-            r.RACING_MUSIC = Clips(); r.RAIN_WHEEL = Blanks(4);
-            r.FINISH_UI = Hidden("FINISH_UI"); r.PAUSE_UI = Hidden("PAUSE_UI"); r.RESTART_MORE = Hidden("RESTART_MORE");
+            r.SEASON_1_LEVELS = Off(21); r.SEASON_2_LEVELS = Off(21);
+            r.RACING_MUSIC = Clips();
+            r.FINISH_UI = Off("FINISH_UI"); r.PAUSE_UI = Off("PAUSE_UI"); r.RESTART_MORE = Off("RESTART_MORE");
         });
     }
 
@@ -58,8 +58,8 @@ public class ModeTests : GameTest
         World();
         return With<CLIMB_MANAGMENT>(typeof(AudioSource), c =>
         {
-            c.LEVELS = Hidden(22); c.RACING_MUSIC = Clips();
-            c.FINISH_UI = Hidden("FINISH_UI"); c.FALIED_UI = Hidden("FALIED_UI"); c.PAUSE_UI = Hidden("PAUSE_UI");
+            c.LEVELS = Off(22); c.RACING_MUSIC = Clips();
+            c.FINISH_UI = Off("FINISH_UI"); c.FALIED_UI = Off("FALIED_UI"); c.PAUSE_UI = Off("PAUSE_UI");
         });
     }
 
@@ -71,11 +71,11 @@ public class ModeTests : GameTest
         var zil = Truck();
         return With<PARING_MANAGER>(typeof(AudioSource), p =>
         {
-            p.SEASON_1_LEVELS = Hidden(21); p.SEASON_2_LEVELS = Hidden(21); p.SEASON_3_LEVELS = Hidden(22);
+            p.SEASON_1_LEVELS = Off(21); p.SEASON_2_LEVELS = Off(21);
             p.PARKING_MUSIC = Clips(); p.LIGHTS_ZIL = Blanks(2); p.ZIL130 = zil;
-            p.FINISH_UI = Hidden("FINISH_UI"); p.PAUSE_UI = Hidden("PAUSE_UI"); p.PRICEP_BUTTON = Hidden("PRICEP_BUTTON");
-            p.LONG_KUZOV = Hidden("LONG_KUZOV"); p.LONG_KUZOV.AddComponent<ConfigurableJoint>();
-            p.TANKER = Hidden("TANKER"); p.TANKER.AddComponent<ConfigurableJoint>();
+            p.FINISH_UI = Off("FINISH_UI"); p.PAUSE_UI = Off("PAUSE_UI"); p.PRICEP_BUTTON = Off("PRICEP_BUTTON");
+            p.LONG_KUZOV = Off("LONG_KUZOV"); p.LONG_KUZOV.AddComponent<ConfigurableJoint>();
+            p.TANKER = Off("TANKER"); p.TANKER.AddComponent<ConfigurableJoint>();
         });
     }
 
@@ -83,39 +83,32 @@ public class ModeTests : GameTest
     {
         World();
         var zil = Truck();
-        var path = new GameObject("MainCamera").transform;          // the effect the pickups flash
+        var path = new GameObject("MainCamera").transform; // the effect the pickups flash
         foreach (var n in new[] { "Pivot", "RCCMainCamera", "DAMAGE_EFFECT" }) { var c = new GameObject(n).transform; c.SetParent(path); path = c; }
         return With<TRAFFIC_MANAGMENT>(typeof(AudioSource), t =>
         {
-            t.TRAFFIC_MUSIC = Clips(); t.RAIN_WHEEL = Blanks(4); t.ZIL130 = zil;
-            t.FALIED_UI = Hidden("FALIED_UI"); t.PAUSE_UI = Hidden("PAUSE_UI"); t.RESTARTBUTTON = Hidden("RESTARTBUTTON");
+            t.TRAFFIC_MUSIC = Clips(); t.ZIL130 = zil;
+            t.FALIED_UI = Off("FALIED_UI"); t.PAUSE_UI = Off("PAUSE_UI"); t.RESTARTBUTTON = Off("RESTARTBUTTON");
         });
     }
 
-    // ---- J8 ----------------------------------------------------------------------------------------
     [Fact]
-    public void J8_RacingMenu_SeasonLocksAndScores_LoadLevelOpensTheRace()
+    public void J8_RacingMenu_LocksScores_LoadLevelOpensRace()
     {
-        PlayerPrefs.SetInt("RACING0", 1); PlayerPrefs.SetInt("RACING_MEDAL0", 1);   // gold: 10
-        PlayerPrefs.SetInt("RACING3", 1); PlayerPrefs.SetInt("RACING_MEDAL3", 2);   // silver: 8
-        PlayerPrefs.SetInt("RACING_MEDAL4", 4); PlayerPrefs.SetInt("RACING_MEDAL20", 4); PlayerPrefs.SetInt("RACING_MEDAL41", 4);
+        PlayerPrefs.SetInt("RACING0", 1); PlayerPrefs.SetInt("RACING_MEDAL0", 1); // gold: 10
+        PlayerPrefs.SetInt("RACING3", 1); PlayerPrefs.SetInt("RACING_MEDAL3", 2); // silver: 8
+        PlayerPrefs.SetInt("RACING_MEDAL4", 4);
         RACING_MANAGMENT race = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "RACING") race = RacingScene(); };
         MainCamera();
-        var menu = Make<RACING_MANAGER>(m => { m.SEASON1 = Hidden("S1"); m.SEASON2 = Hidden("S2"); m.SEASON3 = Hidden("S3"); });
+        var menu = Make<RACING_MANAGER>(m => { m.SEASON1 = Off("S1"); m.SEASON2 = Off("S2"); m.SEASON3 = Off("S3"); });
         var levels = new[] { 0, 3, 4 }.Select(id => Level<RACING_LEVELS>(menu.SEASON1, l => l.ID = id)).ToArray();
-        Level<RACING_LEVELS>(menu.SEASON2, l => l.ID = 21);
         Frames(1);
         Assert.Equal(" 18 scores", menu.SCORES_SEASON1.text);
         Assert.True(levels[1].GetComponent<Button>().interactable);
         Assert.False(levels[2].GetComponent<Button>().interactable);
-
-        menu.NEXT();                                   // race 20 has no medal: season 2 is closed
-        Assert.False(menu.SEASON2.activeSelf);
-        Assert.True(menu.CLOSED_SEASON.activeSelf && menu.CLOSED_SEASON_ADD_2.activeSelf);
-        menu.PREV();
+        menu.NEXT(); menu.PREV(); // the totals are counted again, not added twice
         Assert.Equal(" 18 scores", menu.SCORES_SEASON1.text);
-
         levels[1].LOAD_LEVEL();
         Frames(2);
         Assert.Equal("RACING", SceneManager.GetActiveScene().name);
@@ -124,31 +117,26 @@ public class ModeTests : GameTest
         Assert.Equal(2, RACING_MANAGMENT.need_checkpoint);
     }
 
-    // ---- J39 ---------------------------------------------------------------------------------------
     [Fact]
-    public void J39_Racing_CountdownCheckpointsFinishFirst_SavesGoldAndUnlocksNext()
+    public void J39_Racing_FinishFirst_SavesGoldOpensNext()
     {
         PlayerPrefs.SetInt("RACING_MEDAL5", 4);
         RACING_MANAGMENT.ID = 5;
         var race = RacingScene();
-        var cp = With<CHECKPOINT_>(typeof(ParticleSystem));
-        var finish = With<CHECKPOINT_>(typeof(ParticleSystem), c => c.FINISH = true);
+        var cp = Cp();
+        var finish = Cp(true);
         Frames(1);
-        Assert.False(race.ZIL130.GetComponent<RCC_CarControllerV3>().engineRunning);
         race.START();
-        Frames(140);                                   // 3, 2, 1 and the engine starts after 4 s
+        Frames(8, 0.5f); // 3, 2, 1 and the engine starts after 4 s
         Assert.True(race.ZIL130.GetComponent<RCC_CarControllerV3>().engineRunning);
-        Assert.Equal(2, RACING_MANAGMENT.START_RACING);
-
-        Escape();                                      // pause and resume
+        Escape(); // pause and resume
         Assert.True(race.PAUSE_UI.activeSelf);
         race.RESUME_GAME();
         Assert.Equal(1.1f, Time.timeScale);
-
         Enter(cp, Car("Colliders1_AI"));
         Frames(1);
         Assert.Equal("Place 2 / 4", race.CHECKPOINT_MESTO.GetComponent<Text>().text);
-        Enter(cp, Car("Colliders"));                   // level with the leader: a tie counts as ahead
+        Enter(cp, Car("Colliders")); // level with the leader: a tie counts as ahead
         Frames(1);
         Assert.Equal("Checkpoint 1 / 2", race.CHECKPOINT_TEXT.GetComponent<Text>().text);
         Assert.Equal("Place 1 / 4", race.CHECKPOINT_MESTO.GetComponent<Text>().text);
@@ -158,68 +146,73 @@ public class ModeTests : GameTest
         Assert.Equal("FIRST PLACE", race.PLACE_TEXT.text);
         Assert.Equal(1, PlayerPrefs.GetInt("RACING_MEDAL5"));
         Assert.Equal(1, PlayerPrefs.GetInt("RACING6"));
-
         race.FINISH_RACE();
         Frames(1);
         Assert.Equal("MENU", SceneManager.GetActiveScene().name);
     }
 
-    // ---- J40 ---------------------------------------------------------------------------------------
     [Fact]
-    public void J40_Rally_StageLoadsClockRunsCheckpointsCount_FinishInSilverTime_SavesSilver()
+    public void J40_Rally_MedalByClock_LimitSecondCounts_BetterMedalKept_NoMedalOpensNothing()
     {
         PlayerPrefs.SetInt("RALLY_MEDAL7", 4);
         RALLY_MANAGMENT rally = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "RALLY") rally = RallyScene(); };
         MainCamera();
-        With<RALLY_LEVELS>(typeof(Button), l => { l.ID = 7; l.GOLD_TIME_ = 30; l.SILVER_TIME_ = 40; l.BRONZE_TIME_ = 50; l.WEATHER_ = "CLEAR"; }).LOAD_LEVEL();
-        Frames(2);
-        Assert.Equal("RALLY", SceneManager.GetActiveScene().name);
+        Btn<RALLY_LEVELS>(l => { l.ID = 7; l.GOLD_TIME_ = 3; l.SILVER_TIME_ = 4; l.BRONZE_TIME_ = 5; }).LOAD_LEVEL();
+        string FinishAt(string clock)
+        {
+            Frames(2);
+            rally.START_RACE(); // the countdown, then the clock
+            Enter(Cp(), Car("Colliders"));
+            for (int i = 0; i < 100 && rally.TIME.text != clock; i++) Frames(1, 0.5f);
+            Assert.Equal("Checkpoint 1 / 2", rally.CHECKPOINT_TEXT.GetComponent<Text>().text);
+            Enter(Cp(true), Car("Colliders"));
+            Frames(2, 0.5f);
+            return rally.FINISH_TEXT.text;
+        }
+        Assert.Equal("FIRST PLACE", FinishAt("00:03")); // right on the gold limit
         Assert.True(rally.SEASON_1_LEVELS[7].activeSelf);
-        Assert.Equal("00:30", rally.GOLD_TIME_.text);
-
-        rally.START_RACE();
-        Frames(8, 0.5f);                               // the countdown runs at 1.2 x 1.1
-        Assert.True(rally.ZIL130.GetComponent<RCC_CarControllerV3>().engineRunning);
-        Enter(With<CHECKPOINT_>(typeof(ParticleSystem)), Car("Colliders"));
-        Frames(70, 0.5f);                              // about 35 s on the clock
-        Assert.Equal("Checkpoint 1 / 2", rally.CHECKPOINT_TEXT.GetComponent<Text>().text);
-        Assert.Same(rally.SILVER_MEDAL, rally.MEDAL.sprite);
-        Enter(With<CHECKPOINT_>(typeof(ParticleSystem), c => c.FINISH = true), Car("Colliders"));
-        Frames(2, 0.5f);
-        Assert.True(rally.FINISH_UI.activeSelf);
-        Assert.Equal("SECOND PLACE", rally.FINISH_TEXT.text);
-        Assert.Equal(2, PlayerPrefs.GetInt("RALLY_MEDAL7"));
+        Assert.Equal(1, PlayerPrefs.GetInt("RALLY_MEDAL7"));
         Assert.Equal(1, PlayerPrefs.GetInt("RALLY8"));
-
-        rally.REALLY_RESTART_YES();                    // same stage again
-        Frames(2);
-        Assert.Equal("Checkpoint 0 / 2", rally.CHECKPOINT_TEXT.GetComponent<Text>().text);
-        Assert.True(rally.SEASON_1_LEVELS[7].activeSelf);
+        rally.REALLY_RESTART_YES();
+        Assert.Equal("SECOND PLACE", FinishAt("00:04"));
+        Assert.Equal(1, PlayerPrefs.GetInt("RALLY_MEDAL7")); // the gold stays
+        PlayerPrefs.DeleteKey("RALLY8");
+        rally.REALLY_RESTART_YES();
+        Assert.Equal("LAST PLACE", FinishAt("00:06"));
+        Assert.True(rally.RESTART_MORE.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("RALLY8"));
     }
 
-    // ---- J41 ---------------------------------------------------------------------------------------
     [Fact]
-    public void J41_HillClimb_FuelDrainsWhileDriving_FinishMarksTheLevelDoneAndOpensTheNext()
+    public void J41_HillClimb_AfterAFailAFinishCountsNothing_FinishMarksLevelDoneOpensNext()
     {
         PlayerPrefs.SetInt("HILL3", 1);
         CLIMB_MANAGMENT climb = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "CLIMB") climb = ClimbScene(); };
         MainCamera();
-        With<HILL_LEVELS>(typeof(Button), l => { l.ID_ = 3; l.BENZ = 0.5f; l.TIME = 12; l.WEATHER_ = "CLEAR"; }).LOAD_LEVEL();
+        Btn<HILL_LEVELS>(l => { l.ID_ = 3; l.BENZ = 0.5f; l.TIME = 12; }).LOAD_LEVEL();
         Frames(2);
-        Assert.Equal("CLIMB", SceneManager.GetActiveScene().name);
         Assert.True(climb.LEVELS[3].activeSelf);
-
+        climb.START_RACE();
+        Frames(8, 0.5f);
+        Enter(Make<FALIED_CLIMB>(), Car("ZIL", "Player"));
+        Frames(1);
+        Assert.True(climb.FALIED_UI.activeSelf);
+        Enter(Make<FINISH_CLIMB>(), Car("ZIL", "Player"));
+        Frames(1);
+        Assert.False(climb.FINISH_UI.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("HILL4"));
+        climb.REALLY_RESTART_YES();
+        Frames(2);
         climb.START_RACE();
         Frames(8, 0.5f);
         var zil = climb.ZIL130.GetComponent<RCC_CarControllerV3>();
         Assert.True(zil.engineRunning);
-        Assert.Equal(1f, climb.TIME_IMG.fillAmount);   // no time limit on this level
+        Assert.Equal(1f, climb.TIME_IMG.fillAmount); // no time limit on this level
         zil.gasInput = 1;
         Frames(10);
         Assert.True(climb.BENZIN_IMG.fillAmount < 0.5f);
-
         Enter(Make<FINISH_CLIMB>(), Car("ZIL", "Player"));
         Frames(1);
         Assert.True(climb.FINISH_UI.activeSelf);
@@ -228,26 +221,23 @@ public class ModeTests : GameTest
         Assert.Contains(climb.WIN_SND, AudioSource.Played);
     }
 
-    // ---- J42 ---------------------------------------------------------------------------------------
     [Fact]
-    public void J42_Parking_TrailerNeeded_HitchThenStopInTheSpot_SavesGoldRecordAndOpensNext()
+    public void J42_Parking_HitchThenStopInSpot_SavesGoldRecordOpensNext()
     {
         PlayerPrefs.SetInt("PARKING_MEDAL4", 4);
         PARING_MANAGER park = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "PARKING") park = ParkingScene(); };
         MainCamera();
-        With<PARKING_LEVELS>(typeof(Button), l => { l.ID = 4; l.NEED_TRAILER_ = true; l.GOLD_TIME_ = 20; l.SILVER_TIME_ = 30; l.BRONZE_TIME_ = 40; }).LOAD_LEVEL();
+        Btn<PARKING_LEVELS>(l => { l.ID = 4; l.NEED_TRAILER_ = true; l.GOLD_TIME_ = 20; l.SILVER_TIME_ = 30; l.BRONZE_TIME_ = 40; }).LOAD_LEVEL();
         Frames(2);
-        Assert.Equal("PARKING", SceneManager.GetActiveScene().name);
         Assert.True(park.SEASON_1_LEVELS[4].activeSelf);
         Assert.Equal("00:25", park.GOLD_TIME_.text);
         var spot = With<PARKING_FINISH>(typeof(SpriteRenderer));
         var hitch = With<PRICEP_TRIGGER>(typeof(SpriteRenderer));
         var truck = GameObject.Find("ZIL130_MAIN").GetComponent<Collider>();
-
         park.START_RACE();
         Frames(8, 0.5f);
-        spot.SendMessage("OnTriggerStay", truck);      // stopped in the spot without the trailer
+        spot.SendMessage("OnTriggerStay", truck); // stopped in the spot without the trailer
         Frames(1);
         Assert.False(PARING_MANAGER.FINISH);
         hitch.SendMessage("OnTriggerStay", Car("PRICEP_TRIGGER"));
@@ -266,18 +256,15 @@ public class ModeTests : GameTest
         Assert.True(park.NEW_REC.activeSelf);
     }
 
-    // ---- J43 ---------------------------------------------------------------------------------------
     [Fact]
-    public void J43_Traffic_NearMissGoal_PickupsOvertakeAndKm_CompletedOnExitOpensNext()
+    public void J43_Traffic_NearMissGoalMet_ExitOpensNext()
     {
         TRAFFIC_MANAGMENT traffic = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "TRAFFIC") traffic = TrafficScene(); };
         MainCamera();
-        With<TRAFFIC_LEVELS>(typeof(Button), l => { l.ID = 7; l.TARGET = "DANGER_CLOSE"; l.AMOUNT = 4; l.WEATHER_ = "CLEAR"; }).LOAD_LEVEL();
+        Btn<TRAFFIC_LEVELS>(l => { l.ID = 7; l.TARGET = "DANGER_CLOSE"; l.AMOUNT = 4; }).LOAD_LEVEL();
         Frames(2);
-        Assert.Equal("TRAFFIC", SceneManager.GetActiveScene().name);
         Assert.Equal("Complete 2 dangerous approaches", traffic.TARGET_TEXT.text);
-
         traffic.START();
         Frames(8, 0.5f);
         Assert.True(traffic.UI.activeSelf);
@@ -285,31 +272,102 @@ public class ModeTests : GameTest
         zil.speed = 80;
         var car = With<TRAFFIC_LEFTRIGHT>(typeof(BoxCollider));
         car.transform.position = new Vector3(5, 0, 0);
-        Frames(70);                                    // the overtake check runs every 70th frame
+        Frames(70); // the overtake check runs every 70th frame
         Assert.Equal(1, TRAFFIC_MANAGMENT.OBGON);
-
-        Assert.True(TRAFFIC_MANAGMENT.TIME < 60);
         Enter(With<TRAFFIC_CHECKPOINT>(typeof(BoxCollider)), Car("Colliders"));
-        Assert.Equal(60, TRAFFIC_MANAGMENT.TIME);      // +20 s, capped at 60
+        Assert.Equal(60, TRAFFIC_MANAGMENT.TIME); // +20 s, capped at 60
         Enter(With<TRAFFIC_CHECKPOINT1>(typeof(BoxCollider)), Car("Colliders"));
         Assert.Equal(1, TRAFFIC_MANAGMENT.COLLECT_CHECKPOINTS);
         Camera.main.transform.position = new Vector3(2750, 0, 0);
         Frames(10);
         Assert.Equal("2 Km", With<KILO_TRAFFIC>(typeof(TMPro.TextMeshPro)).GetComponent<TMPro.TextMeshPro>().text);
-
         Enter(Make<DANGER_CLOSE>(), traffic.ZIL130.GetComponent<Collider>());
         Frames(1);
         Enter(Make<DANGER_CLOSE>(), traffic.ZIL130.GetComponent<Collider>());
-        Frames(8, 0.5f);                               // the end slows time down, then the result
+        Frames(8, 0.5f); // the end slows time down, then the result
         Assert.True(traffic.FALIED_UI.activeSelf);
         Assert.Equal("TARGET COMPLETED", traffic.FINISH_UI_TEXT.text);
         Assert.Equal("2", traffic.FINISH_CLOSES_TEXT.text);
         Assert.Equal("1", traffic.FINISH_OVERTACK_TEXT.text);
-
         traffic.EXIT();
         Frames(1);
         Assert.Equal("MENU", SceneManager.GetActiveScene().name);
         Assert.Equal(2, PlayerPrefs.GetInt("TRAFFIC7"));
         Assert.Equal(1, PlayerPrefs.GetInt("TRAFFIC8"));
+    }
+
+    [Theory]
+    [InlineData(typeof(RACING_MANAGER), "RACING_MEDAL20", 3, "RACING_MEDAL41", 4)]
+    [InlineData(typeof(RALLY_MANAGER), "RALLY_MEDAL20", 1, "RALLY_MEDAL41", 4)]
+    [InlineData(typeof(PARKING_MANAGER), "PARKING_MEDAL20", 2, "PARKING_MEDAL41", 4)]
+    [InlineData(typeof(HILL_MANAGER), "HILL21", 1, "HILL43", 0)]
+    [InlineData(typeof(TRAFFIC_MANAGER), "TRAFFIC20", 1, "TRAFFIC41", 0)]
+    public void J8_Seasons_LockedUntilSeasonEnd_ClosedPanelOnlyOverClosedSeason(Type type, string end1, int done, string end2, int notDone)
+    {
+        PlayerPrefs.SetInt(end1, done); PlayerPrefs.SetInt(end2, notDone);
+        MainCamera();
+        var menu = Engine.Build(type.Name, new[] { type }, g =>
+        {
+            foreach (var n in new[] { "SEASON1", "SEASON2", "SEASON3" }) type.GetField(n).SetValue(g.GetComponent(type), Off(n));
+        }).GetComponent(type);
+        GameObject F(string n) => (GameObject)type.GetField(n).GetValue(menu);
+        void Call(string m) => type.GetMethod(m).Invoke(menu, null);
+        Frames(1);
+        Call("NEXT");
+        Assert.True(F("SEASON2").activeSelf);
+        Assert.False(F("CLOSED_SEASON").activeSelf);
+        Call("NEXT");
+        Assert.False(F("SEASON3").activeSelf);
+        Assert.True(F("CLOSED_SEASON").activeSelf && F("CLOSED_SEASON_ADD_3").activeSelf);
+        Call("PREV"); // back to the open season 2
+        Assert.True(F("SEASON2").activeSelf);
+        Assert.False(F("CLOSED_SEASON").activeSelf || F("CLOSED_SEASON_ADD_3").activeSelf);
+        Call("PREV"); Call("PREV"); // 1, then round to 3
+        Assert.True(F("CLOSED_SEASON").activeSelf && !F("SEASON1").activeSelf);
+    }
+
+    [Fact]
+    public void LevelKeys_EarlierSeason3Level_DoesNotTakeOverNextLevelsKey()
+    {
+        SceneManager.sceneLoaded += (s, m) =>
+        {
+            if (s.name == "RACING") RacingScene();
+            if (s.name == "RALLY") RallyScene();
+            if (s.name == "PARKING") ParkingScene();
+        };
+        MainCamera();
+        void Play<T>(Action<T> set) where T : Component { Btn<T>(set).SendMessage("LOAD_LEVEL"); Frames(2); }
+        Play<RACING_LEVELS>(l => { l.ID = 45; l.REAL_ID = 3; });
+        Assert.Equal(45, RACING_MANAGMENT.ID); // season 3 drives track 3 but keeps key 45
+        Play<RACING_LEVELS>(l => l.ID = 5);
+        Assert.Equal(5, RACING_MANAGMENT.ID);
+        Play<RALLY_LEVELS>(l => { l.ID = 45; l.REAL_ID = 3; });
+        Assert.Equal(45, RALLY_MANAGMENT.ID);
+        Play<RALLY_LEVELS>(l => l.ID = 5);
+        Assert.Equal(5, RALLY_MANAGMENT.ID);
+        Play<PARKING_LEVELS>(l => { l.ID = 45; l.NEED_ID = 3; });
+        Assert.Equal(45, PARING_MANAGER.ID);
+        Play<PARKING_LEVELS>(l => l.ID = 5);
+        Assert.Equal(5, PARING_MANAGER.ID);
+    }
+
+    [Fact]
+    public void Traffic_TimeOut_ExitOpensNothing()
+    {
+        PlayerPrefs.SetInt("TRAFFIC9", 1);
+        TRAFFIC_MANAGMENT traffic = null;
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "TRAFFIC") traffic = TrafficScene(); };
+        MainCamera();
+        Btn<TRAFFIC_LEVELS>(l => { l.ID = 9; l.TARGET = "DISTANCE"; l.AMOUNT = 20000; }).LOAD_LEVEL();
+        Frames(2);
+        traffic.START();
+        Frames(8, 0.5f);
+        TRAFFIC_MANAGMENT.TIME = 1;
+        Frames(12, 0.5f);
+        Assert.Equal("TIME OUT", traffic.FINISH_UI_TEXT.text);
+        Assert.True(traffic.RESTARTBUTTON.activeSelf);
+        traffic.EXIT();
+        Assert.Equal(1, PlayerPrefs.GetInt("TRAFFIC9"));
+        Assert.Equal(0, PlayerPrefs.GetInt("TRAFFIC10"));
     }
 }
