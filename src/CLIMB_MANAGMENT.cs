@@ -226,6 +226,8 @@ public class CLIMB_MANAGMENT : MonoBehaviour {
 
 		
 
+		// The level's hour, handed over in PARING_MANAGER.SKY_TIME, is the sky's starting hour.
+		SKY.GetComponent<TOD_Sky>().Cycle.Hour = PARING_MANAGER.SKY_TIME;
 		if (SKY_WEATHER == "CLEAR") {SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Clear; SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Few;}
 		if (SKY_WEATHER == "CLOUD") {SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Clear; SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Overcast;}
 		STEKLO_RAIN.color = new Color(1,1,1,0);

@@ -133,6 +133,8 @@ public class PARING_MANAGER : MonoBehaviour {
 		// 2-Й СЕЗОН: НОВЫЕ КАРТЫ, 1-Й СЕЗОН: СТАРЫЕ КАРТЫ
 		SEASON_1.SetActive (false);SEASON_2.SetActive (false); // ПРЯЧЕМ СЕЗОНЫ
 
+		// The level's hour, handed over in PARING_MANAGER.SKY_TIME, is the sky's starting hour.
+		SKY.GetComponent<TOD_Sky>().Cycle.Hour = SKY_TIME;
 		if (SKY_WEATHER == "CLEAR"){
 			SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Clear;
 			SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Few;

@@ -445,6 +445,8 @@ public class RACING_MANAGMENT : MonoBehaviour
         STEKLO_RAIN2.color = new Color(1, 1, 1, 0);
 
         //УСТАНАВЛИВАЕМ ПОГОДУ
+        // The level's hour, handed over in PARING_MANAGER.SKY_TIME, is the sky's starting hour.
+        SKY.GetComponent<TOD_Sky>().Cycle.Hour = PARING_MANAGER.SKY_TIME;
         if (SKY_WEATHER == "CLEAR") { SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Clear; SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Few; }
         if (SKY_WEATHER == "CLOUD") { SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Clear; SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Overcast; }
         if (SKY_WEATHER == "RAIN") { STEKLO_RAIN.color = new Color(1, 1, 1, 0.4f); STEKLO_RAIN2.color = new Color(1, 1, 1, 0.4f); WEATHER_CONTROL.WEATHER_STATUS = "RAIN"; SKY.GetComponent<TOD_Weather>().Weather = TOD_WeatherType.Storm; SKY.GetComponent<TOD_Weather>().Clouds = TOD_CloudType.Few; RAIN.SetActive(true); RAIN_STEKLO.SetActive(true); RAIN_STEKLO2.SetActive(true); }

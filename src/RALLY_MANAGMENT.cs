@@ -351,6 +351,9 @@ public class RALLY_MANAGMENT : MonoBehaviour
 		DIRT_STEKLO.color = new Color (1, 1, 1, 0);
 		glass.color = new Color (1, 1, 1, 0.7f);
 
+		// The level's hour, handed over in PARING_MANAGER.SKY_TIME, is the sky's starting hour.
+		SKY.GetComponent<TOD_Sky> ().Cycle.Hour = PARING_MANAGER.SKY_TIME;
+
 		if (SKY_WEATHER == "CLEAR") 
 		{
 			SKY.GetComponent<TOD_Weather> ().Weather = TOD_WeatherType.Clear;

@@ -496,6 +496,8 @@ public class TRAFFIC_MANAGMENT : MonoBehaviour {
 		BRAKE_BUTTON.GetComponent<Image>().enabled = false;
 		
 		PARING_MANAGER.SKY_TIME = SKY_TIME;
+		// The level's hour, handed over in PARING_MANAGER.SKY_TIME, is the sky's starting hour.
+		SKY.GetComponent<TOD_Sky>().Cycle.Hour = PARING_MANAGER.SKY_TIME;
 
 		
 		

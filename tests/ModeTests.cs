@@ -102,7 +102,7 @@ public class ModeTests : GameTest
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "RACING") race = RacingScene(); };
         MainCamera();
         var menu = Make<RACING_MANAGER>(m => { m.SEASON1 = Off("S1"); m.SEASON2 = Off("S2"); m.SEASON3 = Off("S3"); });
-        var levels = new[] { 0, 3, 4 }.Select(id => Level<RACING_LEVELS>(menu.SEASON1, l => l.ID = id)).ToArray();
+        var levels = new[] { 0, 3, 4 }.Select(id => Level<RACING_LEVELS>(menu.SEASON1, l => { l.ID = id; l.TIME = 22; })).ToArray();
         Frames(1);
         Assert.Equal(" 18 scores", menu.SCORES_SEASON1.text);
         Assert.True(levels[1].GetComponent<Button>().interactable);
@@ -113,6 +113,7 @@ public class ModeTests : GameTest
         Frames(2);
         Assert.Equal("RACING", SceneManager.GetActiveScene().name);
         Assert.True(race.SEASON_1_LEVELS[3].activeSelf);
+        Assert.True(race.SKY.GetComponent<TOD_Sky>().IsNight); // the level's hour
         Assert.Equal(3, RACING_MANAGMENT.ID);
         Assert.Equal(2, RACING_MANAGMENT.need_checkpoint);
     }
@@ -158,7 +159,7 @@ public class ModeTests : GameTest
         RALLY_MANAGMENT rally = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "RALLY") rally = RallyScene(); };
         MainCamera();
-        Btn<RALLY_LEVELS>(l => { l.ID = 7; l.GOLD_TIME_ = 3; l.SILVER_TIME_ = 4; l.BRONZE_TIME_ = 5; }).LOAD_LEVEL();
+        Btn<RALLY_LEVELS>(l => { l.ID = 7; l.TIME = 22; l.GOLD_TIME_ = 3; l.SILVER_TIME_ = 4; l.BRONZE_TIME_ = 5; }).LOAD_LEVEL();
         string FinishAt(string clock)
         {
             Frames(2);
@@ -171,7 +172,7 @@ public class ModeTests : GameTest
             return rally.FINISH_TEXT.text;
         }
         Assert.Equal("FIRST PLACE", FinishAt("00:03")); // right on the gold limit
-        Assert.True(rally.SEASON_1_LEVELS[7].activeSelf);
+        Assert.True(rally.SEASON_1_LEVELS[7].activeSelf && rally.SKY.GetComponent<TOD_Sky>().IsNight);
         Assert.Equal(1, PlayerPrefs.GetInt("RALLY_MEDAL7"));
         Assert.Equal(1, PlayerPrefs.GetInt("RALLY8"));
         rally.REALLY_RESTART_YES();
@@ -191,10 +192,11 @@ public class ModeTests : GameTest
         CLIMB_MANAGMENT climb = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "CLIMB") climb = ClimbScene(); };
         MainCamera();
-        Btn<HILL_LEVELS>(l => { l.ID_ = 3; l.BENZ = 0.5f; l.TIME = 12; }).LOAD_LEVEL();
+        Btn<HILL_LEVELS>(l => { l.ID_ = 3; l.BENZ = 0.5f; l.TIME = 22; }).LOAD_LEVEL();
         Frames(2);
         Assert.True(climb.LEVELS[3].activeSelf);
         climb.START_RACE();
+        Assert.True(climb.SKY.GetComponent<TOD_Sky>().IsNight);
         Frames(8, 0.5f);
         Enter(Make<FALIED_CLIMB>(), Car("ZIL", "Player"));
         Frames(1);
@@ -228,9 +230,9 @@ public class ModeTests : GameTest
         PARING_MANAGER park = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "PARKING") park = ParkingScene(); };
         MainCamera();
-        Btn<PARKING_LEVELS>(l => { l.ID = 4; l.NEED_TRAILER_ = true; l.GOLD_TIME_ = 20; l.SILVER_TIME_ = 30; l.BRONZE_TIME_ = 40; }).LOAD_LEVEL();
+        Btn<PARKING_LEVELS>(l => { l.ID = 4; l.TIME = 22; l.NEED_TRAILER_ = true; l.GOLD_TIME_ = 20; l.SILVER_TIME_ = 30; l.BRONZE_TIME_ = 40; }).LOAD_LEVEL();
         Frames(2);
-        Assert.True(park.SEASON_1_LEVELS[4].activeSelf);
+        Assert.True(park.SEASON_1_LEVELS[4].activeSelf && park.SKY.GetComponent<TOD_Sky>().IsNight);
         Assert.Equal("00:25", park.GOLD_TIME_.text);
         var spot = With<PARKING_FINISH>(typeof(SpriteRenderer));
         var hitch = With<PRICEP_TRIGGER>(typeof(SpriteRenderer));
@@ -262,9 +264,10 @@ public class ModeTests : GameTest
         TRAFFIC_MANAGMENT traffic = null;
         SceneManager.sceneLoaded += (s, m) => { if (s.name == "TRAFFIC") traffic = TrafficScene(); };
         MainCamera();
-        Btn<TRAFFIC_LEVELS>(l => { l.ID = 7; l.TARGET = "DANGER_CLOSE"; l.AMOUNT = 4; }).LOAD_LEVEL();
+        Btn<TRAFFIC_LEVELS>(l => { l.ID = 7; l.TIME = 22; l.TARGET = "DANGER_CLOSE"; l.AMOUNT = 4; }).LOAD_LEVEL();
         Frames(2);
         Assert.Equal("Complete 2 dangerous approaches", traffic.TARGET_TEXT.text);
+        Assert.True(traffic.SKY.GetComponent<TOD_Sky>().IsNight);
         traffic.START();
         Frames(8, 0.5f);
         Assert.True(traffic.UI.activeSelf);
