@@ -107,8 +107,6 @@ public class ModeTests : GameTest
         Assert.Equal(" 18 scores", menu.SCORES_SEASON1.text);
         Assert.True(levels[1].GetComponent<Button>().interactable);
         Assert.False(levels[2].GetComponent<Button>().interactable);
-        menu.NEXT(); menu.PREV(); // the totals are counted again, not added twice
-        Assert.Equal(" 18 scores", menu.SCORES_SEASON1.text);
         levels[1].LOAD_LEVEL();
         Frames(2);
         Assert.Equal("RACING", SceneManager.GetActiveScene().name);
@@ -300,14 +298,15 @@ public class ModeTests : GameTest
     }
 
     [Theory]
-    [InlineData(typeof(RACING_MANAGER), "RACING_MEDAL20", 3, "RACING_MEDAL41", 4)]
-    [InlineData(typeof(RALLY_MANAGER), "RALLY_MEDAL20", 1, "RALLY_MEDAL41", 4)]
-    [InlineData(typeof(PARKING_MANAGER), "PARKING_MEDAL20", 2, "PARKING_MEDAL41", 4)]
-    [InlineData(typeof(HILL_MANAGER), "HILL21", 1, "HILL43", 0)]
-    [InlineData(typeof(TRAFFIC_MANAGER), "TRAFFIC20", 1, "TRAFFIC41", 0)]
-    public void J8_Seasons_LockedUntilSeasonEnd_ClosedPanelOnlyOverClosedSeason(Type type, string end1, int done, string end2, int notDone)
+    [InlineData(typeof(RACING_MANAGER), "RACING_MEDAL20", 3, "RACING_MEDAL41", 4, typeof(RACING_LEVELS), "RACING_MEDAL0", 3, " 5 scores")]
+    [InlineData(typeof(RALLY_MANAGER), "RALLY_MEDAL20", 1, "RALLY_MEDAL41", 4, typeof(RALLY_LEVELS), "RALLY_MEDAL0", 2, " 8 scores")]
+    [InlineData(typeof(PARKING_MANAGER), "PARKING_MEDAL20", 2, "PARKING_MEDAL41", 4, typeof(PARKING_LEVELS), "PARKING_MEDAL0", 1, " 10 scores")]
+    [InlineData(typeof(HILL_MANAGER), "HILL21", 1, "HILL43", 0, typeof(HILL_LEVELS), "HILL0", 2, " 10 scores")]
+    [InlineData(typeof(TRAFFIC_MANAGER), "TRAFFIC20", 1, "TRAFFIC41", 0, typeof(TRAFFIC_LEVELS), "TRAFFIC0", 2, " 10 scores")]
+    public void J8_Seasons_LockedUntilSeasonEnd_ClosedPanelOnlyOverClosedSeason_ScoresCountedOnce(
+        Type type, string end1, int done, string end2, int notDone, Type level, string key, int result, string score)
     {
-        PlayerPrefs.SetInt(end1, done); PlayerPrefs.SetInt(end2, notDone);
+        PlayerPrefs.SetInt(end1, done); PlayerPrefs.SetInt(end2, notDone); PlayerPrefs.SetInt(key, result);
         MainCamera();
         var menu = Engine.Build(type.Name, new[] { type }, g =>
         {
@@ -315,7 +314,10 @@ public class ModeTests : GameTest
         }).GetComponent(type);
         GameObject F(string n) => (GameObject)type.GetField(n).GetValue(menu);
         void Call(string m) => type.GetMethod(m).Invoke(menu, null);
+        Engine.Build(level.Name, new[] { typeof(Image), typeof(Button), level }, null, true, F("SEASON1").transform);
         Frames(1);
+        var scores = (Text)type.GetField("SCORES_SEASON1").GetValue(menu);
+        Assert.Equal(score, scores.text);
         Call("NEXT");
         Assert.True(F("SEASON2").activeSelf);
         Assert.False(F("CLOSED_SEASON").activeSelf);
@@ -325,7 +327,9 @@ public class ModeTests : GameTest
         Call("PREV"); // back to the open season 2
         Assert.True(F("SEASON2").activeSelf);
         Assert.False(F("CLOSED_SEASON").activeSelf || F("CLOSED_SEASON_ADD_3").activeSelf);
-        Call("PREV"); Call("PREV"); // 1, then round to 3
+        Call("PREV");
+        Assert.Equal(score, scores.text); // counted again, not added twice
+        Call("PREV"); // round to 3
         Assert.True(F("CLOSED_SEASON").activeSelf && !F("SEASON1").activeSelf);
     }
 
