@@ -37,7 +37,7 @@ public class ModeTests : GameTest
         {
             r.SEASON_1_LEVELS = Off(21); r.SEASON_2_LEVELS = Off(21);
             r.RACING_MUSIC = Clips();
-            r.FINISH_UI = Off("FINISH_UI"); r.FINISH_UI.AddComponent<AudioSource>(); r.PAUSE_UI = Off("PAUSE_UI"); r.RESTART_MORE = Off("RESTART_MORE");
+            r.FINISH_UI = Off("UI"); r.FINISH_UI.AddComponent<AudioSource>(); r.PAUSE_UI = Off("UI"); r.RESTART_MORE = Off("UI");
         });
     }
 
@@ -49,7 +49,7 @@ public class ModeTests : GameTest
         {
             r.SEASON_1_LEVELS = Off(21); r.SEASON_2_LEVELS = Off(21);
             r.RACING_MUSIC = Clips();
-            r.FINISH_UI = Off("FINISH_UI"); r.PAUSE_UI = Off("PAUSE_UI"); r.RESTART_MORE = Off("RESTART_MORE");
+            r.FINISH_UI = Off("UI"); r.PAUSE_UI = Off("UI"); r.RESTART_MORE = Off("UI");
         });
     }
 
@@ -59,7 +59,7 @@ public class ModeTests : GameTest
         return With<CLIMB_MANAGMENT>(typeof(AudioSource), c =>
         {
             c.LEVELS = Off(22); c.RACING_MUSIC = Clips();
-            c.FINISH_UI = Off("FINISH_UI"); c.FALIED_UI = Off("FALIED_UI"); c.PAUSE_UI = Off("PAUSE_UI");
+            c.FINISH_UI = Off("UI"); c.FALIED_UI = Off("UI"); c.PAUSE_UI = Off("UI");
         });
     }
 
@@ -73,9 +73,9 @@ public class ModeTests : GameTest
         {
             p.SEASON_1_LEVELS = Off(21); p.SEASON_2_LEVELS = Off(21);
             p.PARKING_MUSIC = Clips(); p.LIGHTS_ZIL = Blanks(2); p.ZIL130 = zil;
-            p.FINISH_UI = Off("FINISH_UI"); p.PAUSE_UI = Off("PAUSE_UI"); p.PRICEP_BUTTON = Off("PRICEP_BUTTON");
-            p.LONG_KUZOV = Off("LONG_KUZOV"); p.LONG_KUZOV.AddComponent<ConfigurableJoint>();
-            p.TANKER = Off("TANKER"); p.TANKER.AddComponent<ConfigurableJoint>();
+            p.FINISH_UI = Off("UI"); p.PAUSE_UI = Off("UI"); p.PRICEP_BUTTON = Off("UI");
+            p.LONG_KUZOV = Off("UI"); p.LONG_KUZOV.AddComponent<ConfigurableJoint>();
+            p.TANKER = Off("UI"); p.TANKER.AddComponent<ConfigurableJoint>();
         });
     }
 
@@ -88,7 +88,7 @@ public class ModeTests : GameTest
         return With<TRAFFIC_MANAGMENT>(typeof(AudioSource), t =>
         {
             t.TRAFFIC_MUSIC = Clips(); t.ZIL130 = zil;
-            t.FALIED_UI = Off("FALIED_UI"); t.PAUSE_UI = Off("PAUSE_UI"); t.RESTARTBUTTON = Off("RESTARTBUTTON");
+            t.FALIED_UI = Off("UI"); t.PAUSE_UI = Off("UI"); t.RESTARTBUTTON = Off("UI");
         });
     }
 
@@ -269,10 +269,8 @@ public class ModeTests : GameTest
         traffic.START();
         Frames(8, 0.5f);
         Assert.True(traffic.UI.activeSelf);
-        var zil = traffic.ZIL130.GetComponent<RCC_CarControllerV3>();
-        zil.speed = 80;
-        var car = With<TRAFFIC_LEFTRIGHT>(typeof(BoxCollider));
-        car.transform.position = new Vector3(5, 0, 0);
+        traffic.ZIL130.GetComponent<RCC_CarControllerV3>().speed = 80;
+        With<TRAFFIC_LEFTRIGHT>(typeof(BoxCollider)).transform.position = new Vector3(5, 0, 0);
         Frames(70); // the overtake check runs every 70th frame
         Assert.Equal(1, TRAFFIC_MANAGMENT.OBGON);
         Enter(With<TRAFFIC_CHECKPOINT>(typeof(BoxCollider)), Car("Colliders"));
@@ -282,9 +280,10 @@ public class ModeTests : GameTest
         Camera.main.transform.position = new Vector3(2750, 0, 0);
         Frames(10);
         Assert.Equal("2 Km", With<KILO_TRAFFIC>(typeof(TMPro.TextMeshPro)).GetComponent<TMPro.TextMeshPro>().text);
-        Enter(Make<DANGER_CLOSE>(), traffic.ZIL130.GetComponent<Collider>());
+        var truck = traffic.ZIL130.GetComponent<Collider>();
+        Enter(Make<DANGER_CLOSE>(), truck);
         Frames(1);
-        Enter(Make<DANGER_CLOSE>(), traffic.ZIL130.GetComponent<Collider>());
+        Enter(Make<DANGER_CLOSE>(), truck);
         Frames(8, 0.5f); // the end slows time down, then the result
         Assert.True(traffic.FALIED_UI.activeSelf);
         Assert.Equal("TARGET COMPLETED", traffic.FINISH_UI_TEXT.text);
