@@ -13,7 +13,7 @@ public class ModeTests : GameTest
     static void World()
     {
         MainCamera().gameObject.AddComponent<GUILayer>();
-        Terrain.activeTerrain = new GameObject("Terrain").AddComponent<Terrain>();
+        new GameObject("Terrain").AddComponent<Terrain>();
     }
     static GameObject Off(string name) { var g = new GameObject(name); g.SetActive(false); return g; }
     static GameObject[] Off(int n) => Enumerable.Range(0, n).Select(i => Off("LEVEL" + i)).ToArray();
