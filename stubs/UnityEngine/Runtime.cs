@@ -18,10 +18,7 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeSinceLevelLoad { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => time;
-        public static float smoothDeltaTime => deltaTime;
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
@@ -42,24 +39,14 @@ namespace UnityEngine
         /// <summary>Everything logged, newest last.</summary>
         public static readonly List<string> Messages = new List<string>();
         public static void Log(object message) => Messages.Add(message?.ToString());
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Messages.Add("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) { Messages.Add("Error: " + message); Engine.Report(null, "LogError", new Exception(message?.ToString())); }
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogException(Exception e) => Engine.Report(null, "LogException", e);
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     public class YieldInstruction { }
     public sealed class Coroutine : YieldInstruction { internal bool done; }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -75,24 +62,9 @@ namespace UnityEngine
         // The wait starts when first asked (a coroutine may run it as a nested enumerator).
         public override bool keepWaiting { get { if (until < 0f) Begin(); return Time.unscaledTime < until; } }
     }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     /// <summary>Saved settings: kept in memory, written to a file under Application.persistentDataPath by Save and read back at start.</summary>
@@ -157,14 +129,10 @@ namespace UnityEngine
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
         public static void DeleteAll() => Values.Clear();
     }
 
-    public enum RuntimePlatform { WindowsEditor = 7, Android = 11, IPhonePlayer = 8, LinuxPlayer = 13 }
-    public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
-    public enum SystemLanguage { English = 10, Russian = 30, Unknown = 42 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum ThreadPriority { Low = 0, Normal = 2 }
 
     public static class Application
     {
@@ -177,23 +145,13 @@ namespace UnityEngine
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "truck-game");
             internal set { dataPath_ = value; PlayerPrefs.Load(); }
         }
-        public static string dataPath => persistentDataPath;
         public static bool isEditor => false;
         public static bool isMobilePlatform => true;
-        public static bool isPlaying => true;
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
-        public static string version => "1.0";
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static bool isQuitting => quitRequested;
         public static void Quit() => quitRequested = true;
-        public static readonly List<string> OpenedUrls = new List<string>();
-        public static void OpenURL(string url) => OpenedUrls.Add(url);
         [Obsolete] public static int loadedLevel => SceneManagement.SceneManager.GetActiveScene().buildIndex;
-        [Obsolete] public static string loadedLevelName => SceneManagement.SceneManager.GetActiveScene().name;
         [Obsolete] public static void LoadLevel(int index) => SceneManagement.SceneManager.LoadScene(index);
         [Obsolete] public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
     }
@@ -205,77 +163,38 @@ namespace UnityEngine
         public static readonly HashSet<string> ButtonsDown = new HashSet<string>(), ButtonsHeld = new HashSet<string>(), ButtonsUp = new HashSet<string>();
         public static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>(), KeysHeld = new HashSet<KeyCode>(), KeysUp = new HashSet<KeyCode>();
         public static readonly HashSet<int> MouseDown = new HashSet<int>(), MouseHeld = new HashSet<int>(), MouseUp = new HashSet<int>();
-        public static readonly List<Touch> Touches = new List<Touch>();
         public static string[] JoystickNames = new string[0];
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => Touches.Count;
-        public static Touch GetTouch(int index) => Touches[index];
-        public static Touch[] touches => Touches.ToArray();
-        public static bool anyKey => KeysHeld.Count > 0 || ButtonsHeld.Count > 0;
-        public static bool anyKeyDown => KeysDown.Count > 0 || ButtonsDown.Count > 0;
         public static float GetAxis(string name) => Axes.TryGetValue(name, out var v) ? v : 0f;
-        public static float GetAxisRaw(string name) => GetAxis(name);
-        public static bool GetButton(string name) => ButtonsHeld.Contains(name);
         public static bool GetButtonDown(string name) => ButtonsDown.Contains(name);
         public static bool GetButtonUp(string name) => ButtonsUp.Contains(name);
-        public static bool GetKey(KeyCode key) => KeysHeld.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => KeysDown.Contains(key);
         public static bool GetKeyUp(KeyCode key) => KeysUp.Contains(key);
-        public static bool GetKey(string key) => KeysHeld.Any(k => k.ToString().ToLowerInvariant() == key.ToLowerInvariant());
-        public static bool GetKeyDown(string key) => KeysDown.Any(k => k.ToString().ToLowerInvariant() == key.ToLowerInvariant());
-        public static bool GetKeyUp(string key) => KeysUp.Any(k => k.ToString().ToLowerInvariant() == key.ToLowerInvariant());
         public static bool GetMouseButton(int b) => MouseHeld.Contains(b);
-        public static bool GetMouseButtonDown(int b) => MouseDown.Contains(b);
         public static bool GetMouseButtonUp(int b) => MouseUp.Contains(b);
         public static string[] GetJoystickNames() => JoystickNames;
         internal static void Reset()
         {
             Axes.Clear(); ButtonsDown.Clear(); ButtonsHeld.Clear(); ButtonsUp.Clear(); KeysDown.Clear(); KeysHeld.Clear(); KeysUp.Clear();
-            MouseDown.Clear(); MouseHeld.Clear(); MouseUp.Clear(); Touches.Clear(); JoystickNames = new string[0];
+            MouseDown.Clear(); MouseHeld.Clear(); MouseUp.Clear(); JoystickNames = new string[0];
             mousePosition = Vector3.zero; acceleration = Vector3.zero;
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch
-    {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
-    }
-
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-        Mouse0 = 323, Mouse1, Mouse2,
-        JoystickButton0 = 330, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5,
-        JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9, JoystickButton10, JoystickButton11
+        Escape = 27
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float height) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public RequireComponent(Type type) { } public RequireComponent(Type t1, Type t2) { } public RequireComponent(Type t1, Type t2, Type t3) { }
+        public RequireComponent(Type type) { }
     }
 }
 
@@ -289,12 +208,6 @@ namespace UnityEngine.SceneManagement
         public string name => sceneName;
         public int buildIndex => Engine.BuildScenes.IndexOf(sceneName);
         public bool isLoaded => sceneName != null && Engine.loadedScenes.Contains(sceneName);
-        public bool IsValid() => sceneName != null;
-        public GameObject[] GetRootGameObjects()
-        {
-            var n = sceneName;
-            return Engine.LiveObjects().Where(g => g.sceneName == n && g.transform.parent == null).ToArray();
-        }
         public static bool operator ==(Scene a, Scene b) => a.sceneName == b.sceneName;
         public static bool operator !=(Scene a, Scene b) => a.sceneName != b.sceneName;
         public override bool Equals(object o) => o is Scene s && s == this;
@@ -308,21 +221,13 @@ namespace UnityEngine.SceneManagement
         internal static void ClearHandlers() { sceneLoaded = null; sceneUnloaded = null; }
         internal static void RaiseLoaded(Scene s, LoadSceneMode mode) => sceneLoaded?.Invoke(s, mode);
 
-        public static int sceneCount => Engine.loadedScenes.Count;
-        public static int sceneCountInBuildSettings => Engine.BuildScenes.Count;
         public static Scene GetActiveScene() => new Scene { sceneName = Engine.activeScene };
-        public static bool SetActiveScene(Scene scene) { if (!scene.isLoaded) return false; Engine.activeScene = scene.name; return true; }
-        public static Scene GetSceneAt(int index) => new Scene { sceneName = Engine.loadedScenes[index] };
         public static Scene GetSceneByName(string name) =>
             Engine.loadedScenes.Contains(name) ? new Scene { sceneName = name } : default;
-        public static Scene GetSceneByBuildIndex(int index) => GetSceneByName(Engine.BuildScenes[index]);
 
         public static void LoadScene(string name) => LoadScene(name, LoadSceneMode.Single);
         public static void LoadScene(int index) => LoadScene(Engine.BuildScenes[index], LoadSceneMode.Single);
-        public static void LoadScene(int index, LoadSceneMode mode) => LoadScene(Engine.BuildScenes[index], mode);
         public static void LoadScene(string name, LoadSceneMode mode) => Engine.RequestLoad(name, mode);
-        public static AsyncOperation LoadSceneAsync(string name) => Engine.RequestLoad(name, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int index) => Engine.RequestLoad(Engine.BuildScenes[index], LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode) => Engine.RequestLoad(name, mode);
         public static AsyncOperation UnloadSceneAsync(string name)
         {
@@ -331,6 +236,5 @@ namespace UnityEngine.SceneManagement
             sceneUnloaded?.Invoke(new Scene { sceneName = name });
             return new AsyncOperation { isDone = true };
         }
-        public static AsyncOperation UnloadSceneAsync(Scene scene) => UnloadSceneAsync(scene.name);
     }
 }
