@@ -6,11 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
-public class bl_CameraOrbit : MonoBehaviour
-{
-    public Transform Target;
-    public float Distance = 10f;
-}
+public class bl_CameraOrbit : MonoBehaviour { }
 
 public class bl_OrbitTouch : MonoBehaviour
 {

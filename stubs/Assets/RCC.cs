@@ -15,7 +15,7 @@ public class RCC_CarControllerV3 : MonoBehaviour
 
     public float speed;
     public bool engineRunning = true;
-    public float gasInput, brakeInput, steerInput, handbrakeInput, clutchInput;
+    public float gasInput, brakeInput, steerInput, handbrakeInput;
     public float engineTorque = 2000f;
     public float engineRPM;
     public float minEngineRPM = 800f;
@@ -24,7 +24,6 @@ public class RCC_CarControllerV3 : MonoBehaviour
     public int currentGear;
     public float gearShiftingDelay = 0.35f;
     public bool lowBeamHeadLightsOn, highBeamHeadLightsOn;
-    public bool canControl = true;
 
     /// <summary>Starts a stopped engine or stops a running one.</summary>
     public void KillOrStartEngine() => engineRunning = !engineRunning;
@@ -57,7 +56,7 @@ public class RCC_Camera : MonoBehaviour
 
 public class RCC_Settings : ScriptableObject
 {
-    public enum ControllerType { Keyboard, Mobile, XBox360One, PS4, LogitechSteeringWheel, Custom }
+    public enum ControllerType { Keyboard, Mobile, Custom = 5 }
     static RCC_Settings instanceValue;
     public static RCC_Settings Instance => instanceValue ??= new RCC_Settings();
     public static RCC_Settings instance => Instance;
@@ -72,7 +71,6 @@ public class RCC_Settings : ScriptableObject
 public class RCC_AICarController : MonoBehaviour
 {
     public static bool RACING_MODE;
-    public float maximumSpeed = 100f;
 }
 
 public class RCC_AICarController_RACING : MonoBehaviour
@@ -93,8 +91,4 @@ public class RCC_MobileButtons : MonoBehaviour
     public static int GUDOK_PLAY;
 }
 
-public class RCC_UIController : MonoBehaviour
-{
-    public bool pressing;
-    public float input;
-}
+public class RCC_UIController : MonoBehaviour { }

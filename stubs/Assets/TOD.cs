@@ -2,8 +2,8 @@
 // rendered: the sky keeps the game clock (TOD_Time) and the weather the game sets.
 using UnityEngine;
 
-public enum TOD_WeatherType { Custom, Clear, Storm, Dust, Fog }
-public enum TOD_CloudType { Custom, None, Few, Scattered, Broken, Overcast }
+public enum TOD_WeatherType { Clear = 1, Storm }
+public enum TOD_CloudType { Few = 2, Overcast = 5 }
 
 public class TOD_Sky : MonoBehaviour
 {
@@ -22,7 +22,7 @@ public class TOD_Sky : MonoBehaviour
 public class TOD_CycleParameters
 {
     public float Hour = 12f;
-    public int Day = 1, Month = 6, Year = 2000;
+    public int Day = 1;
 }
 
 public class TOD_Weather : MonoBehaviour
