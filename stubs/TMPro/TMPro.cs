@@ -1,5 +1,4 @@
 // Stand-in for TextMesh Pro (namespace TMPro): text components that hold what the scripts set.
-using UnityEngine;
 
 namespace TMPro
 {
