@@ -52,7 +52,8 @@ static class Program
     static void BuildMenu(out MENU_MANAGER menu, out CARRER_MANAGER career)
     {
         ((Camera)Engine.Blank(typeof(Camera), "Main Camera")).gameObject.tag = "MainCamera";
-        menu = Engine.Build<MENU_MANAGER>("MENU_MANAGER");
+        var options = Engine.Build<OPTIONS_MANAGER>("OPTIONS", active: false);
+        menu = Engine.Build<MENU_MANAGER>("MENU_MANAGER", m => m.OPTIONS = options);
         career = Engine.Build<CARRER_MANAGER>("CARRER_MANAGER");
     }
 

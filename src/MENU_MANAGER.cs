@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Main menu of scene 0, where the game starts. It saves the device's own screen size once, before
-/// the options scale it, and its Continue button (also the start of a new career) loads the career
-/// scene. PREMIUM_VERSION is the purchase flag the other scripts read; nothing here sets it.
+/// Main menu of scene 0, where the game starts. On the first launch it saves the device's own
+/// screen size, before the options scale it, and writes the options' defaults. Its Continue
+/// button (also the start of a new career) loads the career scene. PREMIUM_VERSION is the
+/// purchase flag the other scripts read; nothing here sets it.
 /// </summary>
 public class MENU_MANAGER : MonoBehaviour
 {
@@ -11,6 +12,8 @@ public class MENU_MANAGER : MonoBehaviour
     public static bool PREMIUM_VERSION;
 
     public GameObject LOADING;
+
+    public OPTIONS_MANAGER OPTIONS;
 
     public AudioClip CLICK;
 
@@ -23,6 +26,11 @@ public class MENU_MANAGER : MonoBehaviour
         {
             PlayerPrefs.SetInt("SCR_WIDTH", Screen.width);
             PlayerPrefs.SetInt("SCR_HEIGHT", Screen.height);
+
+            // A fresh install starts from the options' defaults: the settings (volumes, controls,
+            // video) and the progress keys that open each mode's first levels.
+            OPTIONS.DELETE_ALL_SETINGS();
+            OPTIONS.DELETE_ALL_SAVES_();
             PlayerPrefs.Save();
         }
     }

@@ -126,12 +126,13 @@ public class OPTIONS_MANAGER : MonoBehaviour {
 
 
     /// <summary>
-    /// Resets every progress key to its starting value, saves, then quits the app. Settings keys
+    /// Resets every progress key to its starting value and saves; the confirm button then quits the
+    /// app, and MENU_MANAGER runs it on the first launch. Settings keys
     /// are not touched here, except BLOOM, BACK_WHEELS and FRONT_WHEELS, which the settings reset
     /// also writes. Some keys, such as CURRENT_MAP and CARGO_ALL, are written twice with the same
     /// value.
     /// </summary>
-    private void DELETE_ALL_SAVES_()
+    public void DELETE_ALL_SAVES_()
     {
         PlayerPrefs.SetInt("BLOOM", 0);
 
@@ -442,14 +443,14 @@ public class OPTIONS_MANAGER : MonoBehaviour {
 
         // Saves first so every write above reaches disk before the app quits.
         PlayerPrefs.Save();
-        Application.Quit();
     }
 
     /// <summary>
-    /// Restores the default settings, saves, and quits, so the next launch reads the defaults. The
+    /// Restores the default settings and saves; the confirm button then quits, so the next launch
+    /// reads the defaults, and MENU_MANAGER runs it on the first launch. The
     /// reset values must be among those OnEnable tests, or the buttons show no highlight.
     /// </summary>
-    private void DELETE_ALL_SETINGS()
+    public void DELETE_ALL_SETINGS()
     {
         PlayerPrefs.SetInt("WAYPOINT_", 0);
         PlayerPrefs.SetInt("KUZOV", 0);
@@ -506,8 +507,6 @@ public class OPTIONS_MANAGER : MonoBehaviour {
 
         // Saves before quitting so the defaults persist.
         PlayerPrefs.Save();
-
-        Application.Quit();
     }
 
     void Update()
@@ -580,9 +579,8 @@ public class OPTIONS_MANAGER : MonoBehaviour {
         MISC.SetActive(false);
 
         DELETE_ALL_SETTING.SetActive(false);
-        // Ends in Application.Quit, so anything placed after this call does not affect what the
-        // player sees.
         DELETE_ALL_SETINGS();
+        Application.Quit();
     }
 
     public void CANCEL_DELETE_ALL_SETTING()
@@ -616,9 +614,8 @@ public class OPTIONS_MANAGER : MonoBehaviour {
         MISC.SetActive(false);
         DELETE_ALL_SAVES.SetActive(false);
 
-        // Ends in Application.Quit, so anything placed after this call does not affect what the
-        // player sees.
         DELETE_ALL_SAVES_();
+        Application.Quit();
     }
 
     public void CANCEL_DELETE_ALL_SAVES()

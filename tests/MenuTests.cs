@@ -9,7 +9,7 @@ public class MenuTests : GameTest
     static CARRER_MANAGER BuildMenu()
     {
         MainCamera();
-        Make<MENU_MANAGER>();
+        Make<MENU_MANAGER>(m => m.OPTIONS = Make<OPTIONS_MANAGER>(active: false));
         return Make<CARRER_MANAGER>();
     }
 
@@ -25,7 +25,9 @@ public class MenuTests : GameTest
         Frames(1);
         Assert.False(menu.CONTINUE_BUTTON.activeSelf);
         Assert.True(menu.CONTINUE_BUTTON2.activeSelf);
-        Assert.Equal("0 Rub", menu.PLAYER_MONEY.text);
+        Assert.Equal("2500 Rub", menu.PLAYER_MONEY.text);                 // a fresh install's defaults
+        Assert.Equal((1, 4, 0.1f), (PlayerPrefs.GetInt("RACING0"), PlayerPrefs.GetInt("RALLY_MEDAL0"), PlayerPrefs.GetFloat("MASTER_VOLUME")));
+        Assert.False(Application.isQuitting);
 
         PlayerPrefs.SetInt("CARRER", 1);             // as CREATE_PROFILE leaves it
         PlayerPrefs.SetInt("PLAYER_MONEY", -10000);
