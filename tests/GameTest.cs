@@ -32,6 +32,7 @@ public abstract class GameTest
             Path.Combine(Path.GetTempPath(), "truck-game-tests", Guid.NewGuid().ToString("N")));
         PlayerPrefs.DeleteAll();
         AudioSource.Played.Clear();
+        UnityEngine.Random.InitState(1);   // each test rolls the same dice whatever ran before
     }
 
     static object Copy(object v) => v is Array a ? a.Clone() : v;
