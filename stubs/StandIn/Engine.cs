@@ -119,7 +119,7 @@ namespace StandIn
                     else
                     {
                         coroutines.RemoveAll(r => r.owner == mb);
-                        if (mb.enabledNotified) { mb.enabledNotified = false; CallMessage(mb, "OnDisable", null, false); }
+                        Disable(mb);
                     }
                 }
             }
@@ -136,6 +136,14 @@ namespace StandIn
             }
         }
 
+        /// <summary>OnDisable, once, for a behaviour that was told OnEnable.</summary>
+        static void Disable(MonoBehaviour mb)
+        {
+            if (!mb.enabledNotified) return;
+            mb.enabledNotified = false;
+            CallMessage(mb, "OnDisable", null, false);
+        }
+
         internal static void OnComponentAdded(Component c)
         {
             if (c is MonoBehaviour mb) Wake(mb);
@@ -147,7 +155,7 @@ namespace StandIn
             if (b is AudioSource audio && audio.gameObject.activeInHierarchy) { if (!audio.enabled) audio.Stop(); else if (audio.playOnAwake) audio.Play(); }
             if (!(b is MonoBehaviour mb) || mb.destroyed || !mb.gameObject.activeInHierarchy) return;
             if (mb.enabled) Wake(mb);
-            else if (mb.enabledNotified) { mb.enabledNotified = false; CallMessage(mb, "OnDisable", null, false); }
+            else Disable(mb);
         }
 
         internal static void QueueDestroy(Object obj, float t) => destroyQueue.Add((obj, t <= 0f ? float.MinValue : Time.time + t));
@@ -178,7 +186,7 @@ namespace StandIn
         {
             if (c is MonoBehaviour mb && !mb.destroyed)
             {
-                if (mb.enabledNotified) { mb.enabledNotified = false; CallMessage(mb, "OnDisable", null, false); }
+                Disable(mb);
                 if (mb.awoken) CallMessage(mb, "OnDestroy", null, false);
                 coroutines.RemoveAll(r => r.owner == mb);
                 invokes.RemoveAll(i => i.owner == mb);
