@@ -427,14 +427,15 @@ namespace StandIn
         {
             if (cam == null || !cam.isActiveAndEnabled) return 0;
             var effects = cam.gameObject.components.OfType<MonoBehaviour>()
-                .Where(mb => !mb.destroyed && mb.isActiveAndEnabled && FindMethod(mb.GetType(), "OnRenderImage", 2) is MethodInfo m
-                    && m.GetParameters().All(p => p.ParameterType == typeof(RenderTexture))).ToArray();
+                .Where(mb => !mb.destroyed && mb.isActiveAndEnabled)
+                .Select(mb => (mb, m: FindMethod(mb.GetType(), "OnRenderImage", 2)))
+                .Where(e => e.m != null && e.m.GetParameters().All(p => p.ParameterType == typeof(RenderTexture))).ToArray();
             var source = new RenderTexture(Screen.width, Screen.height, 24);
             for (int i = 0; i < effects.Length; i++)
             {
                 var destination = i < effects.Length - 1 ? RenderTexture.GetTemporary(source.width, source.height) : cam.targetTexture;
-                try { FindMethod(effects[i].GetType(), "OnRenderImage", 2).Invoke(effects[i], new object[] { source, destination }); }
-                catch (TargetInvocationException ex) { Report(effects[i], "OnRenderImage", ex.InnerException ?? ex); }
+                try { effects[i].m.Invoke(effects[i].mb, new object[] { source, destination }); }
+                catch (TargetInvocationException ex) { Report(effects[i].mb, "OnRenderImage", ex.InnerException ?? ex); }
                 source = destination;
             }
             return effects.Length;
