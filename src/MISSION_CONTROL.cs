@@ -6,7 +6,9 @@ using UnityEngine;
 /// explode_check, RACING_COMTROL), DESTROYED_CARS (CHANGE_CAR) and PHOTO_CEHCKPOINTS (the career
 /// CHECKPOINT_). When the goal is met the mission is saved as done (ZADANIE_n), its bonus is handed
 /// to MISSION_MANAGER and COMPLETE is raised; MISSION_MANAGER then hides the mission and shows
-/// COMPLETE_UI, whose HIDE_MC pays the bonus.
+/// COMPLETE_UI, whose HIDE_MC pays the bonus. Mission 12 ends in a blast: its goal raises
+/// explode_check.EXPLODE, and the mission finishes when explode_check clears it and raises COMPLETE_EP.
+/// The last mission (30) also saves the story goal (COMPLETE_STORY) that TARGETS_ reads.
 /// </summary>
 public class MISSION_CONTROL : MonoBehaviour
 {
@@ -36,16 +38,27 @@ public class MISSION_CONTROL : MonoBehaviour
         }
     }
 
+    void OnDisable()
+    {
+        // The mission's end (hidden when finished or cancelled) ends the race mission's RACE_NOW.
+        RACING_COMTROL.RACE_NOW = false;
+    }
+
     void Update()
     {
         if (NEED_CARS > 0 & DESTROYED_CARS >= NEED_CARS) { COMPLETE_EP = 1; }
         if (NEED_PHOTO > 0 & PHOTO_CEHCKPOINTS >= NEED_PHOTO) { COMPLETE_EP = 1; }
 
+        // Mission 12's goal sets off explode_check's blast once (g = 2); the finish below waits
+        // until explode_check has cleared EXPLODE.
+        if (COMPLETE_EP == 1 & g == 0 & MISSION_MANAGER.CURRENT_ZADANIE == 12) { explode_check.EXPLODE = true; g = 2; }
+
         // g keeps the mission from being finished twice while MISSION_MANAGER waits for its
         // 100-frame tick to take COMPLETE.
-        if (COMPLETE_EP == 1 & g == 0)
+        if (COMPLETE_EP == 1 & g != 1 & !explode_check.EXPLODE)
         {
             PlayerPrefs.SetInt("ZADANIE_" + MISSION_MANAGER.CURRENT_ZADANIE, 1);
+            if (MISSION_MANAGER.CURRENT_ZADANIE == 30) { PlayerPrefs.SetInt("COMPLETE_STORY", 1); }
             PlayerPrefs.Save();
             MISSION_MANAGER.BONUS_MONEY = BONUS_MONEY;
             MISSION_MANAGER.BONUS_XP = BONUS_XP;

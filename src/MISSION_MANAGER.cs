@@ -200,8 +200,8 @@ public class MISSION_MANAGER : MonoBehaviour {
         // The preparation screen fills the fuel bar against the tank size. For example, 140 fuel
         // on the 175 tank gives 0.8, or 0.4 with the 350 double tank.
         if (podgotovka_UI.activeInHierarchy) {
-            if(GAME.BENZIN_DOUBLEBAK==1) {podgotovka_UI_BENZIN.GetComponent<Image> ().fillAmount = GAME.BENZIN_CURRENT / 350;}
-            else podgotovka_UI_BENZIN.GetComponent<Image> ().fillAmount = GAME.BENZIN_CURRENT / 175;
+            if(GAME.BENZIN_DOUBLEBAK==1) {podgotovka_UI_BENZIN.GetComponent<Image> ().fillAmount = GAME.BENZIN_CURRENT / 350f;}
+            else podgotovka_UI_BENZIN.GetComponent<Image> ().fillAmount = GAME.BENZIN_CURRENT / 175f;
             if(DAMAGE_SYSTEM.CAR_LEVEL>0.49f) {podgotovka_UI_CAR.GetComponent<Image> ().color = new Color (0,1,0,1);}
             else podgotovka_UI_CAR.GetComponent<Image> ().color = new Color (1,0,0,1);
 

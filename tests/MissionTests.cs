@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,6 +34,16 @@ public class MissionTests : GameTest
             m.COMPLETE_UI = ui;
             m.podgotovka_UI.SetActive(false);
         });
+    }
+
+    /// <summary>The career truck at the career's free-driving speed, in good repair, with this much fuel.</summary>
+    static RCC_CarControllerV3 Truck(int fuel)
+    {
+        MainCamera();
+        Time.timeScale = 1.1f;
+        GAME.BENZIN_CURRENT = fuel; DAMAGE_SYSTEM.CAR_LEVEL = 1f;
+        GAME.PLAYER = new GameObject("ZIL130_MAIN") { tag = "Player" };
+        return GAME.PLAYER.AddComponent<RCC_CarControllerV3>();
     }
 
     static void DoneBefore(int index)
@@ -106,6 +117,74 @@ public class MissionTests : GameTest
         Assert.Equal(1, MISSION_MANAGER.CURRENT_ZADANIE);
         Assert.False(mission.activeSelf);
         Assert.Equal(2000, GAME.PLAYER_MONEY);
+    }
+
+    [Fact]
+    public void J35_Mission12_CheckpointSetsOffTheBlast_FinishedAfterIt_Mission13Picked()
+    {
+        var truck = Truck(150);
+        DoneBefore(12);
+        var blast = Make<explode_check>(e => e.NEW.SetActive(false));   // the building, intact until mission 12 is done
+        var mission = Mission(3000, 0f);
+        var stop = Engine.Build("POINT", new[] { typeof(MISSION_CHECKPOINT), typeof(SpriteRenderer) }, null, true, mission.transform);
+        Manager(12, mission, out _);
+        Frames(800, 0.5f);
+        Assert.True(mission.activeSelf);
+
+        truck.speed = 0;
+        stop.SendMessage("OnTriggerStay", GAME.PLAYER.AddComponent<BoxCollider>());
+        Frames(100);                                 // 3.7 s into the blast: the mission waits
+        Assert.True(explode_check.EXPLODE);
+        Assert.Equal(0, PlayerPrefs.GetInt("ZADANIE_12"));
+        Frames(100);                                 // past 5 s explode_check reports back
+        Assert.False(explode_check.EXPLODE);
+        Assert.True(blast.NEW.activeSelf);
+        Assert.False(blast.OLD.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("ZADANIE_12"));
+        Assert.False(mission.activeSelf);
+        Assert.Equal(13, MISSION_MANAGER.CURRENT_ZADANIE);
+        Assert.Equal(3000, GAME.PLAYER_MONEY);
+    }
+
+    [Fact]
+    public void MissionRules_FuelBarFilled_RaceEndLetsTrafficSpawn_LastMissionMeetsTheStoryGoal()
+    {
+        Truck(70).engineRunning = true;
+        DoneBefore(30);
+        // The last mission here is a race to one checkpoint, with the race screen it looks up.
+        var canvas = Obj("Canvas");
+        Obj("RACIA", Obj("UI_BUTTONS", canvas.transform).transform);
+        var lights = Obj("RACING_", Obj("EVENTS", canvas.transform).transform);
+        foreach (var n in new[] { "3", "2", "1" }) Obj(n, lights.transform);
+        var screen = Obj("RACING_POSITION", Obj("UI", canvas.transform).transform);
+        Obj("Text (1)", screen.transform, typeof(Text)); Obj("Text (2)", screen.transform, typeof(Text));
+        Obj("BENZ_POLOSA (1)", screen.transform, typeof(Image));
+        Obj("CHECKPOINT_EFFECT", Obj("RCCMainCamera", Obj("Pivot", Obj("MainCamera").transform).transform).transform);
+        var mission = Mission(0, 0f);
+        Engine.Build<RACING_COMTROL>("RACE", r => { r.CHECKPOINT_ALL = 1; r.AI_ZIL = new GameObject[0]; }, true, mission.transform);
+        var line = Engine.Build("FINISH", new[] { typeof(CHECKPOINT_), typeof(ParticleSystem) }, go =>
+        { var c = go.GetComponent<CHECKPOINT_>(); c.NOTCARRER = true; c.FINISH = true; }, true, mission.transform);
+        var manager = Manager(30, mission, out _);
+        manager.PLAYER = GAME.PLAYER;
+
+        Frames(1150, 0.5f);                          // countdown -25 -> 10: low fuel opens the preparation screen
+        Assert.True(manager.podgotovka_UI.activeSelf);
+        Assert.Equal(0.4f, manager.podgotovka_UI_BENZIN.fillAmount, 3);   // 70 of 175
+        GAME.BENZIN_CURRENT = 150;
+        Frames(1);
+        Assert.True(mission.activeSelf);
+        Assert.True(RACING_COMTROL.RACE_NOW);
+
+        line.SendMessage("OnTriggerEnter", Hit("Colliders"));
+        Frames(100);
+        Assert.Equal(1, PlayerPrefs.GetInt("ZADANIE_30"));
+        Assert.False(mission.activeSelf);
+        var point = Make<AICAR_POINT>();
+        var body = Hit("Body", "Player2");
+        for (int i = 0; i < 20; i++) point.SendMessage("OnTriggerEnter", body);
+        Assert.Equal(1, DAMAGE_SYSTEM.CARS_TRAFFIC);
+        var goals = Make<TARGETS_>(t => t.TARGETS = Enumerable.Range(0, 12).Select(i => (Text)Engine.Blank(typeof(Text), "T" + i)).ToArray());
+        Assert.Equal("Done", goals.TARGETS[0].text);
     }
 
     [Fact]
