@@ -96,6 +96,9 @@ public class RACE_POINT : MonoBehaviour
         BRONZE_NAGRADA.text = BRONZE_NAGR + " Руб";
     } else {
       BET.text = BET_ + " Rub";
+        GOLD_NAGRADA.text = GOLD_NAGR + " Rub";
+        SILVER_NAGRADA.text = SILVER_NAGR + " Rub";
+        BRONZE_NAGRADA.text = BRONZE_NAGR + " Rub";
     }
     }
     public void LOW_BET(){
@@ -117,6 +120,9 @@ public class RACE_POINT : MonoBehaviour
         BRONZE_NAGRADA.text = BRONZE_NAGR + " Руб";
     } else {
       BET.text = BET_ + " Rub";
+        GOLD_NAGRADA.text = GOLD_NAGR + " Rub";
+        SILVER_NAGRADA.text = SILVER_NAGR + " Rub";
+        BRONZE_NAGRADA.text = BRONZE_NAGR + " Rub";
     }
     }
 
@@ -164,6 +170,7 @@ public class RACE_POINT : MonoBehaviour
       STADIUM_UI.SetActive(false);
       GAME.SAVE_GAME = true;
       GAME.BLUR_UI = false;
+      Time.timeScale = 1.1f;
     ENGINE_RUN.SetActive(true);
       player.gameObject.transform.position = new Vector3(1204.4f,26.53f,1266.89f);
       player.gameObject.transform.rotation = Quaternion.Euler(0f,-88.6f,0f);
@@ -286,6 +293,9 @@ public class RACE_POINT : MonoBehaviour
         BRONZE_NAGRADA.text = BRONZE_NAGR + " Руб";
     } else {
       BET.text = BET_ + " Rub";
+        GOLD_NAGRADA.text = GOLD_NAGR + " Rub";
+        SILVER_NAGRADA.text = SILVER_NAGR + " Rub";
+        BRONZE_NAGRADA.text = BRONZE_NAGR + " Rub";
     }
       LAP.text = LAP_ + "" ;
       }else {

@@ -311,15 +311,18 @@ public class MissionTests : GameTest
     }
 
     [Fact]
-    public void StadiumRace_BetOverBalanceRefused_ShortLapNotCounted_LastPlacePaysNothing()
+    public void StadiumRace_PrizesInEnglish_BetOverBalanceRefused_ShortLapNotCounted_LastPlacePaysNothing_LeftAtFullSpeed()
     {
         Stadium();
         GAME.PLAYER_MONEY = 3000;
         point.STOP_ENGINE();
+        Assert.Equal("1000 Rub", point.BRONZE_NAGRADA.text);
         point.LOW_BET();                             // 1000 wraps to 5000
+        Assert.Equal("10000 Rub", point.SILVER_NAGRADA.text);
         Frames(1);
         Assert.False(point.PLAY.interactable);
         point.HIGH_BET(); point.HIGH_BET();          // 5000 -> 1000 -> 2000
+        Assert.Equal("8000 Rub", point.GOLD_NAGRADA.text);
         point.LOW_LAP();                             // 3 wraps to 5
         point.HIGH_LAP();                            // back to 3
         point.START();
@@ -335,5 +338,9 @@ public class MissionTests : GameTest
         Assert.True(RACING_TRACK_CONTROL.FINISH);
         Assert.Equal(1000, GAME.PLAYER_MONEY);       // bet lost, last place pays nothing
         Assert.Equal("LAST PLACE", logic.GetComponent<RACING_TRACK_CONTROL>().PLACE_TEXT2.text);
+        Assert.Equal(0.1f, Time.timeScale);          // slowed behind the finish screen
+        point.QUIT__();
+        Frames(1);
+        Assert.Equal(1.1f, Time.timeScale);
     }
 }
