@@ -745,12 +745,12 @@ public class CARGO_MODE : MonoBehaviour
                 {
                     Destroy(blade1);
                 }
-                // The smuggling flag picks which failure screen appears and is cleared here, so
-                // the next delivery starts as normal.
+                // The smuggling flag picks which failure screen appears and is cleared once that
+                // screen has read it, so the next delivery starts as normal.
                 if (MAFIA_CARGO_ == true)
                 {
-                    MAFIA_CARGO_ = false;
                     CARGO_FALIED_UI_MAFIA.SetActive(true);
+                    MAFIA_CARGO_ = false;
                 }
                 else
                 {

@@ -100,6 +100,7 @@ public class CargoTests : GameTest
             m.PLAYER = player; m.FINISH = Finish("FINISH"); m.FINISH_MAFIA = Finish("FINISH_MAFIA"); m.MAFIA_CARGO = cargo;
             m.CARGOS = m.CARGOS2 = m.CARGOS3 = m.CARGOS4 = m.CARGOS5 = m.CARGOS6 = m.CARGOS7 = m.CARGOS8 = m.CARGOS9 = m.CARGOS10 = eight;
             m.CARGO_FALIED_UI = Make<CARGO_FALIED>(active: false).gameObject;
+            m.CARGO_FALIED_UI_MAFIA = Make<CARGO_FALIED>(active: false).gameObject;
         });
         kuzov = Make<KUZOV_SELECT>(k => { k.LIGHTS_ZIL = new GameObject[0]; k.ZIL_MAIN = player.GetComponent<Rigidbody>(); });
         mafia = Make<MAFIA_SERVICE_>(m => { m.player = player; m.MAFIA_UI = mafiaUi; m.UI_STOP_ENGINE = stopMafia; });
@@ -153,6 +154,37 @@ public class CargoTests : GameTest
         Assert.Equal("Ozersk city", CARGO_MODE.GRUZ_OTKUDA);
         Assert.Equal(new Vector3(1658, 11, 1421), player.transform.position);
         Frames(3);
+    }
+
+    /// <summary>J15 up to the pickup: stop in the mafia zone, take its card, load at the sea port.</summary>
+    void TakeMafiaOrder()
+    {
+        Scene();
+        GAME.CURRENT_SECTOR = 2;
+        zone.gameObject.SendMessage("OnTriggerStay", Truck);
+        Assert.True(stopMafia.activeSelf && MAFIA_SERVICE_.CURRENT_PLACE == 5);
+
+        mafia.STOP_ENGINE();
+        Assert.True(mafiaUi.activeSelf && MAFIA_SERVICE_.V_MAFIA == 1);
+        Frames(2);
+        Assert.InRange(Cards().Length, 1, 5);
+        Cards()[0].GetComponent<ITEM_10>().SELECT_();
+        Assert.True(CARGO_MODE.MAFIA_CARGO_);
+        depot.PICKUP_GRUZ_MAFIA_(); // the button also closes the menu
+        mafia.HIDE_UI();
+        Assert.True(GAME.CARGO_MODE == 1 && CARGO_MODE.GRUZ_OTKUDA == "Sea port");
+        Frames(3);
+    }
+
+    /// <summary>Every piece falls off far behind the camera; the loss screen follows.</summary>
+    void LoseCargo()
+    {
+        var piece = UnityEngine.Object.FindObjectOfType<cargo_lost>();
+        piece.PERCENT = 100;
+        piece.transform.position = new Vector3(500, 0, 0); // left far behind the camera
+        Frames(80);
+        Assert.Equal(0, CARGO_MODE.CARGO_PERCENT);
+        Frames(40, 0.2f);
     }
 
     [Fact]
@@ -214,12 +246,7 @@ public class CargoTests : GameTest
     {
         TakeOrder();
         GAME.PLAYER_MONEY = 20000;
-        var piece = UnityEngine.Object.FindObjectOfType<cargo_lost>();
-        piece.PERCENT = 100;
-        piece.transform.position = new Vector3(500, 0, 0); // left far behind the camera
-        Frames(80);
-        Assert.Equal(0, CARGO_MODE.CARGO_PERCENT);
-        Frames(40, 0.2f);
+        LoseCargo();
         var falied = mode.CARGO_FALIED_UI;
         Assert.True(falied.activeSelf && GAME.CARGO_MODE == 0 && !car.engineRunning);
         Assert.Equal(20000 - CARGO_MODE.MONEY / 2, GAME.PLAYER_MONEY);
@@ -235,21 +262,7 @@ public class CargoTests : GameTest
     [Fact]
     public void J15_Mafia_ZoneMenuCardPickup_ThenLicenceBought()
     {
-        Scene();
-        GAME.CURRENT_SECTOR = 2;
-        zone.gameObject.SendMessage("OnTriggerStay", Truck);
-        Assert.True(stopMafia.activeSelf && MAFIA_SERVICE_.CURRENT_PLACE == 5);
-
-        mafia.STOP_ENGINE();
-        Assert.True(mafiaUi.activeSelf && MAFIA_SERVICE_.V_MAFIA == 1);
-        Frames(2);
-        Assert.InRange(Cards().Length, 1, 5);
-        Cards()[0].GetComponent<ITEM_10>().SELECT_();
-        Assert.True(CARGO_MODE.MAFIA_CARGO_);
-        depot.PICKUP_GRUZ_MAFIA_(); // the button also closes the menu
-        mafia.HIDE_UI();
-        Assert.True(GAME.CARGO_MODE == 1 && CARGO_MODE.GRUZ_OTKUDA == "Sea port");
-        Frames(3);
+        TakeMafiaOrder();
         Assert.True(kuzov.TRAL.activeSelf && GameObject.Find("CAR_MAFIA") != null);
         Frames(100, 0.05f);
         Assert.True(car.engineRunning && depot.GOOD_LUCK_MSG_MAFIA.activeSelf);
@@ -344,6 +357,18 @@ public class CargoTests : GameTest
         Assert.Equal(10000 - 250, GAME.PLAYER_MONEY);
         Assert.Equal("-250 Руб", ui.ITOG.text); // the sum shown is the sum charged
         Assert.Contains("25%", ui.info.text);
+    }
+
+    [Fact]
+    public void MafiaCargoLost_ShowsTheMafiasLossScreenWithItsText_ThenTheFlagIsCleared()
+    {
+        TakeMafiaOrder();
+        GAME.PLAYER_MONEY = 20000;
+        LoseCargo();
+        var falied = mode.CARGO_FALIED_UI_MAFIA.GetComponent<CARGO_FALIED>();
+        Assert.True(falied.gameObject.activeSelf && !mode.CARGO_FALIED_UI.activeSelf && !CARGO_MODE.MAFIA_CARGO_);
+        Assert.StartsWith("Ты потерял очень важный", falied.info.text); // the mafia's words, not the depot's
+        Assert.Equal(20000 - CARGO_MODE.MONEY / 2, GAME.PLAYER_MONEY);
     }
 
     [Fact]
