@@ -324,6 +324,7 @@ public class DPS_SERVICE_ : MonoBehaviour
             DPS_UI.SetActive(false);
             BRIBE_UI.SetActive(false);
             DPS_PATRUL.CHASE = true;
+            V_DPS = 0;
             DPS_FALIED.CARGO_ = Random.Range(5000, 8000);
         }
     }
@@ -353,6 +354,7 @@ public class DPS_SERVICE_ : MonoBehaviour
         DPS_UI.SetActive(false);
         BRIBE_UI.SetActive(false);
         DPS_PATRUL.CHASE = true;
+        V_DPS = 0;
         // The chase amounts are set only on a mafia cargo run: cargo 5000-7999 and chase
         // 2000-2999, both with the upper bound excluded.
         if (GAME.CARGO_MODE == 1 && CARGO_MODE.MAFIA_CARGO_ == z) {
@@ -404,9 +406,9 @@ public class DPS_SERVICE_ : MonoBehaviour
                 BRIBE_BUTTON.SetActive(true);
                 ACCEPT_BUTTON.SetActive(false);
             }
-            // Bribing is only possible at eloquence level 1; at any other level the button is
-            // tinted red and disabled.
-            if (GAME.PLAYER_XP_ELOQ == 1) {
+            // Bribing is possible from eloquence level 1 up; below it the button is tinted red
+            // and disabled.
+            if (GAME.PLAYER_XP_ELOQ >= 1) {
                 BRIBE_BUTTON.GetComponent<Button>().interactable = true;
             } else {   
                 BRIBE_BUTTON.GetComponent<Image>().color = new Color(1f, 0f, 0f, 1f);     

@@ -119,6 +119,32 @@ public class WorldTests : GameTest
     }
 
     [Fact]
+    public void PoliceStop_BribeFromEloquenceOneUp_DrivingOffOrARefusedBribeLeavesTheNextStopOpen()
+    {
+        MainCamera();
+        GAME.CARGO_MODE = 1; CARGO_MODE.MAFIA_CARGO_ = true; GAME.RESPECT = 1; // a bribe never takes
+        var car = Truck(new Vector3(0, 0, 5));
+        var bribe = Make<BRIBE_UI_>(active: false);
+        var next = PatrolScene().GetComponent<DPS_PATRUL>().POINT;
+        next.SetActive(true); // the patrol's stop zone, shown at its whistle
+        var svc = Make<DPS_SERVICE_>(s => { s.player = car.gameObject; s.BRIBE_UI = bribe.gameObject; s.DPS_UI = Event("DPS_SERVICE");
+            s.UI_STOP_ENGINE = Event("ENGINE_STOP_DPS"); s.DPS_SEARCH_UI.SetActive(false); });
+        for (int eloq = 0; eloq <= 3; eloq++)
+        {
+            GAME.PLAYER_XP_ELOQ = eloq;
+            svc.STOP_ENGINE();
+            Assert.Equal(eloq >= 1, svc.BRIBE_BUTTON.GetComponent<Button>().interactable);
+            if (eloq == 0) svc.OTMENA(); // drive off
+            else { svc.BRIBE_UI_SHOW(); bribe.BRIBE_ACCEPT(); svc.CHECK_BRIBE(); }
+            Assert.True(DPS_PATRUL.CHASE);
+            DPS_PATRUL.CHASE = false; // shaken off; the truck never left the first zone's trigger
+            next.SendMessage("OnTriggerStay", Body(car));
+            Assert.True(svc.UI_STOP_ENGINE.activeSelf); // the stop is offered again
+        }
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void J30_FinesSeenByPatrol_PopupChargesEachOnce_RadarOnce()
     {
         MainCamera();
