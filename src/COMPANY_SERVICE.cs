@@ -419,8 +419,8 @@ public class COMPANY_SERVICE : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Counts are reread from storage here because the delete handlers update only their own slot,
-	/// leaving driver_int stale until the panel closes.
+	/// Counts are reread from storage here because the hire and delete handlers update only their
+	/// own slot, leaving driver_int stale until the panel closes.
 	/// </summary>
 	public void DRIVERS_CLOSE()
 	{
@@ -687,6 +687,49 @@ public void BUY_COMPANY()
 		DR5_OBJ.SetActive(false);
 		DR5_EMPTY.SetActive(true);
 		PlayerPrefs.Save ();
+	}
+	/// <summary>
+	/// Hiring fills an empty slot, the mirror of dismissing: the slot's keys are written and saved
+	/// and the slots are shown again. driver_int is not updated here; DRIVERS_CLOSE recounts.
+	/// </summary>
+	public void DRIVER1_HIRE()
+	{
+		driver_1 = 1;
+		DRIVER_HIRE (1);
+	}
+	public void DRIVER2_HIRE()
+	{
+		driver_2 = 1;
+		DRIVER_HIRE (2);
+	}
+	public void DRIVER3_HIRE()
+	{
+		driver_3 = 1;
+		DRIVER_HIRE (3);
+	}
+	public void DRIVER4_HIRE()
+	{
+		driver_4 = 1;
+		DRIVER_HIRE (4);
+	}
+	public void DRIVER5_HIRE()
+	{
+		driver_5 = 1;
+		DRIVER_HIRE (5);
+	}
+	void DRIVER_HIRE(int n)
+	{
+		PlayerPrefs.SetInt("DRIVER_" + n, 1);
+		if (GAME.LANGUAGE == "RUSSIAN") {
+			PlayerPrefs.SetString ("DRIVER_" + n + "_NAME", "Водитель " + n);
+		} else {
+			PlayerPrefs.SetString ("DRIVER_" + n + "_NAME", "Driver " + n);
+		}
+		PlayerPrefs.SetInt ("DRIVER_" + n + "_AGE", UnityEngine.Random.Range(21, 61));
+		PlayerPrefs.SetInt ("DRIVER_" + n + "_XP", UnityEngine.Random.Range(1, 11));
+		PlayerPrefs.SetInt ("DRIVER_" + n + "_MONEY", 0);
+		PlayerPrefs.Save ();
+		DRIVERS_OPEN ();
 	}
 
 	/// <summary>

@@ -88,9 +88,9 @@ public class REPORT : MonoBehaviour
 		// 10 XP gives 6200.
 		money_all = Random.Range (2000, 4000) * 1 * gruzz_all + (XP_ * 20);
 
-		// The player keeps 40% and drivers split the rest; integer division truncates, so 6200
-		// gives 2480 to the player and 3720 to drivers.
-		you_itog_ = (money_all * 40) / 100;
+		// The player keeps 40% plus 10% per leadership level and drivers split the rest; integer
+		// division truncates, so 6200 at leadership 0 gives 2480 to the player and 3720 to drivers.
+		you_itog_ = (money_all * (40 + GAME.PLAYER_XP_LIDER * 10)) / 100;
 
 		driver_itog_ = money_all - you_itog_;
 

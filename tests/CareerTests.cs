@@ -208,22 +208,26 @@ public class CareerTests : GameTest
         Assert.Equal((1, 1, "Volga"), (GAME.MY_COMPANY, PlayerPrefs.GetInt("COMPANY"), PlayerPrefs.GetString("MY_COMPANY_NAME")));
         comp.QUIT_();
 
-        PlayerPrefs.SetInt("DRIVER_1", 1);  // a driver hired at the job centre
-        PlayerPrefs.SetString("DRIVER_1_NAME", "Ivan");
-        PlayerPrefs.SetInt("DRIVER_1_XP", 7);
+        GAME.PLAYER_XP_LIDER = 1;
         comp.STOP_ENGINE();
-        Assert.Equal("1 / 5", comp.Drivers_text.text);
+        Assert.Equal(("0 / 5", "+10 %"), (comp.Drivers_text.text, comp.lider_text.text));
         comp.DRIVERS_OPEN();
-        Assert.Equal(("Ivan", "7 Years"), (comp.DRIVER_NAME[0].GetComponent<Text>().text, comp.DRIVER_XP[0].GetComponent<Text>().text));
+        Assert.True(comp.DR1_EMPTY.activeSelf && comp.DR2_EMPTY.activeSelf);
+        comp.DRIVER1_HIRE();  // the empty slots' hire buttons
+        comp.DRIVER2_HIRE();
+        Assert.True(comp.DR2_OBJ.activeSelf && !comp.DR2_EMPTY.activeSelf && comp.DR3_EMPTY.activeSelf);
+        int xp = PlayerPrefs.GetInt("DRIVER_2_XP");
+        Assert.Equal(("Driver 2", xp + (xp < 5 ? " Year" : " Years")), (comp.DRIVER_NAME[1].GetComponent<Text>().text, comp.DRIVER_XP[1].GetComponent<Text>().text));
         comp.DRIVERS_CLOSE();
+        Assert.Equal("2 / 5", comp.Drivers_text.text);
         comp.QUIT_();
 
         COMPANY_SERVICE.NEW_DAY = true;  // the sky clock's new day
         Frames(300);
         Assert.True(report.gameObject.activeSelf);
         int day = PlayerPrefs.GetInt("COMPANY_MONEY24");
-        Assert.InRange(day, 2000 + 140, 3999 + 140);  // one cargo (7 XP / 4) plus 20 per XP
-        Assert.Equal((50000 + day * 40 / 100 - 500, 1), (GAME.PLAYER_MONEY, PlayerPrefs.GetInt("COMPANY_GRUZ_ALL")));  // 40 % less the rent
+        Assert.Equal(("2 / 5", day * 50 / 100 + " Rub"), (report.PERSONAL.text, report.YOU_ITOG.text));
+        Assert.Equal(50000 + day * 50 / 100 - 500, GAME.PLAYER_MONEY);  // 40 % and 10 % for leadership 1, less the rent
         report.CLOSE();
 
         comp.DRIVER1_DELETE();
