@@ -11,6 +11,7 @@ public class DELETE_ROAD : MonoBehaviour
             // Destroys the referenced road on the first player entry. Later entries call Destroy
             // on a destroyed reference.
             Destroy(road);
+            TRAFFIC_MANAGMENT.TRAFFIC_CREATE = true;
         }
     }
 }

@@ -85,9 +85,10 @@ public class ModeTests : GameTest
         var zil = Truck();
         var path = new GameObject("MainCamera").transform; // the effect the pickups flash
         foreach (var n in new[] { "Pivot", "RCCMainCamera", "DAMAGE_EFFECT" }) { var c = new GameObject(n).transform; c.SetParent(path); path = c; }
+        var car = Engine.Build("CAR", new[] { typeof(BoxCollider), typeof(DANGER_CLOSE) }, null, true, Off("PREFABS").transform); // with its near-miss trigger
         return With<TRAFFIC_MANAGMENT>(typeof(AudioSource), t =>
         {
-            t.TRAFFIC_MUSIC = Clips(); t.ZIL130 = zil;
+            t.TRAFFIC_MUSIC = Clips(); t.ZIL130 = zil; t.TRAFFIC_CAR = t.TRAFFIC_CAR2 = Enumerable.Repeat(car, 12).ToArray();
             t.FALIED_UI = Off("UI"); t.PAUSE_UI = Off("UI"); t.RESTARTBUTTON = Off("UI");
         });
     }
@@ -281,9 +282,14 @@ public class ModeTests : GameTest
         Frames(10);
         Assert.Equal("2 Km", With<KILO_TRAFFIC>(typeof(TMPro.TextMeshPro)).GetComponent<TMPro.TextMeshPro>().text);
         var truck = traffic.ZIL130.GetComponent<Collider>();
-        Enter(Make<DANGER_CLOSE>(), truck);
+        Enter(Make<DELETE_ROAD>(), truck); // the next road piece: one batch of cars ahead
+        Frames(2);
+        var cars = UnityEngine.Object.FindObjectsOfType<DANGER_CLOSE>();
+        Assert.InRange(cars.Length, 4, 11);
+        Assert.All(cars, c => Assert.InRange(c.transform.position.x, 3050f, 3270f));
+        Enter(cars[0], truck);
         Frames(1);
-        Enter(Make<DANGER_CLOSE>(), truck);
+        Enter(cars[1], truck);
         Frames(8, 0.5f); // the end slows time down, then the result
         Assert.True(traffic.FALIED_UI.activeSelf);
         Assert.Equal("TARGET COMPLETED", traffic.FINISH_UI_TEXT.text);
