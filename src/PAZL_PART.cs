@@ -6,10 +6,10 @@ public class PAZL_PART : MonoBehaviour
 
 	void OnEnable ()
   {
-  // A missing key reads as 0, so a piece never unlocked hides itself on every enable.
+  // A missing key reads as 0, so a piece never unlocked hides its sprite on every enable.
   if(PlayerPrefs.GetInt("PAZL_PART"+ID)==0)
   {
-   gameObject.SetActive(false);
+   gameObject.GetComponent<SpriteRenderer>().enabled=false;
   }
   else
   {

@@ -282,6 +282,9 @@ public class WorldTests : GameTest
         MainCamera();
         var changer = MapChanger(Truck(Vector3.zero));
         for (int i = 1; i < 23; i++) PlayerPrefs.SetInt("PAZL_PART" + i, 1);
+        var picture = Engine.Build("PIECE24", new[] { typeof(SpriteRenderer), typeof(PAZL_PART) }, go => go.GetComponent<PAZL_PART>().ID = 24, true, changer.PUZZLE.transform)
+            .GetComponent<SpriteRenderer>(); // piece 24 in the picture
+        bool Shown() => picture.enabled && picture.gameObject.activeInHierarchy;
         Frames(1);
 
         var piece = Make<PUZLLE_PART>(p => p.ID = 23);
@@ -290,14 +293,14 @@ public class WorldTests : GameTest
         Assert.True(piece == null);
         Assert.Equal("23 / 24", changer.PUZZLE_TEXT.text);
         Assert.False(changer.PUZZLE_UI.activeSelf);
+        Assert.False(Shown()); // not found yet
         changer.CLOSE_PUZZLE();
         Assert.Equal(1.1f, Time.timeScale);
         Assert.False(changer.PUZZLE.activeSelf);
 
-        Assert.False(Make<PAZL_PART>(p => p.ID = 24).gameObject.activeSelf); // picture piece not found yet
-
         Make<PUZLLE_PART>(p => p.ID = 24).SendMessage("OnTriggerEnter", Tagged("Player2"));
         Frames(1);
+        Assert.True(Shown()); // found after the first view
         Assert.Equal("24 / 24", changer.PUZZLE_TEXT.text);
         Assert.True(changer.PUZZLE_UI.activeSelf);
         Assert.Empty(Engine.Errors);
