@@ -201,16 +201,18 @@ public class RadioTests : GameTest
     {
         MainCamera();
         var motor = Make<rotate>();
-        var fan = Make<INTERIER_CONTROL>(f => { f.IS_FAN = true; f.motor = motor.gameObject; });
-        var on = typeof(INTERIER_CONTROL).GetField("switch_", BindingFlags.NonPublic | BindingFlags.Instance);
+        var fan = Make<INTERIER_CONTROL>(f => { f.IS_FAN = true; f.motor = motor.gameObject; f.transform.position = new Vector3(0.3f, 0, 1); });
+        fan.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 0.2f);   // in the cab, ahead and right of the eye
+        void Tap(float x) { Input.mousePosition = new Vector3(x, 360, 0); Input.MouseUp.Add(0); Frames(1, 0.1f); Input.MouseUp.Clear(); }
         Frames(3);
         Assert.False(motor.enabled);
         var still = motor.transform.localRotation;
         Frames(3);
         Assert.Equal(still, motor.transform.localRotation);
 
-        on.SetValue(fan, true);                         // the click (the stand-in's raycasts hit nothing)
-        Frames(1, 0.1f);
+        Tap(640);                                       // beside the fan: nothing
+        Assert.False(motor.enabled);
+        Tap(880);                                       // on the fan
         Assert.True(motor.enabled);
         Assert.Equal(0.04f, fan.button.transform.localPosition.z, 3);
         float from = motor.transform.localEulerAngles.z;

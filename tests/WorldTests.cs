@@ -318,7 +318,17 @@ public class WorldTests : GameTest
         {
             m.PLAYER = m.ZIL = car.gameObject;
             foreach (var g in new[] { m.MAP_NAV, m.CLOSE_MAP_, m.GLOBALMAP_OBJ, m.GLOBALMAP_SNOW_OBJ, m.FOG }) g.SetActive(false);
+            Camera.main.transform.SetParent(m.CAMERA.transform);
+            var ground = m.GLOBALMAP_OBJ.AddComponent<BoxCollider>(); // the map's ground, top at y 0
+            ground.center = new Vector3(0, -0.5f, 0);
+            ground.transform.localScale = new Vector3(4000, 2, 4000);
+            m.PREFAB_POINT.tag = "POINT_FINISH";
+            var prefabs = new GameObject("PREFABS");
+            prefabs.SetActive(false);
+            m.PREFAB_POINT.transform.SetParent(prefabs.transform);
+            new GameObject("POINT_POS").transform.SetParent(m.PREFAB_POINT.transform);
         });
+        UnityEngine.EventSystems.EventSystem.current = new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
         Time.timeScale = 1.1f;
 
         map.SHOW_MAP();
@@ -335,6 +345,19 @@ public class WorldTests : GameTest
         map.CREATE_POITNS();
         Frames(1);
         Assert.False(map.MAKE_POINT.interactable);
+        Input.mousePosition = new Vector3(960, 540, 0); // a tap up right of the screen's centre, held
+        Input.MouseHeld.Add(0);
+        Frames(45); // the mark waits out the create button's 1 s (scaled for the stopped time)
+        Input.MouseHeld.Clear();
+        Assert.Equal(2, GLOBAL_MAP.POINT_MODE);
+        var mark = GameObject.Find("POINT_POS").transform.position;
+        Assert.Equal(1785.3f, mark.x, 0.5f); // 20 deg half-view at 1500 m: 485 right, 273 up the map
+        Assert.Equal(1673f, mark.z, 0.5f);
+        Assert.Equal(0f, mark.y, 0.01f);
+        map.DELETE_POITNS();
+        Frames(1);
+        Assert.Null(GameObject.Find("POINT_POS"));
+        map.CREATE_POITNS();
 
         map.CLOSE_MAP();
         Assert.False(GLOBAL_MAP.MAPVIEW);

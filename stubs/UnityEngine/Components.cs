@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): assets, renderers, physics, audio, cameras, lights,
 // animation and particles, written for this project from what its scripts call. Nothing is drawn
-// or simulated: the members hold what the scripts set; physics has no world (raycasts hit nothing,
-// the host sends trigger and collision messages).
+// or simulated: the members hold what the scripts set; physics has no world (a raycast meets the
+// box colliders in the scene, the host sends trigger and collision messages).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,7 +86,12 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public int cullingMask { get; set; } = -1;
         public RenderTexture targetTexture { get; set; }
-        public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, transform.forward);
+        /// <summary>The ray from the camera through a screen point (pixels from the bottom left), by the vertical field of view.</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            float tan = (float)Math.Tan(fieldOfView * Math.PI / 360.0);
+            return new Ray(transform.position, transform.rotation * new Vector3((2f * p.x / Screen.width - 1f) * tan * Screen.width / Screen.height, (2f * p.y / Screen.height - 1f) * tan, 1f));
+        }
     }
     public class FlareLayer : Behaviour { }
     [Obsolete] public class GUILayer : Behaviour { }
@@ -140,7 +145,11 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
     }
-    public class BoxCollider : Collider { public Vector3 size { get; set; } = Vector3.one; }
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
     public class MeshCollider : Collider { }
     public class WheelCollider : Collider
     {
@@ -181,6 +190,7 @@ namespace UnityEngine
     {
         public Vector3 point { get; set; }
         public Collider collider { get; set; }
+        public float distance { get; set; }
     }
     public struct ContactPoint { public Collider otherCollider { get; set; } }
     /// <summary>What a collision message carries; the host fills it in.</summary>
@@ -195,11 +205,32 @@ namespace UnityEngine
         public int value { get; set; }
         public static implicit operator int(LayerMask m) => m.value;
     }
-    /// <summary>No physics world here: raycasts hit nothing and overlaps find nothing.</summary>
+    /// <summary>No physics world here: a ray meets only box colliders; overlaps find nothing.</summary>
     public static class Physics
     {
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => false;
-        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default; return false; }
+        /// <summary>The nearest enabled BoxCollider on an active object that the ray enters from outside, by its centre, size and the object's scale.</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hit)
+        {
+            hit = default;
+            foreach (var box in Engine.LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<BoxCollider>()).Where(b => b.enabled))
+            {
+                Transform t = box.transform;
+                Vector3 o = t.InverseTransformPoint(ray.origin) - box.center, d = Quaternion.Inverse(t.rotation) * ray.direction, s = t.lossyScale;
+                float[] from = { o.x, o.y, o.z }, step = { d.x / s.x, d.y / s.y, d.z / s.z }, half = { box.size.x / 2f, box.size.y / 2f, box.size.z / 2f };
+                float near = float.NegativeInfinity, far = float.PositiveInfinity;
+                for (int i = 0; i < 3; i++)
+                {
+                    if (step[i] == 0f) { if (Math.Abs(from[i]) > half[i]) far = -1f; continue; }
+                    float a = (-half[i] - from[i]) / step[i], b = (half[i] - from[i]) / step[i];
+                    near = Math.Max(near, Math.Min(a, b));
+                    far = Math.Min(far, Math.Max(a, b));
+                }
+                if (near >= 0f && near <= far && (hit.collider == null || near < hit.distance))
+                    hit = new RaycastHit { point = ray.origin + ray.direction * near, collider = box, distance = near };
+            }
+            return hit.collider != null;
+        }
         public static Collider[] OverlapSphere(Vector3 position, float radius) => new Collider[0];
     }
 
