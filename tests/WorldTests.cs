@@ -308,6 +308,9 @@ public class WorldTests : GameTest
         MainCamera();
         var changer = MapChanger(Truck(Vector3.zero));
         for (int i = 1; i < 23; i++) PlayerPrefs.SetInt("PAZL_PART" + i, 1);
+        var picture = Engine.Build("PIECE24", new[] { typeof(SpriteRenderer), typeof(PAZL_PART) }, go => go.GetComponent<PAZL_PART>().ID = 24, true, changer.PUZZLE.transform)
+            .GetComponent<SpriteRenderer>(); // piece 24 in the picture
+        bool Shown() => picture.enabled && picture.gameObject.activeInHierarchy;
         Frames(1);
 
         var piece = Make<PUZLLE_PART>(p => p.ID = 23);
@@ -316,14 +319,14 @@ public class WorldTests : GameTest
         Assert.True(piece == null);
         Assert.Equal("23 / 24", changer.PUZZLE_TEXT.text);
         Assert.False(changer.PUZZLE_UI.activeSelf);
+        Assert.False(Shown()); // not found yet
         changer.CLOSE_PUZZLE();
         Assert.Equal(1.1f, Time.timeScale);
         Assert.False(changer.PUZZLE.activeSelf);
 
-        Assert.False(Make<PAZL_PART>(p => p.ID = 24).gameObject.activeSelf); // picture piece not found yet
-
         Make<PUZLLE_PART>(p => p.ID = 24).SendMessage("OnTriggerEnter", Tagged("Player2"));
         Frames(1);
+        Assert.True(Shown()); // found after the first view
         Assert.Equal("24 / 24", changer.PUZZLE_TEXT.text);
         Assert.True(changer.PUZZLE_UI.activeSelf);
         Assert.Empty(Engine.Errors);
@@ -341,7 +344,17 @@ public class WorldTests : GameTest
         {
             m.PLAYER = m.ZIL = car.gameObject;
             foreach (var g in new[] { m.MAP_NAV, m.CLOSE_MAP_, m.GLOBALMAP_OBJ, m.GLOBALMAP_SNOW_OBJ, m.FOG }) g.SetActive(false);
+            Camera.main.transform.SetParent(m.CAMERA.transform);
+            var ground = m.GLOBALMAP_OBJ.AddComponent<BoxCollider>(); // the map's ground, top at y 0
+            ground.center = new Vector3(0, -0.5f, 0);
+            ground.transform.localScale = new Vector3(4000, 2, 4000);
+            m.PREFAB_POINT.tag = "POINT_FINISH";
+            var prefabs = new GameObject("PREFABS");
+            prefabs.SetActive(false);
+            m.PREFAB_POINT.transform.SetParent(prefabs.transform);
+            new GameObject("POINT_POS").transform.SetParent(m.PREFAB_POINT.transform);
         });
+        UnityEngine.EventSystems.EventSystem.current = new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
         Time.timeScale = 1.1f;
 
         map.SHOW_MAP();
@@ -358,6 +371,19 @@ public class WorldTests : GameTest
         map.CREATE_POITNS();
         Frames(1);
         Assert.False(map.MAKE_POINT.interactable);
+        Input.mousePosition = new Vector3(960, 540, 0); // a tap up right of the screen's centre, held
+        Input.MouseHeld.Add(0);
+        Frames(45); // the mark waits out the create button's 1 s (scaled for the stopped time)
+        Input.MouseHeld.Clear();
+        Assert.Equal(2, GLOBAL_MAP.POINT_MODE);
+        var mark = GameObject.Find("POINT_POS").transform.position;
+        Assert.Equal(1785.3f, mark.x, 0.5f); // 20 deg half-view at 1500 m: 485 right, 273 up the map
+        Assert.Equal(1673f, mark.z, 0.5f);
+        Assert.Equal(0f, mark.y, 0.01f);
+        map.DELETE_POITNS();
+        Frames(1);
+        Assert.Null(GameObject.Find("POINT_POS"));
+        map.CREATE_POITNS();
 
         map.CLOSE_MAP();
         Assert.False(GLOBAL_MAP.MAPVIEW);
