@@ -33,6 +33,12 @@ public class MENU_MANAGER : MonoBehaviour
             OPTIONS.DELETE_ALL_SAVES_();
             PlayerPrefs.Save();
         }
+
+        // Scenes are left at a slowed or paused time scale, and the mode scenes read these two
+        // options from GAME, which only the career's GAME.Awake loads otherwise.
+        Time.timeScale = 1f;
+        GAME.JOYSTICK_ENABLE = PlayerPrefs.GetInt("GAME_JOYSTICK");
+        GAME.VIBRATE = PlayerPrefs.GetInt("VIBRATE");
     }
 
 

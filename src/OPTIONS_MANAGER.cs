@@ -1679,6 +1679,7 @@ public class OPTIONS_MANAGER : MonoBehaviour {
         VIBRATE_OFF.GetComponent<Image>().color = new Color(0.5f, 0.9f, 0, 0.85f);
         VIBRATE_ON.GetComponent<Image>().color = new Color(0, 0, 0, 0.4f);
         PlayerPrefs.SetInt("VIBRATE", 0);
+        GAME.VIBRATE = PlayerPrefs.GetInt("VIBRATE");
         PlayerPrefs.Save();
     }
 
@@ -1688,6 +1689,7 @@ public class OPTIONS_MANAGER : MonoBehaviour {
         VIBRATE_ON.GetComponent<Image>().color = new Color(0.5f, 0.9f, 0, 0.85f);
         VIBRATE_OFF.GetComponent<Image>().color = new Color(0, 0, 0, 0.4f);
         PlayerPrefs.SetInt("VIBRATE", 1);
+        GAME.VIBRATE = PlayerPrefs.GetInt("VIBRATE");
         PlayerPrefs.Save();
     }
 

@@ -999,8 +999,7 @@ public class RACING_MANAGMENT : MonoBehaviour
         REALLY_QUIT.SetActive(false);
         CANVAS_OLD.SetActive(false);
         CANVAS_NEW.SetActive(true);
-        // Returns to scene index 0 without restoring the time scale, so the loaded scene must set
-        // it.
+        // Returns to scene index 0 without restoring the time scale; MENU_MANAGER sets it back.
         Application.LoadLevel(0);
     }
 }

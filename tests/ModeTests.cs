@@ -333,6 +333,38 @@ public class ModeTests : GameTest
     }
 
     [Fact]
+    public void MenuStart_AfterAPausedRace_NormalTime_GamepadAndVibrationOptionsReachTheModes()
+    {
+        PlayerPrefs.SetInt("SCR_WIDTH", 1280);                                     // not the first launch:
+        PlayerPrefs.SetInt("GAME_JOYSTICK", 1); PlayerPrefs.SetInt("VIBRATE", 1);  // gamepad and vibration chosen before
+        AndroidJavaObject.Calls.Clear();
+        MENU_MANAGER menu = null;
+        RACING_MANAGMENT race = null;
+        void Menu() { MainCamera(); menu = Make<MENU_MANAGER>(m => m.OPTIONS = Make<OPTIONS_MANAGER>(active: false)); }
+        void Crash() => Make<DESTROY_1>(d => d.PARKING_MODE = true).SendMessage("OnTriggerEnter", Car("ZIL", "Player2"));
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "MENU") Menu(); if (s.name == "RACING") race = RacingScene(); };
+        Menu();
+        Frames(1);
+        Crash();
+        Assert.Contains("vibrate(100)", AndroidJavaObject.Calls);
+        Btn<RACING_LEVELS>(l => l.ID = 3).LOAD_LEVEL();
+        Frames(2);
+        Assert.Equal(RCC_Settings.ControllerType.Custom, RCC_Settings.Instance.controllerType);
+        race.START();
+        Frames(8, 0.5f);
+        Escape();
+        race.REALLY_MENU_YES(); // from the pause, at its tiny time scale
+        Frames(1);
+        Assert.Equal(1f, Time.timeScale);
+        menu.OPTIONS.gameObject.SetActive(true);
+        menu.OPTIONS.SET_VIBRATE_OFF();
+        AndroidJavaObject.Calls.Clear();
+        Crash();
+        Assert.Empty(AndroidJavaObject.Calls);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void LevelKeys_EarlierSeason3Level_DoesNotTakeOverNextLevelsKey()
     {
         SceneManager.sceneLoaded += (s, m) =>
