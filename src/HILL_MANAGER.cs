@@ -22,6 +22,9 @@ public static int SCORES_SEASON_3;
 public AudioClip CLICK;
 
 	void Start () {
+		SCORES_SEASON_1 = 0;
+		SCORES_SEASON_2 = 0;
+		SCORES_SEASON_3 = 0;
 		SEASON1.SetActive(false);
 		SEASON2.SetActive(false);
 		SEASON3.SetActive(false);

@@ -130,6 +130,9 @@ public class PARKING_MANAGER : MonoBehaviour
 
     private void Start()
     {
+        SCORES_SEASON_1 = 0;
+        SCORES_SEASON_2 = 0;
+        SCORES_SEASON_3 = 0;
         // Every panel starts hidden, so only the season chosen by OPEN_SEASON ends up visible.
         SEASON1.SetActive(false);
         SEASON2.SetActive(false);

@@ -109,6 +109,9 @@ public class RACING_MANAGER : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
+		SCORES_SEASON_1=0;
+		SCORES_SEASON_2=0;
+		SCORES_SEASON_3=0;
 		// All panels start hidden so that season 1's buttons are enabled, and their points added,
 		// only once.
 		SEASON1.SetActive(false);

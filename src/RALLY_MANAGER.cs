@@ -117,6 +117,9 @@ public class RALLY_MANAGER : MonoBehaviour {
 	/// run OnEnable and add their points.
 	/// </summary>
 	void Start(){
+	SCORES_SEASON_1 = 0;
+	SCORES_SEASON_2 = 0;
+	SCORES_SEASON_3 = 0;
 	SEASON1.SetActive(false);
 	SEASON2.SetActive(false);
 	SEASON3.SetActive(false);

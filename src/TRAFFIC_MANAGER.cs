@@ -152,6 +152,12 @@ public class TRAFFIC_MANAGER : MonoBehaviour {
 
 	 void Start () {
 		
+		 SCORES_SEASON_1 = 0;
+		
+		 SCORES_SEASON_2 = 0;
+		
+		 SCORES_SEASON_3 = 0;
+		
 		 SEASON1.SetActive(false);
 		
 		 SEASON2.SetActive(false);

@@ -63,6 +63,17 @@ public class ModeTests : GameTest
         });
     }
 
+    /// <summary>A mode menu of scene 0 with its three season pages, one level button on the first.</summary>
+    static Component SeasonMenu(Type type, Type level)
+    {
+        var menu = Engine.Build(type.Name, new[] { type }, g =>
+        {
+            foreach (var n in new[] { "SEASON1", "SEASON2", "SEASON3" }) type.GetField(n).SetValue(g.GetComponent(type), Off(n));
+        }).GetComponent(type);
+        Engine.Build(level.Name, new[] { typeof(Image), typeof(Button), level }, null, true, ((GameObject)type.GetField("SEASON1").GetValue(menu)).transform);
+        return menu;
+    }
+
     static GameObject Truck() => Engine.Build("ZIL130_MAIN", new[] { typeof(BoxCollider), typeof(RCC_CarControllerV3) }, go => go.tag = "Player");
 
     static PARING_MANAGER ParkingScene()
@@ -307,13 +318,9 @@ public class ModeTests : GameTest
     {
         PlayerPrefs.SetInt(end1, done); PlayerPrefs.SetInt(end2, notDone); PlayerPrefs.SetInt(key, result);
         MainCamera();
-        var menu = Engine.Build(type.Name, new[] { type }, g =>
-        {
-            foreach (var n in new[] { "SEASON1", "SEASON2", "SEASON3" }) type.GetField(n).SetValue(g.GetComponent(type), Off(n));
-        }).GetComponent(type);
+        var menu = SeasonMenu(type, level);
         GameObject F(string n) => (GameObject)type.GetField(n).GetValue(menu);
         void Call(string m) => type.GetMethod(m).Invoke(menu, null);
-        Engine.Build(level.Name, new[] { typeof(Image), typeof(Button), level }, null, true, F("SEASON1").transform);
         Frames(1);
         var scores = (Text)type.GetField("SCORES_SEASON1").GetValue(menu);
         Assert.Equal(score, scores.text);
@@ -330,6 +337,24 @@ public class ModeTests : GameTest
         Assert.Equal(score, scores.text); // counted again, not added twice
         Call("PREV"); // round to 3
         Assert.True(F("CLOSED_SEASON").activeSelf && !F("SEASON1").activeSelf);
+    }
+
+    [Fact]
+    public void Seasons_SecondMenuLoad_CountsEachLevelOnce()
+    {
+        foreach (var key in new[] { "RACING_MEDAL0", "RALLY_MEDAL0", "PARKING_MEDAL0" }) PlayerPrefs.SetInt(key, 1); // gold: 10
+        PlayerPrefs.SetInt("HILL0", 2); PlayerPrefs.SetInt("TRAFFIC0", 2);                                         // done: 10
+        var modes = new[] { (typeof(RACING_MANAGER), typeof(RACING_LEVELS)), (typeof(RALLY_MANAGER), typeof(RALLY_LEVELS)),
+            (typeof(PARKING_MANAGER), typeof(PARKING_LEVELS)), (typeof(HILL_MANAGER), typeof(HILL_LEVELS)), (typeof(TRAFFIC_MANAGER), typeof(TRAFFIC_LEVELS)) };
+        Text[] scores = null;
+        void Menu() { MainCamera(); scores = modes.Select(m => (Text)m.Item1.GetField("SCORES_SEASON1").GetValue(SeasonMenu(m.Item1, m.Item2))).ToArray(); }
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "MENU") Menu(); };
+        Menu();
+        Frames(1);
+        SceneManager.LoadScene(0); // back from a mode scene
+        Frames(2);
+        Assert.All(scores, s => Assert.Equal(" 10 scores", s.text));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
