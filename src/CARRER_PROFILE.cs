@@ -233,7 +233,7 @@ public class CARRER_PROFILE : MonoBehaviour
 
 
         // Clearing ZADANIE_0 is what makes CARRER_MANAGER hide the fuel and repair offers again.
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < 31; i++)
         {
             PlayerPrefs.SetInt("ZADANIE_" + i, 0);
         }

@@ -67,4 +67,21 @@ public class MenuTests : GameTest
         Assert.Equal(10000, PlayerPrefs.GetInt("PLAYER_MONEY"));
         Assert.Equal("A123BC", PlayerPrefs.GetString("NOMER"));
     }
+
+    [Fact]
+    public void NewCareer_AfterAFinishedStory_StoryStartsOverAtMission0()
+    {
+        MainCamera();
+        for (int i = 0; i <= 30; i++) PlayerPrefs.SetInt("ZADANIE_" + i, 1); // the whole story done
+        Make<CARRER_PROFILE>(active: false).gameObject.SetActive(true);      // the new career's wipe
+        Time.timeScale = 1.1f;                                                // the career's free-driving speed
+        var missions = new GameObject[31];
+        for (int i = 0; i < 31; i++) missions[i] = new GameObject("ZADANIE" + i);
+        missions[0].SetActive(false);
+        var story = Make<MISSION_MANAGER>(m => { m.ZADANIE_OBJ = missions; m.podgotovka_UI.SetActive(false); });
+        Frames(100);
+        Assert.True(story.enabled);
+        Assert.True(missions[0].activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
 }
