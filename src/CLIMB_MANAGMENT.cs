@@ -104,9 +104,6 @@ public class CLIMB_MANAGMENT : MonoBehaviour {
 		}
         
         FALIED_ = false;
-		// This copies the previous run's TIME into the sky clock before TIME is reloaded from
-		// HILL_LEVELS on the next lines.
-		TRAFFIC_MANAGMENT.SKY_TIME = TIME;
 		SNOW_TIME = SNOW_TIME;
 		TIME = HILL_LEVELS.TIME__;
 		BENZ_ = HILL_LEVELS.BENZ__;
@@ -330,12 +327,12 @@ public class CLIMB_MANAGMENT : MonoBehaviour {
 
 		
 		
-		// Marks this level as 2 and the next as 1 in PlayerPrefs; FINISH_ is cleared at the end so
-		// the unlock and the ad run only once per finish.
+		// Marks this level as 2 and opens the next (1) unless it is done already; FINISH_ is cleared
+		// at the end so the unlock and the ad run only once per finish.
 		if (FINISH_ == true) { 
 			PlayerPrefs.SetInt("HILL"+ID, 2);
 			ID = ID + 1; 
-			PlayerPrefs.SetInt("HILL"+ID, 1);
+			if (PlayerPrefs.GetInt("HILL"+ID) < 2) {PlayerPrefs.SetInt("HILL"+ID, 1);}
 			ZIL130.SetActive(false);
 			
 			if (play_snd == 0){AudioSource.PlayClipAtPoint (WIN_SND, Camera.main.transform.position);play_snd = 1;}

@@ -299,8 +299,8 @@ public class TRAFFIC_MANAGMENT : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// When the run ended in success, the next track is marked 1 and this one 2 in PlayerPrefs
-	/// before returning to scene 0.
+	/// When the run ended in success, the next track is opened (1) unless it is done already and
+	/// this one marked 2 in PlayerPrefs before returning to scene 0.
 	/// </summary>
 	public void EXIT () {
 		AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
@@ -308,7 +308,7 @@ public class TRAFFIC_MANAGMENT : MonoBehaviour {
 		
 		if (STATUSRACE == 0) {
 			int t_num = ID + 1;
-			PlayerPrefs.SetInt ("TRAFFIC"+t_num, 1);
+			if (PlayerPrefs.GetInt ("TRAFFIC"+t_num) < 2) {PlayerPrefs.SetInt ("TRAFFIC"+t_num, 1);}
 			PlayerPrefs.SetInt ("TRAFFIC"+ID, 2);
 			PlayerPrefs.Save ();
 		}

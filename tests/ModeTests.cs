@@ -390,6 +390,40 @@ public class ModeTests : GameTest
     }
 
     [Fact]
+    public void Replay_ClimbRestartKeepsTheLevelsHour_FinishedNextLevelStaysDone()
+    {
+        foreach (var key in new[] { "HILL0", "HILL1", "TRAFFIC0", "TRAFFIC1" }) PlayerPrefs.SetInt(key, 2); // levels 0 and 1 done
+        CLIMB_MANAGMENT climb = null;
+        TRAFFIC_MANAGMENT traffic = null;
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "CLIMB") climb = ClimbScene(); if (s.name == "TRAFFIC") traffic = TrafficScene(); };
+        MainCamera();
+        Level<HILL_LEVELS>(new GameObject("SEASON1"), l => { l.TIME = 12; l.TIME_ = 0.2f; }).LOAD_LEVEL();
+        Frames(2);
+        climb.REALLY_RESTART_YES();
+        Frames(2);
+        Assert.Equal(12f, climb.SKY.GetComponent<TOD_Sky>().Cycle.Hour);
+        climb.START_RACE();
+        Frames(8, 0.5f);
+        Enter(Make<FINISH_CLIMB>(), Car("ZIL", "Player"));
+        Frames(1);
+        climb.FINISH_RACE();
+        Frames(1);
+        Assert.Equal((2, 2), (PlayerPrefs.GetInt("HILL0"), PlayerPrefs.GetInt("HILL1")));
+
+        MainCamera();
+        Level<TRAFFIC_LEVELS>(new GameObject("SEASON1"), l => { l.TARGET = "COLLECT"; l.AMOUNT = 2; }).LOAD_LEVEL();
+        Frames(2);
+        traffic.START();
+        Frames(8, 0.5f);
+        Enter(With<TRAFFIC_CHECKPOINT1>(typeof(BoxCollider)), Car("Colliders"));
+        Frames(20, 0.5f); // the goal is met, the result shows
+        Assert.Equal("TARGET COMPLETED", traffic.FINISH_UI_TEXT.text);
+        traffic.EXIT();
+        Assert.Equal((2, 2), (PlayerPrefs.GetInt("TRAFFIC0"), PlayerPrefs.GetInt("TRAFFIC1")));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void LevelKeys_EarlierSeason3Level_DoesNotTakeOverNextLevelsKey()
     {
         SceneManager.sceneLoaded += (s, m) =>
