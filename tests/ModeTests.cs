@@ -63,6 +63,17 @@ public class ModeTests : GameTest
         });
     }
 
+    /// <summary>A mode menu of scene 0 with its three season pages, one level button on the first.</summary>
+    static Component SeasonMenu(Type type, Type level)
+    {
+        var menu = Engine.Build(type.Name, new[] { type }, g =>
+        {
+            foreach (var n in new[] { "SEASON1", "SEASON2", "SEASON3" }) type.GetField(n).SetValue(g.GetComponent(type), Off(n));
+        }).GetComponent(type);
+        Engine.Build(level.Name, new[] { typeof(Image), typeof(Button), level }, null, true, ((GameObject)type.GetField("SEASON1").GetValue(menu)).transform);
+        return menu;
+    }
+
     static GameObject Truck() => Engine.Build("ZIL130_MAIN", new[] { typeof(BoxCollider), typeof(RCC_CarControllerV3) }, go => go.tag = "Player");
 
     static PARING_MANAGER ParkingScene()
@@ -313,13 +324,9 @@ public class ModeTests : GameTest
     {
         PlayerPrefs.SetInt(end1, done); PlayerPrefs.SetInt(end2, notDone); PlayerPrefs.SetInt(key, result);
         MainCamera();
-        var menu = Engine.Build(type.Name, new[] { type }, g =>
-        {
-            foreach (var n in new[] { "SEASON1", "SEASON2", "SEASON3" }) type.GetField(n).SetValue(g.GetComponent(type), Off(n));
-        }).GetComponent(type);
+        var menu = SeasonMenu(type, level);
         GameObject F(string n) => (GameObject)type.GetField(n).GetValue(menu);
         void Call(string m) => type.GetMethod(m).Invoke(menu, null);
-        Engine.Build(level.Name, new[] { typeof(Image), typeof(Button), level }, null, true, F("SEASON1").transform);
         Frames(1);
         var scores = (Text)type.GetField("SCORES_SEASON1").GetValue(menu);
         Assert.Equal(score, scores.text);
@@ -336,6 +343,90 @@ public class ModeTests : GameTest
         Assert.Equal(score, scores.text); // counted again, not added twice
         Call("PREV"); // round to 3
         Assert.True(F("CLOSED_SEASON").activeSelf && !F("SEASON1").activeSelf);
+    }
+
+    [Fact]
+    public void Seasons_SecondMenuLoad_CountsEachLevelOnce()
+    {
+        foreach (var key in new[] { "RACING_MEDAL0", "RALLY_MEDAL0", "PARKING_MEDAL0" }) PlayerPrefs.SetInt(key, 1); // gold: 10
+        PlayerPrefs.SetInt("HILL0", 2); PlayerPrefs.SetInt("TRAFFIC0", 2);                                         // done: 10
+        var modes = new[] { (typeof(RACING_MANAGER), typeof(RACING_LEVELS)), (typeof(RALLY_MANAGER), typeof(RALLY_LEVELS)),
+            (typeof(PARKING_MANAGER), typeof(PARKING_LEVELS)), (typeof(HILL_MANAGER), typeof(HILL_LEVELS)), (typeof(TRAFFIC_MANAGER), typeof(TRAFFIC_LEVELS)) };
+        Text[] scores = null;
+        void Menu() { MainCamera(); scores = modes.Select(m => (Text)m.Item1.GetField("SCORES_SEASON1").GetValue(SeasonMenu(m.Item1, m.Item2))).ToArray(); }
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "MENU") Menu(); };
+        Menu();
+        Frames(1);
+        SceneManager.LoadScene(0); // back from a mode scene
+        Frames(2);
+        Assert.All(scores, s => Assert.Equal(" 10 scores", s.text));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void MenuStart_AfterAPausedRace_NormalTime_GamepadAndVibrationOptionsReachTheModes()
+    {
+        PlayerPrefs.SetInt("SCR_WIDTH", 1280);                                     // not the first launch:
+        PlayerPrefs.SetInt("GAME_JOYSTICK", 1); PlayerPrefs.SetInt("VIBRATE", 1);  // gamepad and vibration chosen before
+        AndroidJavaObject.Calls.Clear();
+        MENU_MANAGER menu = null;
+        RACING_MANAGMENT race = null;
+        void Menu() { MainCamera(); menu = Make<MENU_MANAGER>(m => m.OPTIONS = Make<OPTIONS_MANAGER>(active: false)); }
+        void Crash() => Make<DESTROY_1>(d => d.PARKING_MODE = true).SendMessage("OnTriggerEnter", Car("ZIL", "Player2"));
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "MENU") Menu(); if (s.name == "RACING") race = RacingScene(); };
+        Menu();
+        Frames(1);
+        Crash();
+        Assert.Contains("vibrate(100)", AndroidJavaObject.Calls);
+        Btn<RACING_LEVELS>(l => l.ID = 3).LOAD_LEVEL();
+        Frames(2);
+        Assert.Equal(RCC_Settings.ControllerType.Custom, RCC_Settings.Instance.controllerType);
+        race.START();
+        Frames(8, 0.5f);
+        Escape();
+        race.REALLY_MENU_YES(); // from the pause, at its tiny time scale
+        Frames(1);
+        Assert.Equal(1f, Time.timeScale);
+        menu.OPTIONS.gameObject.SetActive(true);
+        menu.OPTIONS.SET_VIBRATE_OFF();
+        AndroidJavaObject.Calls.Clear();
+        Crash();
+        Assert.Empty(AndroidJavaObject.Calls);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Replay_ClimbRestartKeepsTheLevelsHour_FinishedNextLevelStaysDone()
+    {
+        foreach (var key in new[] { "HILL0", "HILL1", "TRAFFIC0", "TRAFFIC1" }) PlayerPrefs.SetInt(key, 2); // levels 0 and 1 done
+        CLIMB_MANAGMENT climb = null;
+        TRAFFIC_MANAGMENT traffic = null;
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "CLIMB") climb = ClimbScene(); if (s.name == "TRAFFIC") traffic = TrafficScene(); };
+        MainCamera();
+        Level<HILL_LEVELS>(new GameObject("SEASON1"), l => { l.TIME = 12; l.TIME_ = 0.2f; }).LOAD_LEVEL();
+        Frames(2);
+        climb.REALLY_RESTART_YES();
+        Frames(2);
+        Assert.Equal(12f, climb.SKY.GetComponent<TOD_Sky>().Cycle.Hour);
+        climb.START_RACE();
+        Frames(8, 0.5f);
+        Enter(Make<FINISH_CLIMB>(), Car("ZIL", "Player"));
+        Frames(1);
+        climb.FINISH_RACE();
+        Frames(1);
+        Assert.Equal((2, 2), (PlayerPrefs.GetInt("HILL0"), PlayerPrefs.GetInt("HILL1")));
+
+        MainCamera();
+        Level<TRAFFIC_LEVELS>(new GameObject("SEASON1"), l => { l.TARGET = "COLLECT"; l.AMOUNT = 2; }).LOAD_LEVEL();
+        Frames(2);
+        traffic.START();
+        Frames(8, 0.5f);
+        Enter(With<TRAFFIC_CHECKPOINT1>(typeof(BoxCollider)), Car("Colliders"));
+        Frames(20, 0.5f); // the goal is met, the result shows
+        Assert.Equal("TARGET COMPLETED", traffic.FINISH_UI_TEXT.text);
+        traffic.EXIT();
+        Assert.Equal((2, 2), (PlayerPrefs.GetInt("TRAFFIC0"), PlayerPrefs.GetInt("TRAFFIC1")));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
