@@ -88,11 +88,7 @@ public class MissionTests : GameTest
     [Fact]
     public void Delivery_StaleEpisodeFlagCleared_StopInCheckpointFinishes_NextMissionPicked()
     {
-        MainCamera();
-        Time.timeScale = 1.1f;
-        GAME.BENZIN_CURRENT = 150; DAMAGE_SYSTEM.CAR_LEVEL = 1f;
-        GAME.PLAYER = new GameObject("ZIL130_MAIN") { tag = "Player" };
-        var truck = GAME.PLAYER.AddComponent<RCC_CarControllerV3>();
+        var truck = Truck(150);
         truck.engineRunning = true;
         MISSION_CONTROL.COMPLETE_EP = 1;             // as the previous mission left it
         var mission = Mission(2000, 0f);
