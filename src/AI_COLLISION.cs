@@ -24,6 +24,7 @@ public class AI_COLLISION : MonoBehaviour
 	private void OnCollisionEnter(Collision collision)
 	{
 		ContactPoint[] contacts = collision.contacts;
+		bool chaseFined = false;
 		// The crash counter is saved only on the first player contact, because dtp2 is never
 		// reset.
 		foreach (ContactPoint contactPoint in contacts)
@@ -38,8 +39,8 @@ public class AI_COLLISION : MonoBehaviour
 				PlayerPrefs.SetInt("DTP_ALL", GAME.DTP_ALL);
 				dtp2 = true;
 			}
-			// dtp is never set in this class, so it stays 0 and a fine of 200..499 is added on
-			// every contact.
+			// dtp is never set in this class, so it stays 0 and this block runs on every
+			// contact; the chase fine is added once per collision.
 			if (dtp == 0)
 			{
 				if (DPS_PATRUL.IN_VIEW_ZONE && !DPS_PATRUL.SHOW_SHTRAF_UI)
@@ -47,9 +48,10 @@ public class AI_COLLISION : MonoBehaviour
 					SHTRAF.DTP_ += Random.Range(200, 500);
 					DPS_PATRUL.SHOW_SHTRAF_UI = true;
 				}
-				if (DPS_PATRUL.CHASE)
+				if (DPS_PATRUL.CHASE && !chaseFined)
 				{
 					DPS_FALIED.DTP_ += Random.Range(200, 500);
+					chaseFined = true;
 				}
 			}
 			COLLISION_FIRE.SetActive(value: true);
