@@ -30,14 +30,13 @@ public class BARRIER_CONTROL : MonoBehaviour
             {
                 BARRIER_CONTROL.BARRIER_ = 1;
             }
-            // A horn sets STATUS to 1 even when the wash door stays shut, so it will not reopen
-            // until a Player exit resets it.
+            // A horn sets STATUS to 1 only when the barrier or wash door actually opens.
             if (RCC_MobileButtons.GUDOK_PLAY == 1)
             {
                 BARRIER_CONTROL.BARRIER_ = 0;
-                this.STATUS = 1;
                 if (!this.IS_WASHDOOR)
                 {
+                    this.STATUS = 1;
                     base.gameObject.GetComponent<Animation>().Play(this.OPEN.name);
                     if (this.SND_OPEN != null)
                     {
@@ -52,6 +51,7 @@ public class BARRIER_CONTROL : MonoBehaviour
                         // The wash exit opens only after a completed wash.
                         if (WASH_CAM_TRIGGER.AFTER_WASH)
                         {
+                            this.STATUS = 1;
                             base.GetComponent<Animator>().Play("OPEN2");
                             if (this.SND_OPEN != null)
                             {
@@ -62,6 +62,7 @@ public class BARRIER_CONTROL : MonoBehaviour
                     }
                     else if (GAME.CARGO_MODE == 0 && !DPS_PATRUL.CHASE)
                     {
+                        this.STATUS = 1;
                         if (this.SND_OPEN != null)
                         {
                             AudioSource.PlayClipAtPoint(this.SND_OPEN, Camera.main.transform.position);
