@@ -218,10 +218,10 @@ public class CTO_COLORS : MonoBehaviour{
 
 		AudioSource.PlayClipAtPoint (PAINT_AUDIO, Camera.main.transform.position);
 
-		current_skin = PlayerPrefs.GetInt ("CURRENT_SKIN");
+		current_skin = PlayerPrefs.GetInt ("CURRENT_SKIN", -1);
 
-		// CURRENT_SKIN is -1 after DELETE_SKINS and 0 when the key does not exist yet, so 0 is
-		// treated like a real skin id here.
+		// CURRENT_SKIN is -1 after DELETE_SKINS, and a missing key also reads as -1, so no skin
+		// is marked as owned in either case.
 		if (current_skin > -1) {
 			PlayerPrefs.SetInt ("SKIN" + current_skin, 1);
 		}
@@ -723,9 +723,14 @@ public class CTO_COLORS : MonoBehaviour{
 			}
 
 			// NAME_FIELD_ and REGION_FIELD_ only change when a field finishes with text, so a
-			// field left empty keeps its earlier value, or null if it never had text.
-			PlayerPrefs.SetString ("NOMER", NAME_FIELD_);
-			PlayerPrefs.SetString ("REGION", REGION_FIELD_);
+			// field left empty keeps its earlier value, or null if it never had text, in which
+			// case the saved value is kept.
+			if (!string.IsNullOrEmpty (NAME_FIELD_)) {
+				PlayerPrefs.SetString ("NOMER", NAME_FIELD_);
+			}
+			if (!string.IsNullOrEmpty (REGION_FIELD_)) {
+				PlayerPrefs.SetString ("REGION", REGION_FIELD_);
+			}
 
 			AudioSource.PlayClipAtPoint (TUK_TUK, Camera.main.transform.position);
 
@@ -993,12 +998,12 @@ public class CTO_COLORS : MonoBehaviour{
 
 			ZIL_COLOR.SetTexture ("_Cube", GLOSS);
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				// These labels give 3000, 5000 and 7000 for the three finishes, but BUY_ charges
-				// 5000, 10000 and 15000 for the same temp_gloss values. The label and the price
-				// charged are set from separate literals.
-				GLOSS_TEXT.text = "Стандарт [ 3000 Руб ]";
+				// These labels give 5000, 10000 and 15000 for the three finishes, the same as BUY_
+				// charges for those temp_gloss values. The label and the price charged are set
+				// from separate literals.
+				GLOSS_TEXT.text = "Стандарт [ 5000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Standart [ 3000 Rub ]";
+				GLOSS_TEXT.text = "Standart [ 5000 Rub ]";
 			}
 
 		}
@@ -1006,9 +1011,9 @@ public class CTO_COLORS : MonoBehaviour{
 
 			ZIL_COLOR.SetTexture ("_Cube", METTALIC);
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				GLOSS_TEXT.text = "Металлик [ 5000 Руб ]";
+				GLOSS_TEXT.text = "Металлик [ 10000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Metallic [ 5000 Rub ]";
+				GLOSS_TEXT.text = "Metallic [ 10000 Rub ]";
 			}
 			
 		}
@@ -1017,9 +1022,9 @@ public class CTO_COLORS : MonoBehaviour{
 			
 			ZIL_COLOR.SetTexture ("_Cube", CHROME);
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				GLOSS_TEXT.text = "Хром [ 7000 Руб ]";
+				GLOSS_TEXT.text = "Хром [ 15000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Chrome [ 7000 Rub ]";
+				GLOSS_TEXT.text = "Chrome [ 15000 Rub ]";
 			}
 			
 		}
@@ -1047,9 +1052,9 @@ public class CTO_COLORS : MonoBehaviour{
 			ZIL_COLOR.SetTexture ("_Cube", GLOSS);
 
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				GLOSS_TEXT.text = "Стандарт [ 3000 Руб ]";
+				GLOSS_TEXT.text = "Стандарт [ 5000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Standart [ 3000 Rub ]";
+				GLOSS_TEXT.text = "Standart [ 5000 Rub ]";
 			}
 
 		}
@@ -1059,9 +1064,9 @@ public class CTO_COLORS : MonoBehaviour{
 			ZIL_COLOR.SetTexture ("_Cube", METTALIC);
 
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				GLOSS_TEXT.text = "Металлик [ 5000 Руб ]";
+				GLOSS_TEXT.text = "Металлик [ 10000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Metallic [ 5000 Rub ]";
+				GLOSS_TEXT.text = "Metallic [ 10000 Rub ]";
 			}
 			
 		}
@@ -1071,9 +1076,9 @@ public class CTO_COLORS : MonoBehaviour{
 			ZIL_COLOR.SetTexture ("_Cube", CHROME);
 
 			if (GAME.LANGUAGE == "RUSSIAN") {
-				GLOSS_TEXT.text = "Хром [ 7000 Руб ]";
+				GLOSS_TEXT.text = "Хром [ 15000 Руб ]";
 			} else {
-				GLOSS_TEXT.text = "Chrome [ 7000 Rub ]";
+				GLOSS_TEXT.text = "Chrome [ 15000 Rub ]";
 			}
 			
 		}
