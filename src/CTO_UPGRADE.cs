@@ -510,12 +510,13 @@ public class CTO_UPGRADE : MonoBehaviour
 		// UPGRADE_ID is static and is read later by BUY_ and ACCEPT_BUY. The value chosen here
 		// decides what the confirm panel shows and what gets charged.
 		UPGRADE_ID = ID_;
-		// BUY is enabled only when the player can afford the item. This method never sets BUY back
-		// to false for an unaffordable tuning item. It relies on the earlier state, which
-		// CANCEL_BUY and ACCEPT_BUY both reset to false.
+		// BUY is enabled only when the player can afford the item. This method sets BUY back to
+		// false for an unaffordable item, and CANCEL_BUY and ACCEPT_BUY both reset it to false.
 		if (ID_ == 1) {
 			if (GAME.PLAYER_MONEY >= ENG_COST_) {
 				BUY.interactable = true;
+			} else {
+				BUY.interactable = false;
 			}
 			if (GAME.LANGUAGE == "RUSSIAN") {
 				NAME_.text = "Мощность двигателя";
@@ -550,6 +551,8 @@ public class CTO_UPGRADE : MonoBehaviour
 		if (ID_ == 2) {
 			if (GAME.PLAYER_MONEY >= TORMOZ_COST_) {
 				BUY.interactable = true;
+			} else {
+				BUY.interactable = false;
 			}
 			if (GAME.LANGUAGE == "RUSSIAN") {
 				NAME_.text = "Тормозная система";
@@ -582,6 +585,8 @@ public class CTO_UPGRADE : MonoBehaviour
 		if (ID_ == 3) {
 			if (GAME.PLAYER_MONEY >= CONTROL_COST_) {
 				BUY.interactable = true;
+			} else {
+				BUY.interactable = false;
 			}
 			if (GAME.LANGUAGE == "RUSSIAN") {
 				NAME_.text = "Система управления";
@@ -614,6 +619,8 @@ public class CTO_UPGRADE : MonoBehaviour
 		if (ID_ == 4) {
 			if (GAME.PLAYER_MONEY >= KPP_COST_) {
 				BUY.interactable = true;
+			} else {
+				BUY.interactable = false;
 			}
 			if (GAME.LANGUAGE == "RUSSIAN") {
 				NAME_.text = "Коробка передач";
@@ -646,6 +653,8 @@ public class CTO_UPGRADE : MonoBehaviour
 		if (ID_ == 5) {
 			if (GAME.PLAYER_MONEY >= AERO_COST_) {
 				BUY.interactable = true;
+			} else {
+				BUY.interactable = false;
 			}
 			if (GAME.LANGUAGE == "RUSSIAN") {
 				NAME_.text = "Аэродинамика";
@@ -696,6 +705,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 60000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -720,6 +731,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 25000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -744,6 +757,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 20000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -768,6 +783,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 15000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -792,6 +809,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 14000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -816,6 +835,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 17000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -840,6 +861,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 28000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -864,6 +887,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 24000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -888,6 +913,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 20000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -912,6 +939,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 15000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
@@ -936,6 +965,8 @@ public class CTO_UPGRADE : MonoBehaviour
 				TEMP_COST_ITEM = 25000;
 				if (GAME.PLAYER_MONEY >= TEMP_COST_ITEM) {
 					BUY.interactable = true;
+				} else {
+					BUY.interactable = false;
 				}
 				DECR_IMAGE_.SetActive (true);
 				DECR_IMAGE.sprite = ITEM_SPR;
