@@ -1395,7 +1395,7 @@ DVORNIK.GetComponent<Button>().interactable = true;
 }
 // After more than 7 engine failures, the stall timer is set to 9999 s. This leaves the engine
 // effectively dead and shows the engine-failure panel.
-if (ENGINE_DANGER_STATUS > 7 & DAMAGED_OBJ.activeInHierarchy == false) {
+if (ENGINE_DANGER_STATUS == 8 & DAMAGED_OBJ.activeInHierarchy == false) {
 ENGINE_r = 9999.0f;
 ENGINE_DANGER_STATUS = 9;
 ENGINE_END_UI.SetActive(true);
