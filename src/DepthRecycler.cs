@@ -4,6 +4,10 @@ public class DepthRecycler : MonoBehaviour
 {
 
     public Vector3 start_pos;
+    private void Update()
+    {
+        OnBecameVisible();
+    }
     private void OnBecameVisible()
     {
        
