@@ -161,14 +161,14 @@ public class GLOBAL_MAP : MonoBehaviour {
 	}
 
 	public void RIGHT_(){//+
-		if(CAMERA.transform.position.x < 2400)
+		if(CAMERA.transform.position.x < (MAP_CHANGER.CURRENT_MAP_SNOW ? 7200 : 2400))
 			CAMERA.transform.position -= Vector3.left * 200;
 		else
 			CAMERA.transform.position += Vector3.left *200;
 	}
 
 	public void UP_(){ //+
-		if(CAMERA.transform.position.z < 2500)
+		if(CAMERA.transform.position.z < (MAP_CHANGER.CURRENT_MAP_SNOW ? 3400 : 2500))
 			CAMERA.transform.position += Vector3.forward * 200;
 		else
 			CAMERA.transform.position -= Vector3.forward * 200;
