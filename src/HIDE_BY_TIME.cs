@@ -7,8 +7,10 @@ public class HIDE_BY_TIME : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Starts fully clear each time it is enabled. timer and stage are not reset here.
+		// Starts fully clear each time it is enabled. timer and stage are reset here.
 		gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color (1, 1, 1, 0);
+		timer = 0;
+		stage = false;
 	}
 
 	bool stage;
