@@ -142,8 +142,8 @@ public class ITEM_6 : MonoBehaviour
            MONEY_ = 6200 + UnityEngine.Random.Range(-600, 600);
            MONEY_ = MONEY_ + (CARGO_WEIGHT*200)+(KM*100);
 		   
-		   // CARGO_MODE is shared by every card, so setting this flag here affects whichever job
-		   // is selected next, not just this card.
+		   // CARGO_MODE is shared by every card; the card that is selected sets this flag again
+		   // for its own cargo.
 		   CARGO_MODE.CARGO_BONUS_XRUPK = 1;
 		   CARGO_XRUPK.GetComponent<Image>().color = new Color(1f,1f,1f,1f);
 		   
@@ -837,7 +837,7 @@ public class ITEM_6 : MonoBehaviour
 		  
 		  //bonus
 		  CARGO_MODE.CARGO_BONUS_DANGER = DANGER_BONUS_ACTIVE;
-		  CARGO_MODE.CARGO_BONUS_XRUPK = CARGO_MODE.CARGO_BONUS_XRUPK;
+		  CARGO_MODE.CARGO_BONUS_XRUPK = (GENERATE_GRUZ == 0 || GENERATE_GRUZ == 2 || GENERATE_GRUZ == 4) ? 1 : 0;
 		  
 		  // The height bonus is worked out again from weight. Only weights 8 and 9 (cargo 6 and 7)
 		  // pass, which overrides whatever an earlier card left in the shared flag.
