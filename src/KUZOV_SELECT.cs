@@ -217,6 +217,8 @@ public class KUZOV_SELECT : MonoBehaviour
 			TANKER.SetActive (false);
 			TRAL.SetActive (false);
 			
+			LONG_KUZOV.SetActive (false);
+			LONG_KUZOV.GetComponent<ConfigurableJoint> ().connectedBody = null;
 			CARGO_MODE.KUZOV = 0;
 			CARGO_MODE.PICKUP_GRUZ = 0;
 			GAME.KUZOV_SELECT = 1;
