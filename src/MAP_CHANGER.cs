@@ -261,9 +261,12 @@ public class MAP_CHANGER : MonoBehaviour
 
         CURRENT_MAP_SNOW = true;
 
-        // Additive loading keeps the persistent scene with the truck, camera and UI. A second call
-        // while the island is already loaded would add another copy.
-        SceneManager.LoadSceneAsync("SNOW_ISLAND", LoadSceneMode.Additive);
+        // Additive loading keeps the persistent scene with the truck, camera and UI. The island is
+        // loaded only when it is not loaded yet, so no second copy is added.
+        if (!SceneManager.GetSceneByName("SNOW_ISLAND").isLoaded)
+        {
+            SceneManager.LoadSceneAsync("SNOW_ISLAND", LoadSceneMode.Additive);
+        }
 
         AIR_LINERS.SetActive(false);
 
