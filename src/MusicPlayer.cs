@@ -132,7 +132,7 @@ public class MusicPlayer : MonoBehaviour {
                 if (GAME.LANGUAGE != "RUSSIAN") {SONG.GetComponent<Text>().text = "Music in folder not found!";}
                 RADIO_.PLAY_PLEER=0;
             }
-            if(!this.gameObject.GetComponent<AudioSource>().isPlaying)
+            if(!this.gameObject.GetComponent<AudioSource>().isPlaying && clips.Count > 0)
             {
             Seek (MusicPlayer.SeekDirection.Forward);
             PlayCurrent();
@@ -141,21 +141,23 @@ public class MusicPlayer : MonoBehaviour {
             ALL = clips.Count;
             CURRENT = currentIndex + 1;
 
-            if(RADIO_.PLAY_PLEER == 1) {
+            if(RADIO_.PLAY_PLEER == 1 && clips.Count > 0) {
                 Seek (MusicPlayer.SeekDirection.Forward);
                 PlayCurrent();
               SONG.GetComponent<Text>().text = "" + this.gameObject.GetComponent<AudioSource>().clip.name;
                 RADIO_.PLAY_PLEER = 0;
                 }
-            HENRE.GetComponent<Text>().text = "" + CURRENT + " / " + ALL;
+            if (clips.Count > 0) {HENRE.GetComponent<Text>().text = "" + CURRENT + " / " + ALL;}
         }
     }
     public void NEXT () {
+                if (clips.Count == 0) return;
                 Seek (MusicPlayer.SeekDirection.Forward);
                 PlayCurrent();
               SONG.GetComponent<Text>().text = "" + this.gameObject.GetComponent<AudioSource>().clip.name;
                 }
     public void PREV () {
+                if (clips.Count == 0) return;
                 Seek (MusicPlayer.SeekDirection.Backward);
                 PlayCurrent();
               SONG.GetComponent<Text>().text = "" + this.gameObject.GetComponent<AudioSource>().clip.name;
