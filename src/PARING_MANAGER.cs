@@ -76,6 +76,7 @@ public class PARING_MANAGER : MonoBehaviour {
 	public GameObject NEW_REC, OLD_REC;
 	public Text BEST_REC;
 	int GT_, ST_, BT_;
+	int LEVEL_ID;
 
 
 
@@ -159,6 +160,7 @@ public class PARING_MANAGER : MonoBehaviour {
 		if (ID < 20+22 & ID > 20) {SEASON_2.SetActive (true);SEASON_2_LEVELS[ID - 21].SetActive (true);}  // 2 СЕЗОН - НОВЫЕ КАРТЫ: 21 УРОВНЕЙ
 
 		// ВЫВОД ЭТАПА УРОВНЯ
+		LEVEL_ID = ID;
 		if(ID_2 > 0){
 			// ID is replaced by ID_2 only after the level objects are chosen, so records and
 			// medals are keyed on ID_2 while the map comes from the original ID.
@@ -330,6 +332,7 @@ public class PARING_MANAGER : MonoBehaviour {
 		CANVAS_OLD.SetActive (false);
 		CANVAS_NEW.SetActive (true);
 
+		ID = LEVEL_ID;
 		Application.LoadLevel ("PARKING");
 	}
 
