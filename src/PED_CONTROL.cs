@@ -66,7 +66,7 @@ public class PED_CONTROL : MonoBehaviour
     if(!LEFT_WALK)
     {right = transform.TransformDirection(Vector3.back);}
     else
-    {right = transform.TransformDirection(Vector3.back);}
+    {right = transform.TransformDirection(Vector3.forward);}
     // Walking starts only when nothing lies within 40 units along the crossing direction.
     if(!Physics.Raycast(RAY_POS.transform.position, right, 40))
     {
