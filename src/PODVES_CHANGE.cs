@@ -25,6 +25,8 @@ gameObject.GetComponent<WheelCollider>().center = new Vector3 (0, 0f, 0);}
 /// Drops unsaved slider changes by going back to the heights last stored in PlayerPrefs.
 /// </summary>
 public void EXIT(){
+CTO_UPGRADE.BACK_WHEELS_HEIGHT = PlayerPrefs.GetFloat("BACK_WHEELS");
+CTO_UPGRADE.FRONT_WHEELS_HEIGHT = PlayerPrefs.GetFloat("FRONT_WHEELS");
 if(BACK){
 gameObject.GetComponent<WheelCollider>().center = new Vector3 (0, PlayerPrefs.GetFloat("BACK_WHEELS"), 0);}
 if(FRONT){
