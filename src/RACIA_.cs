@@ -119,6 +119,7 @@ enabled = false;
 }
 else
 {
+enabled = true;
 ASK_BUTTON.interactable = true;
 ANSWER_BUTTON.interactable = false;
 RACIA_ICON.SetActive(true);
