@@ -41,12 +41,14 @@ public class RACING_COMTROL : MonoBehaviour {
 	void OnEnable()
 	{
 		PLAYER=GAME.PLAYER;
-		RACIA=GameObject.Find("Canvas/UI_BUTTONS/RACIA");
+		// The race button and the start lights are hidden by a race, so they are found through
+		// their active parents, which also find hidden children.
+		RACIA=GameObject.Find("Canvas/UI_BUTTONS").transform.Find("RACIA").gameObject;
 		CHECKPOINT_EFFECT= GameObject.Find("MainCamera/Pivot/RCCMainCamera/CHECKPOINT_EFFECT");
-		start_ui=GameObject.Find("Canvas/EVENTS/RACING_");
-		_3=GameObject.Find("Canvas/EVENTS/RACING_/3");
-		_2=GameObject.Find("Canvas/EVENTS/RACING_/2");
-		_1=GameObject.Find("Canvas/EVENTS/RACING_/1");
+		start_ui=GameObject.Find("Canvas/EVENTS").transform.Find("RACING_").gameObject;
+		_3=start_ui.transform.Find("3").gameObject;
+		_2=start_ui.transform.Find("2").gameObject;
+		_1=start_ui.transform.Find("1").gameObject;
 		CHECKPOINT_UI=GameObject.Find("Canvas/UI/RACING_POSITION");
 		CHECKPOINT_TEXT=GameObject.Find("Canvas/UI/RACING_POSITION/Text (1)");
 		CHECKPOINT_MESTO=GameObject.Find("Canvas/UI/RACING_POSITION/Text (2)");
@@ -63,6 +65,7 @@ public class RACING_COMTROL : MonoBehaviour {
 		in_finish=false;
 		checkpoint=0;
 		start_race=true;
+		start_timer=0;
 		PLAYER.transform.rotation=Quaternion.Euler(0,angle,0);
 		PLAYER.transform.position=new Vector3(x,y,z);
 		// Rivals stay disabled until the countdown ends, so they cannot leave the grid early.
@@ -84,8 +87,8 @@ public class RACING_COMTROL : MonoBehaviour {
 	}
 
 	void Update () {
-		// start_timer is set to -999 at the end of the countdown, so this block never runs again
-		// while this component lives.
+		// start_timer is set to -999 at the end of the countdown, so this block does not run again
+		// until OnEnable resets it.
 		if (start_timer<5){
 			start_timer= start_timer+ Time.deltaTime;
 			// Each digit is shown once: the activeInHierarchy check stops the sound from replaying
