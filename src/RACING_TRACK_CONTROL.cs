@@ -66,6 +66,7 @@ public class RACING_TRACK_CONTROL : MonoBehaviour {
     /// </summary>
     void OnEnable() {
         RACING_MANAGMENT.START_RACING = 1;
+        REKLAMA = 0;
         RACING_COMTROL.start_race = false;
         start_timer = 0;
         UPD_POSIITONS = false;
@@ -86,10 +87,12 @@ public class RACING_TRACK_CONTROL : MonoBehaviour {
         // The lap count is taken from the race point that started this race.
         LAPS = RACE_POINT.LAP_;
         ZIL130 = GameObject.Find("ZIL130_MAIN");
-        start_ui = GameObject.Find("Canvas/EVENTS/RACING_");
-        _3 = GameObject.Find("Canvas/EVENTS/RACING_/3");
-        _2 = GameObject.Find("Canvas/EVENTS/RACING_/2");
-        _1 = GameObject.Find("Canvas/EVENTS/RACING_/1");
+        // The start lights are hidden when a countdown ends, so they are found through their
+        // active parent, which also finds hidden children.
+        start_ui = GameObject.Find("Canvas/EVENTS").transform.Find("RACING_").gameObject;
+        _3 = start_ui.transform.Find("3").gameObject;
+        _2 = start_ui.transform.Find("2").gameObject;
+        _1 = start_ui.transform.Find("1").gameObject;
         CHECKPOINT_UI = GameObject.Find("Canvas/UI/RACING_STADIUM");
         CHECKPOINT_LAP = GameObject.Find("Canvas/UI/RACING_STADIUM/lap");
         CHECKPOINT_POS = GameObject.Find("Canvas/UI/RACING_STADIUM/mesto");
@@ -232,11 +235,11 @@ public class RACING_TRACK_CONTROL : MonoBehaviour {
                 MEDAL_2.sprite = NONE_MEDAL;
                 MEDAL_3.sprite = NONE_MEDAL;
                  if(GAME.LANGUAGE == "RUSSIAN") {
-                    PLACE_TEXT.text = "Поздравляем!                                                                                                                     Вы получили СЕРЕБРЯННУЮ НАГРАДУ!";
+                    PLACE_TEXT.text = "Вы не получили награду.";
                     PLACE_TEXT2.text = "ПОСЛЕДНЕЕ МЕСТО";
                     MONEY_TEXT.text = "0 Руб";
                  } else {
-                    PLACE_TEXT.text = "Congratulations!                                                                                                                 You won the SILVER MEDAL!";
+                    PLACE_TEXT.text = "You did not win a medal.";
                     PLACE_TEXT2.text = "LAST PLACE";
                     MONEY_TEXT.text = "0 Rub";
                  }
