@@ -184,6 +184,7 @@ public class RADIO_ : MonoBehaviour {
 			RADIO_MANAGER.GetComponent<music>().enabled = true;
 			AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 			RADIO_STATION_SEL = 1;
+			if (RADIO_STATION ==5) {RADIO_MANAGER.gameObject.GetComponent<MusicPlayer>().enabled = false;}
 			RADIO_STATION = RADIO_STATION+1;
 			PLAYER_WINDOW.SetActive(false);
 			if (MP3_FUNCTION ==1) {
@@ -217,6 +218,7 @@ public class RADIO_ : MonoBehaviour {
 			RADIO_MANAGER.GetComponent<music>().enabled = true;
 			AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 			RADIO_STATION_SEL = 1;
+			if (RADIO_STATION ==5) {RADIO_MANAGER.gameObject.GetComponent<MusicPlayer>().enabled = false;}
 			RADIO_STATION = RADIO_STATION-1;
 			PLAYER_WINDOW.SetActive(false);
 			if (MP3_FUNCTION ==1) {
