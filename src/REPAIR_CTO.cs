@@ -674,14 +674,14 @@ public class REPAIR_CTO : MonoBehaviour  {
 			REPAIR_BUTTON.interactable = true;
 		}
 	
-		// Mark-all is offered while any part is below exactly 1.
+		// Mark-all is offered while any part is below exactly 1 and no repair is running.
 		if(DAMAGE_SYSTEM.ENGINE_LEVEL == 1 & DAMAGE_SYSTEM.KUZOV_LEVEL == 1 & DAMAGE_SYSTEM.RUL_LEVEL == 1 & DAMAGE_SYSTEM.LIGHTS_LEVEL == 1 & DAMAGE_SYSTEM.BRAKE_LEVEL == 1 & DAMAGE_SYSTEM.GEAR_LEVEL == 1 & DAMAGE_SYSTEM.DVORN_LEVEL == 1 & BRAKE_.DAMAGED == 1)
 		{
 			MARKALL_BUTTON.interactable = false;
 		}
 		else
 		{
-			MARKALL_BUTTON.interactable = true;
+			MARKALL_BUTTON.interactable = !REPAIR_;
 		}
 
 		// Bar colours are refreshed only every 50th frame. Only the engine bar turns red, below
