@@ -59,6 +59,8 @@ public class SKIN_ : MonoBehaviour {
 		// Ownership state per key: 0 not bought, 1 bought, 2 applied.
 		if (PlayerPrefs.GetInt ("ITEM_" + ID_) == 1) {
 			APPLY.interactable = true;
+		} else {
+			APPLY.interactable = false;
 		}
 
 		ACCSESUAR.chk = 1;
