@@ -22,6 +22,8 @@ public class WATER_CONTROL1 : MonoBehaviour {
     /// height threshold, so a larger value means the vehicle must sink deeper.
     /// </summary>
     float VOZD;
+    // Set when the snow map branch raised the water level, so it alone clears it again.
+    bool SNOW_WATER;
 
     void OnEnable() {
         // With UPG_ITEM5 set to 1 the vehicle tolerates 0.7 instead of 0.25, so on the normal map
@@ -80,13 +82,16 @@ public class WATER_CONTROL1 : MonoBehaviour {
                     // -22.4, still offset by VOZD.
                     if (PLAYER.gameObject.transform.localPosition.y < (4.8f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 1;
+                        SNOW_WATER = true;
                     }
                     if (PLAYER.gameObject.transform.localPosition.y < (4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 2;
+                        SNOW_WATER = true;
                     }
 
-                    if (PLAYER.gameObject.transform.localPosition.y > (4.8f - VOZD) & IN_WATER1 == h) {
+                    if (PLAYER.gameObject.transform.localPosition.y > (4.8f - VOZD) & SNOW_WATER == h) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 0;
+                        SNOW_WATER = false;
                     }
                 }
             }
