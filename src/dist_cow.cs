@@ -11,8 +11,8 @@ public class dist_cow : MonoBehaviour
 	public Wander1 PCScript2;
 	private void OnBecameVisible()
 	{
-		// Checked only when visibility begins on a frame divisible by 110.
-		if (Time.frameCount % 110 == 0){
+		// Checked when visibility begins.
+		{
 		dist = Vector3.Distance(camera.transform.position, transform.position);
 		if (dist < 100){
 		PCScript2.enabled = true;
