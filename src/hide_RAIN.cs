@@ -19,7 +19,7 @@ public class hide_RAIN : MonoBehaviour
 
     void OnTriggerExit(Collider car2)
     {
-        if (car2.gameObject.tag == "Player2" & WEATHER_CONTROL.WEATHER_STATUS == "RAIN")
+        if (car2.gameObject.tag == "Player2")
         {
             HIDE_R = 0;
         }
