@@ -25,8 +25,8 @@ GameObject fi = Instantiate(FIRE,transform.position,transform.rotation) as GameO
 // Every rigidbody within 2000 units is pushed away from the blast.
 Collider[] car = Physics.OverlapSphere(transform.position, 2000 );
 
-foreach(var ccc in car){ 
-Rigidbody rb = ccc.GetComponent<Rigidbody>(); 
+foreach(var hit in car){ 
+Rigidbody rb = hit.GetComponent<Rigidbody>(); 
 if(rb != null){
 rb.AddExplosionForce (15000, transform.position, 2500);
 }

@@ -482,10 +482,10 @@ public class CARGO_MODE : MonoBehaviour
             UI_CARGO_TEXT.SetActive(false);
            // Every object tagged GRUZ is treated as loaded cargo and removed. UnloadUnusedAssets
            // then frees their meshes and textures.
-           GameObject[] blade = GameObject.FindGameObjectsWithTag("GRUZ");
-            foreach (GameObject blade1 in blade)
+           GameObject[] cargo = GameObject.FindGameObjectsWithTag("GRUZ");
+            foreach (GameObject piece in cargo)
             {
-                Destroy(blade1);
+                Destroy(piece);
             }
             PICKUP_GRUZ = -2;
             Resources.UnloadUnusedAssets();
@@ -671,10 +671,10 @@ public class CARGO_MODE : MonoBehaviour
             PLAYER.GetComponent<Rigidbody>().mass = PLAYER.GetComponent<Rigidbody>().mass + MASSA * 500;
             PICKUP_GRUZ = 2;
             // Removes the pickup items from the world now that the cargo is loaded.
-            GameObject[] blade = GameObject.FindGameObjectsWithTag("ITEM");
-            foreach (GameObject blade1 in blade)
+            GameObject[] items = GameObject.FindGameObjectsWithTag("ITEM");
+            foreach (GameObject item in items)
             {
-                Destroy(blade1);
+                Destroy(item);
             }
             
              if (CARGO_CATERGORY != 11)
@@ -684,10 +684,10 @@ public class CARGO_MODE : MonoBehaviour
                 else
                 {
                     // For smuggling cargo, this also clears the objects tagged MAFIA.
-                    GameObject[] blade2 = GameObject.FindGameObjectsWithTag("MAFIA");
-            foreach (GameObject blade3 in blade2)
+                    GameObject[] mafia = GameObject.FindGameObjectsWithTag("MAFIA");
+            foreach (GameObject marker in mafia)
             {
-                Destroy(blade3);
+                Destroy(marker);
             }
                 }
         }
@@ -740,10 +740,10 @@ public class CARGO_MODE : MonoBehaviour
                // stops this block from firing again.
                PICKUP_GRUZ = -1;
                GAME.CARGO_MODE = 0;
-               GameObject[] blade = GameObject.FindGameObjectsWithTag("FINISH_CARGO");
-               foreach (GameObject blade1 in blade)
+               GameObject[] finish = GameObject.FindGameObjectsWithTag("FINISH_CARGO");
+               foreach (GameObject marker in finish)
                 {
-                    Destroy(blade1);
+                    Destroy(marker);
                 }
                 // The smuggling flag picks which failure screen appears and is cleared once that
                 // screen has read it, so the next delivery starts as normal.

@@ -17,9 +17,9 @@ public class PEDESTRIAN_PREFAB : MonoBehaviour
    {
     // All tagged pedestrians are destroyed first, so at most one group exists after a spawn.
     GameObject[] obj=GameObject.FindGameObjectsWithTag("PEDESTRIAN");
-    foreach(GameObject DEstroy in obj)
+    foreach(GameObject pedestrian in obj)
     {
-     Destroy(DEstroy);
+     Destroy(pedestrian);
     }
     // Range(0,2) yields 0 or 1, so PREFAB needs at least two entries; both branches instantiate
     // the same way.

@@ -79,9 +79,9 @@ public class RACING_COMTROL : MonoBehaviour {
 		_1.SetActive(false);
 		GameObject[] DRIFT_DPS;
 		DRIFT_DPS=GameObject.FindGameObjectsWithTag("DPS_");
-		foreach (GameObject DDD in DRIFT_DPS)
+		foreach (GameObject dps in DRIFT_DPS)
 		{
-			Destroy(DDD);
+			Destroy(dps);
 		}
 		RACE_NOW=true;
 	}
