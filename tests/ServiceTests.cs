@@ -376,6 +376,7 @@ public class ServiceTests : GameTest
         GAME.PLAYER_MONEY = 20000;
         PlayerPrefs.SetInt("ENGINE_LEVEL", 4);
         PlayerPrefs.SetInt("UPG_ITEM1", 1);
+        PlayerPrefs.SetInt("BRAKE_LEVEL", 1);  // the next brake level costs 40000
         var upg = Make<CTO_UPGRADE>();
         var refused = new List<bool>();
         foreach (var id in new[] { 1, 6, 7, 8 }) { upg.SELECT(id); refused.Add(!upg.BUY.interactable); }
@@ -383,6 +384,8 @@ public class ServiceTests : GameTest
         upg.PREV_WHEELS(); refused.Add(!upg.BUY.interactable);
         // engine at max, 4x4 owned, frame 25000, air suspension 20000; fitted tyres, high-way 15000
         Assert.Equal(new[] { true, true, true, false, true, false }, refused);
+        foreach (var id in new[] { 2, 7 })  // air suspension is affordable, the brakes and the frame are not
+        { upg.SELECT(8); upg.SELECT(id); Assert.False(upg.BUY.interactable); }
 
         var colors = Make<CTO_COLORS>();
         var accept = Make<CHECK_BUYUI>();
