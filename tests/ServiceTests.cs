@@ -159,6 +159,21 @@ public class ServiceTests : GameTest
         Assert.Equal("0 Rub", repair.ITOG_.text);
     }
 
+    [Fact]
+    public void J17_Repair_MarkAllStaysLockedWhileARepairRuns()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 10000;
+        Damage(0.5f, 0.8f);
+        var cto = Station(Truck(), out var repair);
+        cto.STOP_ENGINE(); cto.REPAIR_PAGE();
+        repair.KUZOV_TOGGLE.isOn = true;  // the damaged engine is left unticked
+        Frames(5);
+        repair.REPAIR();
+        for (int i = 0; i < 30; i++) { Frames(1); Assert.False(repair.MARKALL_BUTTON.interactable); }
+        Assert.InRange(DAMAGE_SYSTEM.KUZOV_LEVEL, 0.9f, 0.99f);  // the body is still being repaired
+    }
+
     // A tile of the skin and accessory grids.
     static SKIN_ Tile(int id, int cost, bool item = false, Transform parent = null) =>
         Engine.Build("TILE_" + id, new[] { typeof(SKIN_), typeof(Image) }, g =>
