@@ -287,6 +287,11 @@ public class ServiceTests : GameTest
 
         cab.DELETE_ITEM();
         Assert.Equal((1, false), (PP("ITEM_5"), cab.STATIC_[5].activeSelf));
+
+        var cat = Tile(6, 3000, true, cab.CAT_1_.transform);
+        cat.APPLY = dog.APPLY;  // the shop's one Apply button
+        dog.SELECT_ITEM(); cat.SELECT_ITEM();  // owned, then never bought
+        Assert.False(cat.APPLY.interactable);
         Assert.Empty(Engine.Errors);
     }
 
