@@ -196,6 +196,7 @@ public class ServiceTests : GameTest
         Assert.Equal((46000, 1f, 0f), (GAME.PLAYER_MONEY, PlayerPrefs.GetFloat("R_COLOR"), PlayerPrefs.GetFloat("G_COLOR")));
 
         colors.NEXT_GLOSS(); colors.NEXT_GLOSS();  // metallic
+        Assert.Equal("Metallic [ 10000 Rub ]", colors.GLOSS_TEXT.text);  // what BUY_(0) charges
         colors.BUY_(0); colors.ACCEPT_BUY();
         Assert.Equal((36000, 2), (GAME.PLAYER_MONEY, PP("POLIROVKA_TYPE")));
         Assert.Same(colors.METTALIC, colors.ZIL_COLOR.GetTexture("_Cube"));
@@ -215,6 +216,12 @@ public class ServiceTests : GameTest
 
         colors.EXIT();
         Assert.Equal((21000, true), (PP("PLAYER_MONEY"), colors.MAIN_UI.activeSelf));
+
+        var next = Make<CTO_COLORS>();  // a later visit changes only the region
+        next.NOMER_CHANGE();
+        next.REGION_FIELD.text = "99"; next.END_REGION_(); next.END_REGION();
+        next.BUY_(2); next.ACCEPT_BUY();
+        Assert.Equal(("B777OP", "99"), (PlayerPrefs.GetString("NOMER"), PlayerPrefs.GetString("REGION")));
         Assert.Empty(Engine.Errors);
     }
 
