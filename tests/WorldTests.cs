@@ -182,6 +182,18 @@ public class WorldTests : GameTest
         Assert.Empty(Engine.Errors);
     }
 
+    [Fact]
+    public void J30_ChaseCrash_OneCollisionIsFinedOnce_WhateverItsContactPoints()
+    {
+        var body = Body(Truck(new Vector3(0, 0, 5)));
+        DPS_PATRUL.CHASE = true;
+        var traffic = Make<AI_COLLISION>();
+        var contact = new ContactPoint { otherCollider = body };
+        traffic.SendMessage("OnCollisionEnter", new Collision { collider = body, contacts = new[] { contact, contact, contact } });
+        Assert.InRange(DPS_FALIED.DTP_, 200, 499);
+        Assert.Empty(Engine.Errors);
+    }
+
     // The CB radio (incoming calls off) with its rescue-service window.
     static RACIA_ Radio(RCC_CarControllerV3 car, out _911 help)
     {
