@@ -400,6 +400,21 @@ public class CareerTests : GameTest
     }
 
     [Fact]
+    public void WornEngine_EighthFailure_ShowsTheEnginePanelOnce_OkClosesIt()
+    {
+        (GAME.ARCADE_MODE, GAME.BENZIN_CURRENT) = (1, 175);  // arcade: no fuel or sleep used up on the long drive
+        var ds = Drive();
+        var car = ds.CAR_CONTROLLER;
+        Frames(1);
+        (car.engineRunning, DAMAGE_SYSTEM.ENGINE_LEVEL) = (true, 0.2f);  // worn: a stall is rolled 1 in 9000 a frame on gas
+        for (int i = 0; i < 200000 && !ds.ENGINE_END_UI.activeSelf; i++) { car.gasInput = 1f; Frames(1, 0.5f); }  // 8 stalls
+        Assert.True(ds.ENGINE_END_UI.activeSelf && !car.engineRunning);
+        ds.ENGINE_EDN_OK();
+        Frames(30);
+        Assert.False(ds.ENGINE_END_UI.activeSelf);  // the dead engine does not reopen it
+    }
+
+    [Fact]
     public void Rules_Passengers_FailWhenComfortRunsOut_SnowMapPicksOneSnowDestination()
     {
         GAME.PLAYER_MONEY = 1000;
