@@ -133,6 +133,11 @@ public class RadioTests : GameTest
         Assert.False(radio.RADIO_MANAGER.GetComponent<AudioSource>().isPlaying);   // the station's song stopped
         Assert.Equal("Music in folder not found!", radio.SONG_NAME.GetComponent<Text>().text);
         Assert.Equal("0/0", radio.SONG_HENRE.GetComponent<Text>().text);
+        var player = radio.RADIO_MANAGER.GetComponent<MusicPlayer>();
+        player.NEXT();                                  // its own skip buttons, with no song to skip to
+        player.PREV();
+        Frames(2);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
