@@ -269,6 +269,22 @@ public class ModeTests : GameTest
     }
 
     [Fact]
+    public void Parking_StageRestartedFromPause_ShowsItsOwnMapAgain()
+    {
+        PARING_MANAGER park = null;
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "PARKING") park = ParkingScene(); };
+        MainCamera();
+        Btn<PARKING_LEVELS>(l => { l.ID = 45; l.NEED_ID = 3; }).LOAD_LEVEL();   // a stage played on map 3
+        Frames(2);
+        Assert.True(park.SEASON_1_LEVELS[3].activeSelf);
+        var first = park;
+        park.REALLY_RESTART_YES();
+        Frames(2);
+        Assert.True(park != first && park.SEASON_1_LEVELS[3].activeSelf);   // the reloaded scene, on the same map
+        Assert.Equal(45, PARING_MANAGER.ID);                                 // and the stage's own records key
+    }
+
+    [Fact]
     public void J43_Traffic_NearMissGoalMet_ExitOpensNext()
     {
         TRAFFIC_MANAGMENT traffic = null;
