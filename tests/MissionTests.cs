@@ -334,6 +334,7 @@ public class MissionTests : GameTest
         Assert.True(RACING_TRACK_CONTROL.FINISH);
         Assert.Equal(1000, GAME.PLAYER_MONEY);       // bet lost, last place pays nothing
         Assert.Equal("LAST PLACE", logic.GetComponent<RACING_TRACK_CONTROL>().PLACE_TEXT2.text);
+        Assert.Equal("You did not win a medal.", logic.GetComponent<RACING_TRACK_CONTROL>().PLACE_TEXT.text);
         Assert.Equal(0.1f, Time.timeScale);          // slowed behind the finish screen
         point.QUIT__();
         Frames(1);
