@@ -184,6 +184,30 @@ public class MissionTests : GameTest
     }
 
     [Fact]
+    public void Race_EnabledAgainAfterItsCountdown_CountsDownAgainAndReleasesTheRivals()
+    {
+        Truck(150);
+        var canvas = Obj("Canvas").transform;
+        Obj("RACIA", Obj("UI_BUTTONS", canvas).transform);
+        var lights = Obj("RACING_", Obj("EVENTS", canvas).transform);
+        foreach (var n in new[] { "3", "2", "1" }) Obj(n, lights.transform);
+        var screen = Obj("RACING_POSITION", Obj("UI", canvas).transform).transform;
+        foreach (var n in new[] { "Text (1)", "Text (2)" }) Obj(n, screen, typeof(Text));
+        Obj("BENZ_POLOSA (1)", screen, typeof(Image));
+        Obj("CHECKPOINT_EFFECT", Obj("RCCMainCamera", Obj("Pivot", Obj("MainCamera").transform).transform).transform);
+        var rival = Make<RCC_AICarController_RACING>(name: "AI_ZIL");
+        var race = Make<RACING_COMTROL>(r => { r.CHECKPOINT_ALL = 2; r.AI_ZIL = new[] { rival.gameObject }; });
+        Frames(150);                                 // 5 s: the countdown ends, its lights are hidden, the rival goes
+        Assert.True(rival.enabled && !lights.activeSelf);
+        race.enabled = false;                        // the race is run again
+        race.enabled = true;
+        Assert.True(!rival.enabled && lights.activeSelf);   // held on the grid under the lights
+        Frames(150);
+        Assert.True(rival.enabled);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void CountedGoals_OneHitWrecksOneCar_SlowBumpNone_PhotoPointsAllNeeded()
     {
         MainCamera();
