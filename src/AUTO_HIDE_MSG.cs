@@ -44,23 +44,22 @@ public class AUTO_HIDE_MSG : MonoBehaviour
     }
     private void Update()
     {
-        bool flag = true;
         if (this.SHOW_TIME > 0f)
         {
             // With both LOAD and SAVE set, a plain message closes on this frame.
-            if (this.LOAD == flag & this.SAVE == flag & !this.LICE & !this.LEVEL_UP_UI)
+            if (this.LOAD & this.SAVE & !this.LICE & !this.LEVEL_UP_UI)
             {
                 this.SHOW_TIME = 0f;
             }
             // Hides at once while the UI is blurred; licence and level-up messages stay.
-            if (GAME.BLUR_UI == flag & !this.LICE & !this.LEVEL_UP_UI)
+            if (GAME.BLUR_UI & !this.LICE & !this.LEVEL_UP_UI)
             {
                 this.SHOW_TIME = 5f;
                 base.gameObject.SetActive(false);
             }
             // Fuel or sleep warnings override other messages; the passenger-window message is
             // exempt, and the sleep case skips save messages.
-            if (!this.is_PASSENGER_WINDOW && (this.BENZ_LOW.activeInHierarchy || (this.SLEEP_LOW.activeInHierarchy == flag & !this.SAVE)))
+            if (!this.is_PASSENGER_WINDOW && (this.BENZ_LOW.activeInHierarchy || (this.SLEEP_LOW.activeInHierarchy & !this.SAVE)))
             {
                 this.SHOW_TIME = 0f;
             }

@@ -12,8 +12,7 @@ public class BANDIT_PREFAB : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider car)
     {
-        bool flag = true;
-        if (car.gameObject.tag == "Player" && !DPS_PATRUL.CHASE && GAME.CARGO_MODE == 0 && TOD_Sky.Instance.IsNight == flag && !MISSION_MANAGER.IN_MISSION)
+        if (car.gameObject.tag == "Player" && !DPS_PATRUL.CHASE && GAME.CARGO_MODE == 0 && TOD_Sky.Instance.IsNight && !MISSION_MANAGER.IN_MISSION)
         {
             this.rnd = UnityEngine.Random.Range(0, 2);
             if (this.rnd == 1)

@@ -14,15 +14,14 @@ public class CHECK_LANG_ : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		bool n = true;
 
-		if (GAME.LANGUAGE == "ENGLISH" && RUS == n)
+		if (GAME.LANGUAGE == "ENGLISH" && RUS)
 		{
 			gameObject.SetActive(false);
 			
 		}
 
-		if (GAME.LANGUAGE == "RUSSIAN"  && ENG == n)
+		if (GAME.LANGUAGE == "RUSSIAN"  && ENG)
 		{
 			gameObject.SetActive(false);
 		}

@@ -90,7 +90,6 @@ public class COMPANY_SERVICE : MonoBehaviour {
     }
 	private void Update()
 	{
-		bool t = true;
 		// Runs once every 300 frames, so the report check fires at a frame-rate-dependent interval
 		// rather than per second; the random statuses are rolled only here, so they stay fixed
 		// until the next new-day report.
@@ -98,7 +97,7 @@ public class COMPANY_SERVICE : MonoBehaviour {
 			// All three must hold: a new day is flagged, no other blurred UI is open, and the
 			// player owns a company. The non-short-circuit & evaluates every operand, which is
 			// harmless here since none has side effects.
-			if (NEW_DAY == t & !GAME.BLUR_UI & GAME.MY_COMPANY == 1) {
+			if (NEW_DAY & !GAME.BLUR_UI & GAME.MY_COMPANY == 1) {
 				// With no hired drivers NEW_DAY stays true, so the report appears on the first
 				// check after a driver count above zero is loaded.
 				if (driver_int > 0) {

@@ -14,7 +14,6 @@ public class DANGER_ZONE_TRIGGER : MonoBehaviour
 
     void OnTriggerStay(Collider car)
     {
-        bool boolean_ = true;
         // int_ keeps the warning UI from being re-activated on every stay callback.
         if (int_ == 0)
         {
@@ -23,16 +22,16 @@ public class DANGER_ZONE_TRIGGER : MonoBehaviour
         }
         // Set on every stay callback, for any collider, not only the player.
         RCC_Camera.CHANGE_CAM = 1;
-        if (car.gameObject.tag == "Player" & OBVAL == boolean_)
+        if (car.gameObject.tag == "Player" & OBVAL)
         {
             GAME.KUZOV_SELECT = 100;
         }
 
-        if (car.gameObject.tag == "Player" & MOST == boolean_)
+        if (car.gameObject.tag == "Player" & MOST)
         {
             GAME.KUZOV_SELECT = 101;
         }
-        if (car.gameObject.tag == "Player" & STONES == boolean_)
+        if (car.gameObject.tag == "Player" & STONES)
         {
             GAME.KUZOV_SELECT = 102;
         }

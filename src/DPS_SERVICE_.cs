@@ -96,7 +96,6 @@ public class DPS_SERVICE_ : MonoBehaviour
 	}
     void Update()
     {
-		bool z = true;
         // Spawning runs once per sector change, because the flag is cleared below whether or not a
         // post was placed.
         if (DPS_PATRUL.SECTOR_CHANGED) {
@@ -177,7 +176,7 @@ public class DPS_SERVICE_ : MonoBehaviour
 		
         // Once the search time has nearly run out while the panel is shown, the chase ends and the
         // timer resets to exactly 0.
-        if (DPS_SEARCH_TIME < 0.02f & DPS_SEARCH_UI.activeInHierarchy == z) {
+        if (DPS_SEARCH_TIME < 0.02f & DPS_SEARCH_UI.activeInHierarchy) {
             DPS_PATRUL.CHASE = false;
             DPS_SEARCH_TIME = 0;
             DPS_SEARCH_UI.SetActive(false);
@@ -341,7 +340,6 @@ public class DPS_SERVICE_ : MonoBehaviour
     /// </summary>
     public void OTMENA()
     {
-        bool z = true;
         BRAKE_BUTTON.GetComponent<Image>().enabled = false;
         UI_CANVAS.SetActive(false);
         player.GetComponent<RCC_CarControllerV3>().handbrakeInput = 0;
@@ -357,7 +355,7 @@ public class DPS_SERVICE_ : MonoBehaviour
         V_DPS = 0;
         // The chase amounts are set only on a mafia cargo run: cargo 5000-7999 and chase
         // 2000-2999, both with the upper bound excluded.
-        if (GAME.CARGO_MODE == 1 && CARGO_MODE.MAFIA_CARGO_ == z) {
+        if (GAME.CARGO_MODE == 1 && CARGO_MODE.MAFIA_CARGO_) {
             DPS_FALIED.CARGO_ = Random.Range(5000, 8000);
             DPS_FALIED.DPS_CHASE_ = Random.Range(2000, 3000);
         }
