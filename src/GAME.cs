@@ -465,7 +465,6 @@ public class GAME : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        bool windowIsInActive = true;
 
         DAMAGE_SYSTEM.CARS_TRAFFIC = 0;
 
@@ -511,7 +510,7 @@ public class GAME : MonoBehaviour
         }
     
         //VIBRA
-        if ((VIBRATE == 1) & (Application.isMobilePlatform == windowIsInActive))
+        if ((VIBRATE == 1) & (Application.isMobilePlatform))
         {
             IntenseVibration.Instance.Vibrate(1, 0);
         }
@@ -639,7 +638,6 @@ public class GAME : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool windowIsInActive = true;
 
         if (JOYSTICK_ENABLE == 1)
         {
@@ -649,7 +647,7 @@ public class GAME : MonoBehaviour
 
         // Runs once per scene load, the first frame the main UI is active. fs_show latches it. It
         // applies the saved control sensitivities and asks for the respect rating to be shown.
-        if ((UI.activeInHierarchy == windowIsInActive) && (SHOW_RESPECT == false) && (fs_show == false))
+        if ((UI.activeInHierarchy) && (SHOW_RESPECT == false) && (fs_show == false))
         {
 
             fs_show = true;
@@ -688,7 +686,7 @@ public class GAME : MonoBehaviour
 
         if (!GLOBAL_MAP_.activeInHierarchy)
         {
-            if ((PHOTO_MODE1.activeInHierarchy == windowIsInActive))
+            if ((PHOTO_MODE1.activeInHierarchy))
             {
                 if (Input.GetKeyUp(KeyCode.Escape) || Input.GetButtonUp("BACK"))
                 {
@@ -733,7 +731,7 @@ public class GAME : MonoBehaviour
         {
             // Outside a race, Escape pauses only under the same conditions as PAUSE. It also needs
             // the main UI active, so the key does nothing while another window is in front.
-            if ((!BLUR_UI) && (!GLOBAL_MAP.MAPVIEW) && (Time.timeScale == 1.1f) && (!BENZ_END.activeInHierarchy) && (!WATER_END.activeInHierarchy) && (!DAMAGE_END.activeInHierarchy) && (!TURN_END.activeInHierarchy) && (!GLOBAL_MAP_.activeInHierarchy) && (UI.activeInHierarchy == windowIsInActive))
+            if ((!BLUR_UI) && (!GLOBAL_MAP.MAPVIEW) && (Time.timeScale == 1.1f) && (!BENZ_END.activeInHierarchy) && (!WATER_END.activeInHierarchy) && (!DAMAGE_END.activeInHierarchy) && (!TURN_END.activeInHierarchy) && (!GLOBAL_MAP_.activeInHierarchy) && (UI.activeInHierarchy))
             {
 
                 if (Input.GetKeyUp(KeyCode.Escape) || Input.GetButtonUp("BACK"))
@@ -1228,10 +1226,9 @@ public class GAME : MonoBehaviour
 
     public void SHOW_RESPECT_()
     {
-        bool windowIsInActive = true;
         // During a mission the respect panel is hidden, and any pending request to show it is
         // dropped.
-        if ((MISSION_MANAGER.IN_MISSION == windowIsInActive) && (RESPECT_UI.activeInHierarchy == windowIsInActive))
+        if ((MISSION_MANAGER.IN_MISSION) && (RESPECT_UI.activeInHierarchy))
         {
             SHOW_RESPECT = false;
             RESPECT_UI.SetActive(false);
@@ -1239,7 +1236,7 @@ public class GAME : MonoBehaviour
 
         // The rating is drawn only after a request has been made and the truck is moving faster
         // than 5.
-        if ((SHOW_RESPECT == windowIsInActive) && (RCC_CarControllerV3.CAR_SPEED > 5))
+        if ((SHOW_RESPECT) && (RCC_CarControllerV3.CAR_SPEED > 5))
         {
             // Comparing with the saved respect colors whichever side changed since the last save.
             // A higher value tints the police icon and a lower value tints the bandit icon.

@@ -17,7 +17,6 @@ public class HIDE_BY_TIME : MonoBehaviour {
 	float timer;
 	void Update()
 	{
-		bool a = true;
 		if (timer < 1 && !stage) {
 			timer += Time.deltaTime/2;
 			gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color(1,1,1,timer);
@@ -29,7 +28,7 @@ public class HIDE_BY_TIME : MonoBehaviour {
 			}
 		}
 
-		if (timer > 0 && stage == a) {
+		if (timer > 0 && stage) {
 			timer -= Time.deltaTime/2;
 			gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color(1,1,1,timer);
 			if (timer < 0.1f) {

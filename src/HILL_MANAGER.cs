@@ -70,7 +70,6 @@ public AudioClip CLICK;
 	/// </summary>
 	void OPEN_SEASON (){
 	
-	bool TRU = true;
 	
 	if (CURRENT_SEASON == 1){
 		SEASON1.SetActive(true);
@@ -126,7 +125,7 @@ public AudioClip CLICK;
 		
 		if (PlayerPrefs.GetInt("HILL21") == 0){
 			// This check only matters when season 2 is the one just shown.
-			if (SEASON2.activeInHierarchy == TRU){
+			if (SEASON2.activeInHierarchy){
 				SEASON2.SetActive(false);
 				CLOSED_SEASON.SetActive(true);
 				CLOSED_SEASON_ADD_2.SetActive(true);
@@ -136,7 +135,7 @@ public AudioClip CLICK;
 		
 		// Season 3 is gated the same way on "HILL43".
 		if (PlayerPrefs.GetInt("HILL43") == 0){
-			if (SEASON3.activeInHierarchy == TRU){
+			if (SEASON3.activeInHierarchy){
 				SEASON3.SetActive(false);
 				CLOSED_SEASON.SetActive(true);
 				CLOSED_SEASON_ADD_3.SetActive(true);

@@ -23,14 +23,13 @@ public class INTERIER_CONTROL : MonoBehaviour
 
     void OnEnable()
     {
-        bool TRUE = true;
         // A radar detector prop hides itself unless GAME.ANTIRADAR_ is 1; fan props are unaffected
         // by this check.
-        if (GAME.ANTIRADAR_ == 0 & IS_ANTIRADAR == TRUE)
+        if (GAME.ANTIRADAR_ == 0 & IS_ANTIRADAR)
         {
             gameObject.SetActive(false);
         }
-        if (GAME.ANTIRADAR_ == 1 & IS_ANTIRADAR == TRUE)
+        if (GAME.ANTIRADAR_ == 1 & IS_ANTIRADAR)
         {
             gameObject.SetActive(true);
         }

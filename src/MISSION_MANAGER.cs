@@ -157,7 +157,6 @@ public class MISSION_MANAGER : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        bool Y=true;
         // On the snow map the timer is pinned at -30 every frame, so the countdown below never
         // reaches 10 there.
         if(MAP_CHANGER.CURRENT_MAP_SNOW) {ZADANINE_TIMER=-30;}
@@ -169,7 +168,7 @@ public class MISSION_MANAGER : MonoBehaviour {
         // & evaluates every operand, including the GetComponent call.
         if(!GAME.BLUR_UI &
         Time.timeScale==1.1f &
-        PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning==Y &
+        PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning &
         BENZIN_SERVICE.V_ZAPRAVKE==0 &
         SLEEP_SERVICE.V_STOYANKE==0 &
         CTO_SERVICE.V_CTO==0 &
@@ -213,7 +212,7 @@ public class MISSION_MANAGER : MonoBehaviour {
             // condition above 0.5. This path does not wait for the countdown.
             if(GAME.BENZIN_CURRENT>100 &
             DAMAGE_SYSTEM.CAR_LEVEL>0.5f &
-            PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning==Y &
+            PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning &
             BENZIN_SERVICE.V_ZAPRAVKE==0 &
             SLEEP_SERVICE.V_STOYANKE==0 &
             CTO_SERVICE.V_CTO==0 &

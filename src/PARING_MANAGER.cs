@@ -395,7 +395,6 @@ public class PARING_MANAGER : MonoBehaviour {
 	void  Update() {
 		///---------------------------------------------------------///
 
-		bool FIN = true;
 
 		///---------------------------------------------------------///
 
@@ -484,7 +483,7 @@ public class PARING_MANAGER : MonoBehaviour {
 
 		// Runs once per level: FINISH_GAME is set true at the end of this block, and FINISH_UI
 		// becomes active, so neither condition is met again.
-		if(FINISH == FIN & !FINISH_UI.activeInHierarchy & !FINISH_GAME){	
+		if(FINISH & !FINISH_UI.activeInHierarchy & !FINISH_GAME){	
 			BLUR.enabled = true;
 			this.gameObject.GetComponent<AudioSource>().enabled=false; // ДЕАКТИВИРОВАЛИ МУЗЫКУ ПАРКИНГА
 			ZIL130.GetComponent<RCC_CarControllerV3>().handbrakeInput = 1; // ТОРМОЗИМ

@@ -6,10 +6,9 @@ public class PHONE_SND : MonoBehaviour
 
  void OnEnable ()
  {
-  bool vibr=true;
   AudioSource.PlayClipAtPoint(SND,Camera.main.transform.position);
   // Vibrates only on mobile platforms with the vibrate setting on; the sound plays regardless.
-  if(GAME.VIBRATE==1 && Application.isMobilePlatform==vibr)
+  if(GAME.VIBRATE==1 && Application.isMobilePlatform)
   {
    IntenseVibration.Instance.Vibrate(600);
   }
