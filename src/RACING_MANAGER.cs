@@ -53,7 +53,6 @@ public class RACING_MANAGER : MonoBehaviour {
 	/// added during activation.
 	/// </summary>
 	void OPEN_SEASON(){
-		bool RULES=true;
 		// Pages 2 and 3 clear the closed panel too, or it stays over an open season after paging
 		// away from a closed one.
 		CLOSED_SEASON.SetActive(false);
@@ -94,13 +93,13 @@ public class RACING_MANAGER : MonoBehaviour {
 		}
 		// The lock happens only when the saved medal is exactly 4; a key that was never saved
 		// reads as 0 and does not lock the season.
-		if (PlayerPrefs.GetInt("RACING_MEDAL20")==4 & SEASON2.activeInHierarchy==RULES){
+		if (PlayerPrefs.GetInt("RACING_MEDAL20")==4 & SEASON2.activeInHierarchy){
 			SEASON2.SetActive(false);
 			CLOSED_SEASON.SetActive(true);
 			CLOSED_SEASON_ADD_2.SetActive(true);
 			CLOSED_SEASON_ADD_3.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt("RACING_MEDAL41")==4 & SEASON3.activeInHierarchy==RULES){
+		if (PlayerPrefs.GetInt("RACING_MEDAL41")==4 & SEASON3.activeInHierarchy){
 			SEASON3.SetActive(false);
 			CLOSED_SEASON.SetActive(true);
 			CLOSED_SEASON_ADD_3.SetActive(true);

@@ -564,8 +564,6 @@ public class RACING_MANAGMENT : MonoBehaviour
 	
 	void Update ()
     {
-        // Kept as a local only to compare activeInHierarchy against true.
-        bool B = true;
 
         //фоновые эффекты
         if (Time.frameCount % 200 == 0)
@@ -596,7 +594,7 @@ public class RACING_MANAGMENT : MonoBehaviour
         }
 
         //ПАУЗА
-        if (UI.activeInHierarchy == B && BLUR.enabled == false)
+        if (UI.activeInHierarchy && BLUR.enabled == false)
         {
             
             if (Input.GetKeyUp(KeyCode.Escape) || Input.GetButtonUp("BACK"))

@@ -125,7 +125,6 @@ public class RACING_TRACK_CONTROL : MonoBehaviour {
          }
     }
     void Update() {
-        bool finished = true;
         // LAST is shown only on the final lap. For example, with LAPS = 3 it appears once CUR_LAP
         // reaches 3.
         if (CUR_LAP > (LAPS-1)) {
@@ -135,7 +134,7 @@ public class RACING_TRACK_CONTROL : MonoBehaviour {
          }
         // This block runs every frame once FINISH is set. The REKLAMA == 0 checks let the reward,
         // the ad and the save happen only once.
-        if (FINISH && finished == true) {
+        if (FINISH) {
             FINISH_UI.SetActive(true);
             BLUR.enabled = true;
             UI.SetActive(false);

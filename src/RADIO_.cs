@@ -173,14 +173,13 @@ public class RADIO_ : MonoBehaviour {
 	/// </summary>
 	public void NEXT_BUTTON (){
 	
-	    bool isActive= true;
 
 		// The song name is cleared even when the guard below fails and the station does not
 		// change.
 		SONG_NAME.GetComponent <Text>().text ="..........";
 		// The single & evaluates both sides. GetComponent<music>() is therefore always called, and
 		// it must be present or this throws.
-		if(RADIO_MANAGER.activeInHierarchy ==isActive & RADIO_MANAGER.GetComponent<music>().name !=string.Empty ){
+		if(RADIO_MANAGER.activeInHierarchy & RADIO_MANAGER.GetComponent<music>().name !=string.Empty ){
 			RADIO_MANAGER.GetComponent<music>().enabled = true;
 			AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 			RADIO_STATION_SEL = 1;
@@ -211,10 +210,9 @@ public class RADIO_ : MonoBehaviour {
 	/// </summary>
 	public void PREV_BUTTON (){
 	
-	    bool isActive= true;
 		
 		SONG_NAME.GetComponent <Text>().text ="..........";
-		if(RADIO_MANAGER.activeInHierarchy ==isActive & RADIO_MANAGER.GetComponent<music>().name !=string.Empty ){
+		if(RADIO_MANAGER.activeInHierarchy & RADIO_MANAGER.GetComponent<music>().name !=string.Empty ){
 			RADIO_MANAGER.GetComponent<music>().enabled = true;
 			AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
 			RADIO_STATION_SEL = 1;

@@ -55,7 +55,6 @@ public class RALLY_MANAGER : MonoBehaviour {
 	/// buttons whose OnEnable has already run at that point.
 	/// </summary>
 	void OPEN_SEASON (){	
-		bool isActive = true;
 		// Pages 2 and 3 clear the closed panel too, or it stays over an open season after paging
 		// away from a closed one.
 		CLOSED_SEASON.SetActive(false);
@@ -98,13 +97,13 @@ public class RALLY_MANAGER : MonoBehaviour {
 		
 		// Medal code 4 on stage 20 (last of season 1) or stage 41 (last of season 2) hides the
 		// next season behind the closed panel.
-		if(PlayerPrefs.GetInt("RALLY_MEDAL20")==4&&SEASON2.activeInHierarchy==isActive){
+		if(PlayerPrefs.GetInt("RALLY_MEDAL20")==4&&SEASON2.activeInHierarchy){
 		SEASON2.SetActive(false);
 		CLOSED_SEASON.SetActive(true);	
 		CLOSED_SEASON_ADD_2.SetActive(true);		
 		CLOSED_SEASON_ADD_3.SetActive(false);		
 		}
-		if(PlayerPrefs.GetInt("RALLY_MEDAL41")==4&&SEASON3.activeInHierarchy==isActive){
+		if(PlayerPrefs.GetInt("RALLY_MEDAL41")==4&&SEASON3.activeInHierarchy){
 		SEASON3.SetActive(false);
 		CLOSED_SEASON.SetActive(true);	
 		CLOSED_SEASON_ADD_3.SetActive(true);		

@@ -305,8 +305,6 @@ public class REPAIR_CTO : MonoBehaviour  {
 	/// </summary>
 	void Update ()
 	{
-		// Compared against toggle states below; it is always true.
-		bool Bull = true;
 
 		// Only disables; the block further down can enable the button again in the same frame.
 		if(GAME.PLAYER_MONEY < ITOG)
@@ -363,7 +361,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.ENGINE_LEVEL < 1 & ENGINE_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.ENGINE_LEVEL < 1 & ENGINE_TOGGLE.isOn)
 			{
 				// At deltaTime/6 a part goes from 0 to full in about 6 seconds, less for a part
 				// that starts partly repaired.
@@ -408,7 +406,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				
 			}
 			
-			if(DAMAGE_SYSTEM.KUZOV_LEVEL < 1 & KUZOV_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.KUZOV_LEVEL < 1 & KUZOV_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.KUZOV_LEVEL += Time.deltaTime/6;
 				KUZOV_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.KUZOV_LEVEL*10000 / 100) + " %";
@@ -443,7 +441,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.RUL_LEVEL < 1 & RUL_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.RUL_LEVEL < 1 & RUL_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.RUL_LEVEL += Time.deltaTime/6;
 				RUL_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.RUL_LEVEL*10000 / 100) + " %";
@@ -478,7 +476,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.LIGHTS_LEVEL < 1 & LIGHT_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.LIGHTS_LEVEL < 1 & LIGHT_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.LIGHTS_LEVEL += Time.deltaTime/6;
 				LIGHT_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.LIGHTS_LEVEL*10000 / 100) + " %";
@@ -517,7 +515,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.BRAKE_LEVEL < 1 & BRAKE_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.BRAKE_LEVEL < 1 & BRAKE_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.BRAKE_LEVEL += Time.deltaTime/6;
 				BRAKE_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.BRAKE_LEVEL*10000 / 100) + " %";
@@ -551,7 +549,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.GEAR_LEVEL < 1 & KPP_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.GEAR_LEVEL < 1 & KPP_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.GEAR_LEVEL += Time.deltaTime/6;
 				KPP_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.GEAR_LEVEL*10000 / 100) + " %";
@@ -586,7 +584,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(DAMAGE_SYSTEM.DVORN_LEVEL < 1 & DVORN_TOGGLE.isOn == Bull)
+			if(DAMAGE_SYSTEM.DVORN_LEVEL < 1 & DVORN_TOGGLE.isOn)
 			{
 				DAMAGE_SYSTEM.DVORN_LEVEL += Time.deltaTime/6;
 				DVORN_PERCENT.text = (int)Mathf.Round(DAMAGE_SYSTEM.DVORN_LEVEL*10000 / 100) + " %";
@@ -621,7 +619,7 @@ public class REPAIR_CTO : MonoBehaviour  {
 				}
 			}
 			
-			if(BRAKE_.DAMAGED < 1 & HANDBRAKE_TOGGLE.isOn == Bull)
+			if(BRAKE_.DAMAGED < 1 & HANDBRAKE_TOGGLE.isOn)
 			{
 				BRAKE_.DAMAGED += Time.deltaTime/6;
 				HANDBRAKE_PERCENT.text = (int)Mathf.Round(BRAKE_.DAMAGED*10000 / 100) + " %";

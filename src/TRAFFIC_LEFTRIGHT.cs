@@ -128,7 +128,6 @@ public class TRAFFIC_LEFTRIGHT : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-	  bool s = true;
 	  
 	  
 	  // Overtake check runs only on every 70th frame to save distance work.
@@ -185,7 +184,7 @@ public class TRAFFIC_LEFTRIGHT : MonoBehaviour {
    timer += Time.deltaTime;
 
    // The honk triggers only once per car (nned) and only within 60 units of the camera.
-   if(RCC_MobileButtons.GUDOK_PLAY > 0 & isEmpty == s & nned == false){
+   if(RCC_MobileButtons.GUDOK_PLAY > 0 & isEmpty & nned == false){
 
       distance = Vector3.Distance(Camera.main.transform.position,gameObject.transform.position);
 
@@ -224,7 +223,7 @@ public class TRAFFIC_LEFTRIGHT : MonoBehaviour {
     }
 
    // After 7 seconds, a 1 in 300 roll per frame picks when to change lanes.
-   if(isEmpty == s && perestroy_rnd != 1 && perestroy_rnd != -1 && perestroy_rnd != -2 && timer > 7){
+   if(isEmpty && perestroy_rnd != 1 && perestroy_rnd != -1 && perestroy_rnd != -2 && timer > 7){
 	  perestroy_rnd = Random.Range(0,300);
    }
 
