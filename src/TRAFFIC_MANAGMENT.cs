@@ -1281,12 +1281,11 @@ public class TRAFFIC_MANAGMENT : MonoBehaviour {
 
 	void CREATE_TRAFFIC () {
 		
-		bool TEST = true;
 		
 		// Traffic spawns only when something else has set TRAFFIC_CREATE and the truck is above 70
 		// speed; the flag is cleared at the end of the batch, so one request produces exactly one
 		// batch of cars.
-		if (TRAFFIC_CREATE == TEST & RCC_CarControllerV3.CAR_SPEED > 70) {
+		if (TRAFFIC_CREATE & RCC_CarControllerV3.CAR_SPEED > 70) {
 			
 				// The index range 0..11 assumes TRAFFIC_CAR holds at least 12 prefabs; a shorter
 				// array throws IndexOutOfRangeException here.

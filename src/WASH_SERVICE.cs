@@ -57,7 +57,6 @@ public void QUIT_ () {
 	/// under way and there is no chase.
 	/// </summary>
 	void OnTriggerStay(Collider car) {
-		bool rec = true;
 		if (car.gameObject.tag == "Player") {
 			if (DPS_PATRUL.CHASE) {
 				SPR1.gameObject.GetComponent<SpriteRenderer> ().color = new Color(0,1,0,0.6f);
@@ -79,7 +78,7 @@ public void QUIT_ () {
 				
 			// The single & evaluates every operand, so GetComponent runs on both sides even when
 			// speed alone would decide.
-			if (player.GetComponent<RCC_CarControllerV3> ().speed < 1f & player.GetComponent<RCC_CarControllerV3> ().engineRunning == rec & V_WASH == 0 & !DPS_PATRUL.CHASE) {
+			if (player.GetComponent<RCC_CarControllerV3> ().speed < 1f & player.GetComponent<RCC_CarControllerV3> ().engineRunning & V_WASH == 0 & !DPS_PATRUL.CHASE) {
 					UI_STOP_ENGINE.SetActive (true);
 					// Tells the shared wash menu which bay is in use; WASH_SERVICE_.Update picks
 					// its camera views and parking spot from this flag.

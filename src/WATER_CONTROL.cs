@@ -66,16 +66,15 @@ private float VOZD;
 
 	
 	void  OnTriggerStay(Collider car2) {
-		bool ENG = true;
 
 
 		if (car2.gameObject.tag == "Player"){
 				WEATHER_CONTROL.WATER_LEVEL_ = 1;
 // Levels are set in order: below 29.2−VOZD gives 1, below 28.8−VOZD gives 2, and above 29.2−VOZD
 // gives 0. Both lower levels need the engine running.
-if (PLAYER.gameObject.transform.localPosition.y < 29.2f-VOZD & PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == ENG)
+if (PLAYER.gameObject.transform.localPosition.y < 29.2f-VOZD & PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)
 				WEATHER_CONTROL.WATER_LEVEL_ = 1;
-				if (PLAYER.gameObject.transform.localPosition.y < 28.8f-VOZD & PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == ENG)
+				if (PLAYER.gameObject.transform.localPosition.y < 28.8f-VOZD & PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)
 					WEATHER_CONTROL.WATER_LEVEL_ = 2;
 				if (PLAYER.gameObject.transform.localPosition.y > 29.2f-VOZD)
 					WEATHER_CONTROL.WATER_LEVEL_ = 0;}

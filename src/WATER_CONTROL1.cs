@@ -53,7 +53,6 @@ public class WATER_CONTROL1 : MonoBehaviour {
     }
 
     void Update() {
-        bool h = true;
         // The whole body runs only every 25th frame, so effects switch on or off with up to 25
         // frames of lag.
         if (Time.frameCount % 25 == 0) {
@@ -63,16 +62,16 @@ public class WATER_CONTROL1 : MonoBehaviour {
 
                     // Level 2 is tested after level 1, so a deeper vehicle ends this pass at 2;
                     // both need the engine running.
-                    if (PLAYER.gameObject.transform.localPosition.y < (-21.4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
+                    if (PLAYER.gameObject.transform.localPosition.y < (-21.4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 1;
                     }
-                    if (PLAYER.gameObject.transform.localPosition.y < (-22.4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
+                    if (PLAYER.gameObject.transform.localPosition.y < (-22.4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 2;
                     }
 
                     // The reset to 0 uses IN_WATER1 from the previous check, not the value set
                     // below in this pass.
-                    if (PLAYER.gameObject.transform.localPosition.y > (-21.4f - VOZD) & IN_WATER1 == h) {
+                    if (PLAYER.gameObject.transform.localPosition.y > (-21.4f - VOZD) & IN_WATER1) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 0;
                     }
 
@@ -80,16 +79,16 @@ public class WATER_CONTROL1 : MonoBehaviour {
                 else {
                     // The snow map uses a higher water surface: 4.8 and 4 instead of -21.4 and
                     // -22.4, still offset by VOZD.
-                    if (PLAYER.gameObject.transform.localPosition.y < (4.8f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
+                    if (PLAYER.gameObject.transform.localPosition.y < (4.8f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 1;
                         SNOW_WATER = true;
                     }
-                    if (PLAYER.gameObject.transform.localPosition.y < (4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning == h)) {
+                    if (PLAYER.gameObject.transform.localPosition.y < (4f - VOZD) & (PLAYER.GetComponent<RCC_CarControllerV3>().engineRunning)) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 2;
                         SNOW_WATER = true;
                     }
 
-                    if (PLAYER.gameObject.transform.localPosition.y > (4.8f - VOZD) & SNOW_WATER == h) {
+                    if (PLAYER.gameObject.transform.localPosition.y > (4.8f - VOZD) & SNOW_WATER) {
                         WEATHER_CONTROL.WATER_LEVEL_ = 0;
                         SNOW_WATER = false;
                     }

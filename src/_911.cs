@@ -127,8 +127,7 @@ public class _911 : MonoBehaviour
     {
         // Each toggle combination sets the shown total, _911_itog and the ONLY_ flags. Later
         // blocks overwrite earlier ones.
-        bool a = true;
-        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn == a)
+        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -145,7 +144,7 @@ public class _911 : MonoBehaviour
         {
             ONLY_ENGINE = false;
         }
-        if (BENZ_TOGL.isOn == a & EVAC_TOGL.isOn == a & ENGINE_TOGL.isOn == a)
+        if (BENZ_TOGL.isOn & EVAC_TOGL.isOn & ENGINE_TOGL.isOn)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -157,7 +156,7 @@ public class _911 : MonoBehaviour
             }
             _911_itog = evac_ + benz_ + engine_;
         }
-        if (BENZ_TOGL.isOn == a & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn == false)
+        if (BENZ_TOGL.isOn & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn == false)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -170,7 +169,7 @@ public class _911 : MonoBehaviour
         else { ONLY_BENZ = false; }
         // This repeats the first check. ONLY_ENGINE must be set again here because the fuel-only
         // branch above runs in between.
-        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn == a)
+        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -188,7 +187,7 @@ public class _911 : MonoBehaviour
             ONLY_ENGINE = false;
         }
         // Fuel plus engine sets both ONLY_ flags, and no later branch clears them.
-        if (BENZ_TOGL.isOn == a & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn == a)
+        if (BENZ_TOGL.isOn & EVAC_TOGL.isOn == false & ENGINE_TOGL.isOn)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -203,7 +202,7 @@ public class _911 : MonoBehaviour
             ONLY_ENGINE = true;
         }
 
-        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == a & ENGINE_TOGL.isOn == a)
+        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn & ENGINE_TOGL.isOn)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -215,7 +214,7 @@ public class _911 : MonoBehaviour
             }
             _911_itog = evac_ + engine_;
         }
-        if (BENZ_TOGL.isOn == a & EVAC_TOGL.isOn == a & ENGINE_TOGL.isOn == false)
+        if (BENZ_TOGL.isOn & EVAC_TOGL.isOn & ENGINE_TOGL.isOn == false)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -227,7 +226,7 @@ public class _911 : MonoBehaviour
             }
             _911_itog = evac_ + benz_;
         }
-        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn == a & ENGINE_TOGL.isOn == false)
+        if (BENZ_TOGL.isOn == false & EVAC_TOGL.isOn & ENGINE_TOGL.isOn == false)
         {
             if (GAME.LANGUAGE == "RUSSIAN")
             {
@@ -257,7 +256,6 @@ public class _911 : MonoBehaviour
 
     void Update()
     {
-        bool a = true;
         // The panel closes itself while the UI is blurred or a police chase is on.
         if (GAME.BLUR_UI || DPS_PATRUL.CHASE)
         {
@@ -265,7 +263,7 @@ public class _911 : MonoBehaviour
         }
         // `&` binds tighter than `||`, so fuel counts only with a nonzero price. Tow or engine
         // alone always enables the call.
-        if ((evac_ + benz_ > 0 & BENZ_TOGL.isOn == a) || EVAC_TOGL.isOn == true || ENGINE_TOGL.isOn == true)
+        if ((evac_ + benz_ > 0 & BENZ_TOGL.isOn) || EVAC_TOGL.isOn == true || ENGINE_TOGL.isOn == true)
         {
             CALL_BUTTON.GetComponent<Button>().interactable = true;
         }
