@@ -116,7 +116,6 @@ public class DPS_FALIED : MonoBehaviour
 	/// </summary>
 	public void CLOSE_()
 	{
-		const bool Vtrue = true;
 		Camera.main.GetComponent<CC_HueSaturationValue>().enabled = false;
 		// Restores time from the near-freeze set when the chase was lost.
 		Time.timeScale = 1.1f;
@@ -142,7 +141,7 @@ public class DPS_FALIED : MonoBehaviour
 			Destroy(dps);
 		}
 
-		if (GAME.CARGO_MODE == 1 & CARGO_MODE.MAFIA_CARGO_ == Vtrue)
+		if (GAME.CARGO_MODE == 1 & CARGO_MODE.MAFIA_CARGO_)
 		{
 			CARGO_MODE.CARGO_PERCENT = 0;
 		}

@@ -154,14 +154,13 @@ public class DPS_PATRUL : MonoBehaviour
 	}
 	void Update () 
 	{
-		const bool Vtrue = true;
 		if (AFTER_CHECK == true)
         {
 			POINT.SetActive(false);
         }
 		// The check point shows only while a stop was signalled and no chase or finished check is
 		// running.
-		if (SHOW_CHECK_ZONE == Vtrue & check_player == 1 & CHASE == false & AFTER_CHECK == false)
+		if (SHOW_CHECK_ZONE & check_player == 1 & CHASE == false & AFTER_CHECK == false)
         {
 			POINT.SetActive(true);
         }
@@ -173,7 +172,7 @@ public class DPS_PATRUL : MonoBehaviour
 		// starts.
 		if (Time.frameCount % 60 == 0 & CHASE == false)
 		{
-			if (SHOW_SHTRAF_UI == Vtrue & DPS_SERVICE_.V_DPS == 0  & !SHTARF_UI.activeInHierarchy)
+			if (SHOW_SHTRAF_UI & DPS_SERVICE_.V_DPS == 0  & !SHTARF_UI.activeInHierarchy)
 			{
 				SHTARF_UI.SetActive(true);
 				SHOW_SHTRAF_UI = false;
@@ -427,7 +426,7 @@ public class DPS_PATRUL : MonoBehaviour
 				}
 				else
 				{
-				if (NIGHT_LIGHT.activeInHierarchy == Vtrue & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
+				if (NIGHT_LIGHT.activeInHierarchy & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
 					{
 						NIGHT_LIGHT.SetActive(false);
 					}
@@ -435,7 +434,7 @@ public class DPS_PATRUL : MonoBehaviour
 
 				if (TOD_Time.GAME_HOUR > 5 & TOD_Time.GAME_HOUR < 19)
 				{
-				if (NIGHT_LIGHT.activeInHierarchy == Vtrue & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
+				if (NIGHT_LIGHT.activeInHierarchy & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
 					{
 						NIGHT_LIGHT.SetActive(false);
 					}

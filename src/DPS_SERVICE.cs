@@ -27,7 +27,6 @@ public class DPS_SERVICE : MonoBehaviour
 
 	private void Update() 
 	{
-		const bool Vtrue = true;
 		if (Time.frameCount % 60 == 0)
 		{
 			distance = Vector3.Distance(this.gameObject.transform.position, player.transform.position);
@@ -42,7 +41,7 @@ public class DPS_SERVICE : MonoBehaviour
 			{
 				near = 0;
 			}
-			if (distance > 25 & DPS_PATRUL.CHASE == false & near == 1 & DPS_PATRUL.SHOW_CHECK_ZONE == Vtrue & DPS_PATRUL.AFTER_CHECK == false)
+			if (distance > 25 & DPS_PATRUL.CHASE == false & near == 1 & DPS_PATRUL.SHOW_CHECK_ZONE & DPS_PATRUL.AFTER_CHECK == false)
 			{
 				DPS_PATRUL.CHASE = true;
 				DPS_FALIED.DPS_CHASE_ = UnityEngine.Random.Range(1000, 2000);
