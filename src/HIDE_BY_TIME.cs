@@ -7,15 +7,16 @@ public class HIDE_BY_TIME : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Starts fully clear each time it is enabled. timer and stage are not reset here.
+		// Starts fully clear each time it is enabled. timer and stage are reset here.
 		gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color (1, 1, 1, 0);
+		timer = 0;
+		stage = false;
 	}
 
 	bool stage;
 	float timer;
 	void Update()
 	{
-		bool a = true;
 		if (timer < 1 && !stage) {
 			timer += Time.deltaTime/2;
 			gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color(1,1,1,timer);
@@ -27,7 +28,7 @@ public class HIDE_BY_TIME : MonoBehaviour {
 			}
 		}
 
-		if (timer > 0 && stage == a) {
+		if (timer > 0 && stage) {
 			timer -= Time.deltaTime/2;
 			gameObject.GetComponent<UnityEngine.UI.Text> ().color = new Color(1,1,1,timer);
 			if (timer < 0.1f) {

@@ -159,6 +159,21 @@ public class ServiceTests : GameTest
         Assert.Equal("0 Rub", repair.ITOG_.text);
     }
 
+    [Fact]
+    public void J17_Repair_MarkAllStaysLockedWhileARepairRuns()
+    {
+        ServiceCamera();
+        GAME.PLAYER_MONEY = 10000;
+        Damage(0.5f, 0.8f);
+        var cto = Station(Truck(), out var repair);
+        cto.STOP_ENGINE(); cto.REPAIR_PAGE();
+        repair.KUZOV_TOGGLE.isOn = true;  // the damaged engine is left unticked
+        Frames(5);
+        repair.REPAIR();
+        for (int i = 0; i < 30; i++) { Frames(1); Assert.False(repair.MARKALL_BUTTON.interactable); }
+        Assert.InRange(DAMAGE_SYSTEM.KUZOV_LEVEL, 0.9f, 0.99f);  // the body is still being repaired
+    }
+
     // A tile of the skin and accessory grids.
     static SKIN_ Tile(int id, int cost, bool item = false, Transform parent = null) =>
         Engine.Build("TILE_" + id, new[] { typeof(SKIN_), typeof(Image) }, g =>
@@ -181,6 +196,7 @@ public class ServiceTests : GameTest
         Assert.Equal((46000, 1f, 0f), (GAME.PLAYER_MONEY, PlayerPrefs.GetFloat("R_COLOR"), PlayerPrefs.GetFloat("G_COLOR")));
 
         colors.NEXT_GLOSS(); colors.NEXT_GLOSS();  // metallic
+        Assert.Equal("Metallic [ 10000 Rub ]", colors.GLOSS_TEXT.text);  // what BUY_(0) charges
         colors.BUY_(0); colors.ACCEPT_BUY();
         Assert.Equal((36000, 2), (GAME.PLAYER_MONEY, PP("POLIROVKA_TYPE")));
         Assert.Same(colors.METTALIC, colors.ZIL_COLOR.GetTexture("_Cube"));
@@ -200,6 +216,12 @@ public class ServiceTests : GameTest
 
         colors.EXIT();
         Assert.Equal((21000, true), (PP("PLAYER_MONEY"), colors.MAIN_UI.activeSelf));
+
+        var next = Make<CTO_COLORS>();  // a later visit changes only the region
+        next.NOMER_CHANGE();
+        next.REGION_FIELD.text = "99"; next.END_REGION_(); next.END_REGION();
+        next.BUY_(2); next.ACCEPT_BUY();
+        Assert.Equal(("B777OP", "99"), (PlayerPrefs.GetString("NOMER"), PlayerPrefs.GetString("REGION")));
         Assert.Empty(Engine.Errors);
     }
 
@@ -272,6 +294,11 @@ public class ServiceTests : GameTest
 
         cab.DELETE_ITEM();
         Assert.Equal((1, false), (PP("ITEM_5"), cab.STATIC_[5].activeSelf));
+
+        var cat = Tile(6, 3000, true, cab.CAT_1_.transform);
+        cat.APPLY = dog.APPLY;  // the shop's one Apply button
+        dog.SELECT_ITEM(); cat.SELECT_ITEM();  // owned, then never bought
+        Assert.False(cat.APPLY.interactable);
         Assert.Empty(Engine.Errors);
     }
 
@@ -376,6 +403,7 @@ public class ServiceTests : GameTest
         GAME.PLAYER_MONEY = 20000;
         PlayerPrefs.SetInt("ENGINE_LEVEL", 4);
         PlayerPrefs.SetInt("UPG_ITEM1", 1);
+        PlayerPrefs.SetInt("BRAKE_LEVEL", 1);  // the next brake level costs 40000
         var upg = Make<CTO_UPGRADE>();
         var refused = new List<bool>();
         foreach (var id in new[] { 1, 6, 7, 8 }) { upg.SELECT(id); refused.Add(!upg.BUY.interactable); }
@@ -383,6 +411,8 @@ public class ServiceTests : GameTest
         upg.PREV_WHEELS(); refused.Add(!upg.BUY.interactable);
         // engine at max, 4x4 owned, frame 25000, air suspension 20000; fitted tyres, high-way 15000
         Assert.Equal(new[] { true, true, true, false, true, false }, refused);
+        foreach (var id in new[] { 2, 7 })  // air suspension is affordable, the brakes and the frame are not
+        { upg.SELECT(8); upg.SELECT(id); Assert.False(upg.BUY.interactable); }
 
         var colors = Make<CTO_COLORS>();
         var accept = Make<CHECK_BUYUI>();
