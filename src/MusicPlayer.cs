@@ -132,7 +132,9 @@ public class MusicPlayer : MonoBehaviour {
                 if (GAME.LANGUAGE != "RUSSIAN") {SONG.GetComponent<Text>().text = "Music in folder not found!";}
                 RADIO_.PLAY_PLEER=0;
             }
-            if(!this.gameObject.GetComponent<AudioSource>().isPlaying && clips.Count > 0)
+            // With no clips there is nothing to seek, play or count.
+            if (clips.Count == 0) return;
+            if(!this.gameObject.GetComponent<AudioSource>().isPlaying)
             {
             Seek (MusicPlayer.SeekDirection.Forward);
             PlayCurrent();
@@ -141,13 +143,13 @@ public class MusicPlayer : MonoBehaviour {
             ALL = clips.Count;
             CURRENT = currentIndex + 1;
 
-            if(RADIO_.PLAY_PLEER == 1 && clips.Count > 0) {
+            if(RADIO_.PLAY_PLEER == 1) {
                 Seek (MusicPlayer.SeekDirection.Forward);
                 PlayCurrent();
               SONG.GetComponent<Text>().text = "" + this.gameObject.GetComponent<AudioSource>().clip.name;
                 RADIO_.PLAY_PLEER = 0;
                 }
-            if (clips.Count > 0) {HENRE.GetComponent<Text>().text = "" + CURRENT + " / " + ALL;}
+            HENRE.GetComponent<Text>().text = "" + CURRENT + " / " + ALL;
         }
     }
     public void NEXT () {
