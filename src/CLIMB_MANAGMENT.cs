@@ -286,7 +286,8 @@ public class CLIMB_MANAGMENT : MonoBehaviour {
 				BENZIN_IMG.GetComponent<Image> ().color = new Color (1, 0, 0, 1);
 			}
 		}
-		if(TIME > 0)
+		// The clock starts with the race: start_timer is negative once the countdown is over.
+		if(TIME > 0 && start_timer < 0)
 		{
 			// A full time gauge lasts 400 scaled seconds; at the 1.1 time scale this is about 364
 			// real seconds.

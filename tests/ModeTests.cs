@@ -234,6 +234,22 @@ public class ModeTests : GameTest
     }
 
     [Fact]
+    public void HillClimb_TimedLevel_TheClockRunsOnlyOnceTheCountdownIsOver()
+    {
+        CLIMB_MANAGMENT climb = null;
+        SceneManager.sceneLoaded += (s, m) => { if (s.name == "CLIMB") climb = ClimbScene(); };
+        MainCamera();
+        Btn<HILL_LEVELS>(l => { l.ID_ = 3; l.TIME_ = 1; }).LOAD_LEVEL();
+        Frames(60, 1f); // a minute on the start screen
+        climb.START_RACE();
+        Frames(8, 0.5f);
+        Assert.True(climb.ZIL130.GetComponent<RCC_CarControllerV3>().engineRunning);
+        Assert.True(CLIMB_MANAGMENT.TIME > 0.99f);
+        Frames(40, 1f);
+        Assert.True(CLIMB_MANAGMENT.TIME < 0.95f); // then it runs
+    }
+
+    [Fact]
     public void J42_Parking_HitchThenStopInSpot_SavesGoldRecordOpensNext()
     {
         PlayerPrefs.SetInt("PARKING_MEDAL4", 4);
