@@ -35,9 +35,9 @@ public class OffscreenParticle : MonoBehaviour
 
     public void Update ()  
     {
-        // The interpolation factor is deltaTime times 0.001, e.g. 0.016 * 0.001 = 0.000016, so the
-        // position sits almost exactly on Point1 every frame rather than moving along the path.
-        transform.position = Vector3.Lerp(Point1, Point2, Time.deltaTime * 0.001f);
+        // Each frame closes deltaTime times 0.001 of what is left of the way to Point2, from where
+        // the particle is now, so it drifts slowly and RestartPosition's jump back is kept.
+        transform.position = Vector3.Lerp(transform.position, Point2, Time.deltaTime * 0.001f);
     }
 
     public void RestartPosition()
