@@ -641,8 +641,8 @@ public class RACING_MANAGMENT : MonoBehaviour
                 // Unlocks the next race, e.g. finishing ID 5 writes RACING6 = 1.
                 UnityEngine.PlayerPrefs.SetInt("RACING" + a, 1);
 
-                // A lower stored value is a better medal; a missing key reads as 0, so a first
-                // finish in place 1 to 3 is never stored.
+                // A lower stored value is a better medal; the first launch writes 4 (no medal) for
+                // every race, so a first finish in place 1 to 3 is stored.
                 int SM = UnityEngine.PlayerPrefs.GetInt("RACING_MEDAL" + ID);
 
                 if (mesto_current < SM)
